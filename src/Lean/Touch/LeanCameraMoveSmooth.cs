@@ -1,0 +1,94 @@
+using UnityEngine;
+
+namespace Lean.Touch
+{
+	// This script allows you to control a camera with lean touch using smooth movement
+	public class LeanCameraMoveSmooth : LeanCameraMove
+	{
+		[Tooltip("How quickly the zoom reaches the target value")]
+		public float Dampening = 10.0f;
+
+		public int iSceneType = 0;//0 表示用野外场景，1表示战斗场景，2表示城池场景
+		public Transform tfUnitCanvas;
+        private Vector3 remainingDelta;
+
+        private MatchTouchCameraMove matchTouch;
+
+        private MainTouchCameraMove mainTouch;
+        
+
+        void Start()
+        {
+            if (iSceneType == 1)
+            {
+                matchTouch = gameObject.GetComponent<MatchTouchCameraMove>();
+            }
+            else
+            {
+                mainTouch = gameObject.GetComponent<MainTouchCameraMove>();
+                if (PlayerPrefs.HasKey(Contans.Key_CameraPositions))
+                {
+                    string strPos = PlayerPrefs.GetString(Contans.Key_CameraPositions);
+                    string[] arrPos = strPos.Split(',');
+                    transform.localPosition = new Vector3(float.Parse(arrPos[0]), float.Parse(arrPos[1]), float.Parse(arrPos[2]));
+                }
+            }
+        }
+		
+		protected override void LateUpdate()
+		{
+
+            if (LeanTouch.blnCameralAutoMove)
+            {
+                return;
+            }
+            
+			// Store old position
+			var oldPosition = transform.localPosition;
+
+			// Update position
+			base.LateUpdate();
+
+			// Get how much this movement delta is this frame
+
+            remainingDelta += transform.localPosition - oldPosition;
+
+			// Get t value
+			var factor = LeanTouch.GetDampenFactor(Dampening, Time.deltaTime);
+            
+			// Lerp the remaining delta based on the dampening value
+            var newRemainingDelta = Vector3.Lerp(remainingDelta, Vector3.zero, factor);
+            
+            // Update localPosition with leftover delta position
+            
+
+            var newPosition = oldPosition + remainingDelta - newRemainingDelta;
+		
+            if (iSceneType == 1)
+            {
+                transform.localPosition = matchTouch.Boundary(newPosition);
+
+                foreach (var item in tfUnitCanvas)
+                {
+                    ((Transform)item).GetComponent<UnitMatchCanvas>().UpdatePos();
+                }
+            }
+            else
+            {
+                transform.localPosition = mainTouch.Boundary(newPosition);
+                if (iSceneType == 0)
+                {
+                    PlayerPrefs.SetString(Contans.Key_CameraPositions, transform.localPosition.x + "," + transform.localPosition.y + "," + transform.localPosition.z);
+                }
+                else if (iSceneType == 2)
+                {
+                    PlayerPrefs.SetString(Contans.Key_CameraAirPositions, transform.localPosition.x + "," + transform.localPosition.y + "," + transform.localPosition.z); 
+                }
+            }
+			
+            // Update remaining delta with the dampened value
+            remainingDelta = newRemainingDelta;
+        
+		}
+	}
+}

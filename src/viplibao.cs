@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with empty Start and Update; it adds no behaviour.
+/// </summary>
+public class viplibao : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
