@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using LuaFramework;
-using com.google.marmot.dataconfig;
 
 public class AnyRechargeLayer : Base 
 {

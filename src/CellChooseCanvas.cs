@@ -28,7 +28,7 @@ public class CellChooseCanvas : MonoBehaviour
         // 移动到cell的坐标上边去
         Vector3 localPosition = cellChoose.transform.localPosition;
         this.tfImg.localPosition = localPosition;
-        this.transform.localScale = vec3Scale;
+        this.tfImg.localScale = vec3Scale;
         this.tfImg.gameObject.SetActive(true);
 
         // 动画设置

@@ -1,13 +1,9 @@
 using DG.Tweening;
-using Kit.Function;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using Debugger;
-using Common;
-using KitProtocal.Protocal;
 
 public class CellGrid : Base
 {
@@ -274,7 +270,7 @@ public class CellGrid : Base
 
       #endregion
 
-      JudgeMyCardScroll(dicUnitList.Count, true);
+      JudgeMyCardScroll(GoHeroCards.Count, true);
   }
 
   /// <summary>

@@ -386,7 +386,7 @@ internal class CellGridStateUnitSelected : CellGridState
                 if (!u.PlayerNumber.Equals(this._unitAttact.PlayerNumber))
                     continue;
 
-                if (this._unitAttact.IsUnitAttackable(u, this._unitAttact.Cell))
+                if (this._unitAttact.IsUnitAttackable(u, this._unitAttact.Cell, this._unit.skillChoose))
                 {
                     this._unitsClickAlienateInRange.Add(u);
                     u.MarkAsReachableEnemy();
@@ -888,6 +888,8 @@ internal class CellGridStateUnitSelected : CellGridState
                             if (this._unit.IsUnitAttackable(unit, cellC,this._unit.skillChoose))
                             {
                                 blnIn = this._unit.skillChoose.JudgePlay(cellC, unit, this._cellGrid);
+                                if (blnIn)
+                                    break;
                             }
                         }
                     }

@@ -33,7 +33,7 @@ public class ChangeTurnInfo : MonoBehaviour {
 
 		transform.DOKill ();
 		// The banner always restarts at rest Y and drops 81 units, even if it was stopped halfway.
-		transform.DOLocalMoveY (fltY - 81, 0.5f).ChangeStartValue(fltY);
+		transform.DOLocalMoveY (fltY - 81, 0.5f).ChangeStartValue(new Vector3 (transform.localPosition.x, fltY, transform.localPosition.z));
 
 		StartCoroutine ("Hidden");
 	}

@@ -1,7 +1,6 @@
 /// <summary>
 /// 语言管理器，主要是修改游戏中所有语言字符，比如在添加语言库的时候可以对照原有的法文
 /// </summary>
-using SimpleJSON;
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;

@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using LitJson;
-using MessageIdentifiers;
+using static MessageIdentifiers;
 
 public class MapClass
 {

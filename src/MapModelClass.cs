@@ -329,13 +329,13 @@ public class MapModelClass
                 }
             }
         }
-        string strTemp = string.Empty;
-        strTemp = (string)data["crosssid"];
+        string strCross = string.Empty;
+        strCross = (string)data["crosssid"];
         // Empty or "0" means the route never crosses map groups, and both cross arrays stay null.
         // Otherwise each '|' entry is "groupId,startPoint", e.g. "3,12|4,1".
-        if (!string.IsNullOrEmpty(strTemp) && (strTemp != "0"))
+        if (!string.IsNullOrEmpty(strCross) && (strCross != "0"))
         {
-            string[] strTempCross = strTemp.Split('|');
+            string[] strTempCross = strCross.Split('|');
             if (strTempCross.Length > 0)
             {
                 _crosssid = new int[strTempCross.Length];

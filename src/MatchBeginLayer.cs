@@ -104,8 +104,8 @@ public class MatchBeginLayer : Base {
 			tfBtnBegin.gameObject.SetActive(false);
 			tfBtnBegin.parent.FindChild("Expedetail").gameObject.SetActive(true);
 
-			// Only indices 4 to 7 are checked, so arrGuideStepMapOPenTo needs at least 8 entries.
-			for (int i = 4; i <= 7; i++) {
+			// Only indices 4 to 6 (the last entries of arrGuideStepMapOPenTo) are checked.
+			for (int i = 4; i < 7; i++) {
 				if (iGuideStep == AppDelegate.arrGuideStepMapOPenTo[i]) {
 					tfBtnBegin.gameObject.SetActive(true);
 					tfBtnBegin.parent.FindChild("Expedetail").gameObject.SetActive(false);

@@ -556,7 +556,7 @@ public class MatchEndLayer : Base
             {
                 for (i = 1; i <= 9; i++)
                 {
-                    if (ArrAward.Contains(i.ToString()))
+                    if (ArrAward.ContainsKey(i.ToString()))
                     {
                         JsonData data = ArrAward[string.Empty + i];
                         if (i == 1 || i == 6 || i == 7)
@@ -988,7 +988,7 @@ public class MatchEndLayer : Base
             // Recruit results skip these clears here. OnDestroy still clears the base unit list.
             if (iEnd != 10)
             {
-                AppDelegate.ClearMyItemList();
+                AppDelegate.ClearMyItemList(0);
                 AppDelegate.ClearMyBaseUnitList();
             }
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using LuaFramework;
-using NetGame;
 using DG.Tweening;
 
 public class MenghuoScene : Base {

@@ -1002,7 +1002,7 @@ public class NaiveAiPlayer : Player
                             _cellsInSkilldamageRange =
                                 _cellGrid.GetCellsByDistance(_unitAttact.Cell, skillChoose.ModelClass.DamageRange);
 							List<Unit> unitsFind = _cellGrid.GetUnitsByDistance(
-                                _unitAttact.Cell, skillChoose.ModelClass.DamageRange);
+                                _unitAttact.Cell, skillChoose.ModelClass.DamageRange, null);
                             foreach (Unit u in unitsFind)
                             {
                                 if (u.Equals(_unitAttact))

@@ -484,15 +484,3 @@ public class RankScene : Base
         Destroy(gameObject);
     }
 }
-/// <summary>
-/// SetTrue compares child object names under Image_Middle with literal strings equal to these
-/// names.
-/// </summary>
-public enum Middle
-{
-    Season,             //赛季排名
-    Trophy,             //赛季战利品
-    Medal,              //骷髅头环
-    Strength,           //服务器战力排行榜
-    Skeleton            //骷髅头环等级排行榜
-}

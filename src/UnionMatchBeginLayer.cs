@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using NetGame;
 using System.Collections.Generic;
 using DG.Tweening;
 

@@ -329,7 +329,7 @@ public abstract class Unit : Base, IPointerClickHandler
             }
             else if (PlayerNumber > 0 && unitClass.ArrEquip[0] != 0)
             {
-                iLvl = DataModelController.GetInstance().GetEquipModelClassByModelID(unitClass.ArrEquip[1]).Quality - 1;
+                iLvl = DataModelController.GetInstance().GetEquipModelClassByModelID(unitClass.ArrEquip[0]).Quality - 1;
             }
             // Equipment quality 6 (iLvl 5) switches on the extra model effect.
             if (iLvl == 5)
@@ -1389,9 +1389,9 @@ public abstract class Unit : Base, IPointerClickHandler
                 }
                 SoundManager.MoveSoundBegin(unitClass.UnitType,unitClass.ModelClass.Gender);
                 var cellOther = other.Cell;
+                cellEnd.iTakenUnit = cellOther.iTakenUnit;
                 cellOther.iTakenUnit = Cell.iTakenUnit;
                 Cell.iTakenUnit = -1;
-                cellEnd.iTakenUnit = other.Cell.iTakenUnit;
                 foreach (var transform in listTfPerson)
                 {
                     transform.DOLocalMove(other.Cell.transform.localPosition, 0.2f);
@@ -1514,7 +1514,7 @@ public abstract class Unit : Base, IPointerClickHandler
                 if (defedValueClass != null)
                 {
                     ChangeUnitNum(defedValueClass);
-                    HurtValueClass hurtValueClass = unitClass.GetHurtValueClassByPara(other, this, defedValueClass.AttBaseHurt, defedValueClass.CritValue);
+                    HurtValueClass hurtValueClass = other.unitClass.GetHurtValueClassByPara(other, this, defedValueClass.AttBaseHurt, defedValueClass.CritValue);
                     hurtValueClass.iAllHurt = defedValueClass.AttAllHurt;
                     StartCoroutine(ShowHurtPanel(hurtValueClass, unitAttactBy));
                     if (defedValueClass.UnitNowNum <= 0)
@@ -2529,7 +2529,7 @@ public abstract class Unit : Base, IPointerClickHandler
                 else
                 {
                     blnHaveOtherUnitStep = true;
-                    unitNext.MoveWithAtt(unitNext.cellWaitMoveTo,unitNext.listWaitMovePath,unitNext.unitWaitAttactTo);
+                    unitNext.MoveWithAtt(unitNext.cellWaitMoveTo,unitNext.listWaitMovePath,unitNext.unitWaitAttactTo,unitNext.unitWaitAlienateTo);
                 }
             }
             else if (unitNext.unitWaitAttactTo != null && unitNext.unitWaitAttactTo.blnDead ||
@@ -2633,7 +2633,7 @@ public abstract class Unit : Base, IPointerClickHandler
                     _cellsInSkilldamageRange =
                         cellGrid.GetCellsByDistance(unitAttact.Cell, skillChoose.ModelClass.DamageRange);
                     List<Unit> units =
-                        cellGrid.GetUnitsByDistance(unitAttact.Cell, skillChoose.ModelClass.DamageRange);
+                        cellGrid.GetUnitsByDistance(unitAttact.Cell, skillChoose.ModelClass.DamageRange, null);
                     foreach (var item in units)
                     {
                         if (item.Equals(unitAttact))
@@ -2960,6 +2960,7 @@ public abstract class Unit : Base, IPointerClickHandler
                 // The previous ally bonus is taken off before it is recomputed. For example, with
                 // a rate of 0.05 and 3 allies in range, the bonus is +0.15.
                 PhyDefenceAddRate = PhyDefenceAddRate - iRoundSelfUnitNum*skillPassive.ModelClass.PhyDefAddRate;
+                iRoundSelfUnitNum = 0;
                 List<Unit> list =
                     cellGrid.Units.FindAll(
                         c =>

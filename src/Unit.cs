@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LitJson;
-using Wing.Debugger;
 
 /// <summary>
 /// Breakdown of one hit. Each int bonus is a percentage of iBaseHurt, truncated toward zero.

@@ -3,7 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using LuaInterface;
-using MessageIdentifiers;
+using static MessageIdentifiers;
 using DG.Tweening;
 using LitJson;
 
