@@ -111,18 +111,18 @@ public class ActiveCodingPanel : Base
             JsonData arrAward = JsonMapper.ToObject(strAward);
             if (arrAward != null)
             {
-                if (arrAward.Contains("gold"))
+                if (((IDictionary)arrAward).Contains("gold"))
                 {
                     ShowAwardInEff(1, (int)arrAward["gold"]);
                     yield return waitSec;
                 }
-                if (arrAward.Contains("diamond"))
+                if (((IDictionary)arrAward).Contains("diamond"))
                 {
                     ShowAwardInEff(2, (int)arrAward["diamond"]);
                     yield return waitSec;
                 }
                 //奖励道具
-                if (arrAward.Contains("item"))
+                if (((IDictionary)arrAward).Contains("item"))
                 {
                     // Item list format is "category,modelID,count" entries joined by '|'. For
                     // example, "1,1005,2|9,300,10" shows type 31 with model 1005 and count 2, then
@@ -175,7 +175,7 @@ public class ActiveCodingPanel : Base
                         yield return waitSec;
                     }
                 }
-                if (arrAward.Contains("provisions"))
+                if (((IDictionary)arrAward).Contains("provisions"))
                 {
                     ShowAwardInEff(4, (int)arrAward["provisions"]);
                     yield return waitSec;

@@ -145,8 +145,8 @@ public class AttributeDisplay : Base
 	}
 	
 	/// <summary>
-	/// Each card is 108 wide. Five or more troops enable dragging and align the list left; fewer
-	/// are centred. For example, 3 troops give 324 wide, and in a 600 viewport the list sits at
+	/// Each card is 108 wide. More than five troops enable dragging and align the list left; five or
+	/// fewer are centred. For example, 3 troops give 324 wide, and in a 600 viewport the list sits at
 	/// (600−324)/2 = 138.
 	/// </summary>
 	private void ShowAgainstList(NetBitStream bitStream)
@@ -157,7 +157,7 @@ public class AttributeDisplay : Base
 		scrollNPC.horizontal = false;
 		tfNPCList.GetComponent<RectTransform>().sizeDelta = new Vector2 (108 * iSoldiers, tfNPCList.GetComponent<RectTransform>().sizeDelta.y);
 		fltScrollWidth = tfNPCList.parent.GetComponent<RectTransform> ().sizeDelta.x;
-		if(iSoldiers >=5)
+		if(iSoldiers > 5)
 		{
 			scrollNPC.horizontal = true;
 			tfNPCList.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);

@@ -386,7 +386,7 @@ public class AwardInfoTitle : BaseTitle {
             {
                 textItemTitle.text="万能碎片";
             }
-            textItemTitle.text=toolModel.Name;
+            else textItemTitle.text=toolModel.Name;
             if (iNum > 1)
             {
                 textItemName.text = toolModel.Name + "×" + iNum;

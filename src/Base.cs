@@ -3,7 +3,7 @@ using LuaFramework;
 
 // The base of the game's screens and managers: reaches the managers that GameManager registers
 // with AppFacade, the player's guide step, and the hooks the screens override.
-public class Base : MonoBehaviour
+public partial class Base : MonoBehaviour
 {
     protected AppFacade facade
     {

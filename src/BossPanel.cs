@@ -579,7 +579,7 @@ public class BossPanel : Base {
                 Btn_Award.GetComponent<Button>().onClick.AddListener(() => { OnBtn_AwardClick(index,Btn_Award.transform); });
                                 
                 text_hp.text = List_rankingItem[i]["score"];
-                if (i > 50)
+                if (i >= 50)
                 {
                     text_PlayerRanking.text = "-";
                 }

@@ -78,6 +78,14 @@ public static class DialogManager
         return CreateDialog(strInfo, null, () => AppFacade.Instance.GetManager<AppDelegate>("AppDelegate").ShowRechargeLayer(), "充值", null);
     }
 
+    // The use-tools dialog (prefab of EUIType.UseToolsDialog) for tool type iType; its Lua side fills it.
+    public static GameObject CreateUseToolsDialog(int iType, string strPara, UseToolsAction confirmCallback, UnityAction closeCallback)
+    {
+        GameObject dialog = UIManager.GetInstance().AddChild(DialogParent(), EUIType.UseToolsDialog);
+        dialog.GetComponent<UseToolsDialog>().Show((byte)iType, strPara, confirmCallback, closeCallback);
+        return dialog;
+    }
+
     public static void ShowLoadingDialog()
     {
         ShowLoading(true);

@@ -264,7 +264,7 @@ public class MainInformation : Base
         // Field order is phone, password, code, device id, account id, and the receiver reads them
         // in that order.
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite((int)MsgType.ACC_ACCOUNTREG_PHONE);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.COMPLETION_PHONE);
         bitStream.WriteString(inputField_Phone.text);
         bitStream.WriteString(inputField_PhoneWord.text);
         bitStream.WriteString(inputField_Verification.text);
@@ -276,7 +276,7 @@ public class MainInformation : Base
     void GetUserOK()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite((int)MsgType.ACC_ACCOUNTREG_ACCOUNT);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.COMPLETION_USER);
         bitStream.WriteString(inputField_User.text);
         bitStream.WriteString(inputField_PassWord1.text);
         bitStream.WriteString(inputField_Password2.text);
@@ -295,7 +295,7 @@ public class MainInformation : Base
     {
         // A result of 0 sets bVerification, which is what lets Onclick_Yes submit the phone
         // binding.
-        if (bitStream.MsgId == (int)MsgType.ACC_SENDPHONEIDENTIFY_RESULT)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.LOGIN_GETIDENTIFY)
         {
             // 客户端，消息体
             //byte 发送结果
@@ -312,14 +312,14 @@ public class MainInformation : Base
             {
                 // Indexed by the result byte. Slot 0 is never reached here because 0 is handled
                 // above.
-                string[] strs = { "发送成功", "手机号不正确。", "手机号无效。", "发送失败" };
+                string[] strs = { "发送成功", "手机号不正确。", "手机号无效。", "发送失败", "暂缓。" };
                 DialogManager.CreateSingleButtonDialog(strs[bType],null, null, "确定", null);
             }
 
             
         }
 
-        if (bitStream.MsgId == (int)MsgType.ACC_ACCOUNTREG_PHONE)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.COMPLETION_PHONE)
         {
             //服务器 -- 客户端，消息体
             //byte 补全结果，
@@ -344,7 +344,7 @@ public class MainInformation : Base
 
         // Same layout as the phone reply: one result byte, 0 for success, otherwise an index into
         // the message table.
-        if (bitStream.MsgId == (int)MsgType.ACC_ACCOUNTREG_ACCOUNT)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.COMPLETION_USER)
         {
             // 服务器 -- 客户端，消息体
             //byte补全结果，

@@ -645,6 +645,7 @@ public class OfficerPanel : Base
 
             tfContent1.transform.DOLocalMoveX(icontentx, 0.5f);
             ShowLowDetail();
+            ShowPreBar(ilevelNow);
         }
     }
     public void GetGuanZhiMessage()
@@ -707,7 +708,7 @@ public class OfficerPanel : Base
             {
                 string[] sMsg =
                     { "未登录", "信息丢失", "主城信息丢失", "领取时间不到", "职位不存在" };
-                DialogManager.CreateSingleButtonDialog(sMsg[iresult], null, null, "确定", null);
+                DialogManager.CreateSingleButtonDialog(sMsg[iresult - 1], null, null, "确定", null);
 
             }
         }

@@ -83,7 +83,7 @@ public class PVPScenes : Base {
         if (this.AppDelegate.clubClassMy.RankTimeBegin>=GameUtils.GetNowServerTime())
         {
             textTimer.text= GameUtils.GetTimeStr(this.AppDelegate.clubClassMy.RankTimeBegin - GameUtils.GetNowServerTime());
-            if(this.AppDelegate.clubClassMy.RankTimeBegin- GameUtils.GetNowServerTime() <= 0)
+            if(textTimer.transform.parent.gameObject.activeSelf && this.AppDelegate.clubClassMy.RankTimeBegin- GameUtils.GetNowServerTime() <= 0)
             {
                 textTimer.transform.parent.gameObject.SetActive(false);
                 for (int i = 0; i < listClass.Count; i++)
@@ -215,7 +215,7 @@ public class PVPScenes : Base {
                             }
                             else
                             {
-                                Toggle texxttoggle = listClass[m].goobj.transform.FindChild("Canvas_Lock").FindChild("Image_explain").GetComponent<Toggle>();
+                                Toggle texxttoggle = obj.transform.FindChild("Canvas_Lock").FindChild("Image_explain").GetComponent<Toggle>();
                                 texxttoggle.group = obj_Content.GetComponent<ToggleGroup>();
                                 classTemp.iLevel = 0;
                             }

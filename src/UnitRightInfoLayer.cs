@@ -186,7 +186,7 @@ public class UnitRightInfoLayer : Base {
 			
 			if (AppDelegate.dicMyEquipList!=null)
 			{
-				GameObject imageEqu = tfDetailTop.GetComponent("ImageEqu").gameObject;
+				GameObject imageEqu = tfDetailTop.FindChild("ImageEqu").gameObject;
 				imageEqu.SetActive(true);
 				
 				GameObject image = tfDetailTop.FindChild("Image").gameObject;
@@ -199,7 +199,7 @@ public class UnitRightInfoLayer : Base {
 
 			// Lists other owned gear with the same ModelID, leaving out the equipped piece by ID.
 			// iChooseEqu ends up holding the last one listed.
-			for (int j = 0; j<AppDelegate.dicMyEquipList.Count; j++)
+			foreach (int j in AppDelegate.dicMyEquipList.Keys)
 			{
 				if (AppDelegate.dicMyEquipList[j].ModelID == AppDelegate.dicMyEquipList[iEquNum].ModelID && AppDelegate.dicMyEquipList[j].ID != AppDelegate.dicMyEquipList[iEquNum].ID)
 				{
@@ -274,7 +274,7 @@ public class UnitRightInfoLayer : Base {
 				{
 					Image skillImg = tfSkillParent.FindChild("ImageSkill"+j).GetComponent<Image>();
 					tfSkillParent.FindChild("ImageSkill"+j).gameObject.SetActive(true);
-					UIManager.GetInstance().SetImage(skillImg, ImgPathName.Skills,"skill_"+uClass.ArrSkill[j-1]);
+					UIManager.GetInstance().SetImage(skillImg, ImgPathName.Skills,"skill_"+uClass.ArrSkillID[j-1]);
 				}
 			}
 			

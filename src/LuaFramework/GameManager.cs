@@ -7,6 +7,7 @@ namespace LuaFramework {
     public class GameManager : Manager {
         void Awake() {
             DontDestroyOnLoad(gameObject);
+            // The sound plug-in's object: it reads the music and effect switches when it wakes.
             gameObject.AddComponent<AudioController>();
             facade.AddManager("SoundManager", SoundManager.GetInstance());
             facade.AddManager<AppDelegate>("AppDelegate");

@@ -186,6 +186,9 @@ public static class MessageIdentifiers
         /// </summary>
         CLUB_GETCLUBINFO = 15000,
 
+        // Main city of a club (uint club id, 0 = own); reply read into MainCityClubClass.
+        MAIN_GETCITY = 15001,
+
         /// <summary>
         /// 排行榜战力
         /// </summary>
@@ -377,6 +380,9 @@ public static class MessageIdentifiers
 
         //双倍活动状态
         MAIN_ACTIVITYSTATE = 20002,
+
+        // 30-day sign-in (short 1).
+        MAIN_SIGNIN = 20003,
 
         //活动背包
         ACTIVEBAG_GET = 20013,

@@ -318,7 +318,7 @@ namespace LuaFramework {
                 iServerID = 1;
             }
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.ACCOUNT_CLOSECONNECT);
+            stream.BeginWrite((UInt16)MessageHeader.LOGIN_CLOSEGATECLIENT);
             stream.WriteInt(iServerID);
             stream.WriteByte(iClose);
             sendGateStream = stream;
@@ -336,7 +336,7 @@ namespace LuaFramework {
             // branch needs iReConnect == 0. It also turns off every "> 0" reconnect path.
             iReConnect = -1;
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.CLUB_CONNECTOVER);
+            stream.BeginWrite((UInt16)MessageHeader.CLUB_CLOSESERVERCLIENT);
             sendStream = stream;
             if(bConnected) {
                 client.Send(sendStream, true);
@@ -361,13 +361,13 @@ namespace LuaFramework {
             while(bConnected || bGateConnected) {
                 if(bConnected) {
                     NetBitStream bitStream = new NetBitStream();
-                    bitStream.BeginWrite((UInt16)MessageHeader.SYSTEM_HEART);
+                    bitStream.BeginWrite((UInt16)MessageHeader.HEART_PACKAGE);
                     client.Send(bitStream);
                     bitStream = null;
                 }
                 if(bGateConnected) {
                     NetBitStream bitStreamGate = new NetBitStream();
-                    bitStreamGate.BeginWrite((UInt16)MessageHeader.SYSTEM_HEART);
+                    bitStreamGate.BeginWrite((UInt16)MessageHeader.HEART_PACKAGE);
                     clientGate.Send(bitStreamGate);
                     bitStreamGate = null;
                 }
@@ -377,10 +377,10 @@ namespace LuaFramework {
 
         public void GetClubInfo() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.CLUB_GETINFO);
+            stream.BeginWrite((UInt16)MessageHeader.CLUB_GETCLUBINFO);
             stream.WriteUInt(AppDelegate.iClubID);
             Send(stream);
-            GameUtils.doDebug("发送了" + (UInt16)MessageHeader.CLUB_GETINFO, 0);
+            GameUtils.doDebug("发送了" + (UInt16)MessageHeader.CLUB_GETCLUBINFO, 0);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace LuaFramework {
         /// </summary>
         public void GetMainActive() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.MAIN_GETACTIVITY);
+            stream.BeginWrite((UInt16)MessageHeader.MAIN_ACTIVITYSTATE);
             NetManager.Send(stream);
         }
 
@@ -438,7 +438,7 @@ namespace LuaFramework {
             }
             iGetItemCategory = iCategory;
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.BAG_GETITEMLIST);
+            stream.BeginWrite((UInt16)MessageHeader.BAG_ITEMLIST);
             stream.WriteUInt(iMyClubID);
             stream.WriteByte(iGetItemCategory);
             NetManager.Send(stream);
@@ -449,7 +449,7 @@ namespace LuaFramework {
         /// </summary>
         public void GetAllUnitUpList() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.UNIT_UPLIST);
+            stream.BeginWrite((UInt16)MessageHeader.UNIT_ALLUPITEM);
             NetManager.Send(stream);
         }
 
@@ -467,7 +467,7 @@ namespace LuaFramework {
         /// </summary>
         public void SendRecover() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.UNIT_RECOVERALL);
+            stream.BeginWrite((UInt16)MessageHeader.UNIT_RECOVERSOLDIER);
             stream.WriteInt(AppDelegate.iSoldierID);
             Send(stream);
         }
@@ -487,9 +487,9 @@ namespace LuaFramework {
         /// </summary>
         public void GetActiveBag() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.ACTIVE_BAG_GETLIST);
+            stream.BeginWrite((UInt16)MessageHeader.ACTIVEBAG_GET);
             Send(stream);
-            GameUtils.doDebug("发送了" + (UInt16)MessageHeader.ACTIVE_BAG_GETLIST, 0);
+            GameUtils.doDebug("发送了" + (UInt16)MessageHeader.ACTIVEBAG_GET, 0);
         }
 
         /// <summary>
@@ -497,7 +497,7 @@ namespace LuaFramework {
         /// </summary>
         public void GetMyTaskList() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.TASK_MAIN_LIST);
+            stream.BeginWrite((UInt16)MessageHeader.TASK_GETTASKLIST);
             Send(stream);
         }
 
@@ -517,7 +517,7 @@ namespace LuaFramework {
         /// </summary>
         public void GetUnionAirOfficialList() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.UNION_AIROFFICIALLIST);
+            stream.BeginWrite((UInt16)MessageHeader.UNION_GETUNIONAIROFFICIAL);
             NetManager.Send(stream);
         }
 
@@ -526,7 +526,7 @@ namespace LuaFramework {
         /// </summary>
         public void GetUnionAirShopBuyList() {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.UNION_AIRSHOPBUYLIST);
+            stream.BeginWrite((UInt16)MessageHeader.UNION_GETUNIONAIRGETSTORE);
             NetManager.Send(stream);
         }
         /// <summary>
@@ -574,7 +574,7 @@ namespace LuaFramework {
                 iReConnect = 2;
             }
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.ACCOUNT_LOGIN);
+            stream.BeginWrite((UInt16)MessageHeader.LOGIN_DOLOGIN);
             stream.WriteString(strName);
             stream.WriteString(strPassWd);
             SendToGate(stream);
@@ -593,7 +593,7 @@ namespace LuaFramework {
                 }
                 if(AppConst.iAppPlatform == 2) {
                     NetBitStream stream = new NetBitStream();
-                    stream.BeginWrite((UInt16)MessageHeader.CLUB_CREATE2);
+                    stream.BeginWrite((UInt16)MessageHeader.CLUB_ANYSDKCREATE);
                     stream.WriteInt(AppDelegate.iAccountID);
                     stream.WriteInt(AppDelegate.iLoginTime);
                     stream.WriteString(AppDelegate.strToken);
@@ -603,7 +603,7 @@ namespace LuaFramework {
                     stream.WriteInt(AppDelegate.iServerID);
                     stream.WriteInt(AppDelegate.GetChannelID());//渠道ID  
                     Send(stream);
-                    GameUtils.doDebug((UInt16)MessageHeader.CLUB_CREATE2 + "Send---iAccountID=" + AppDelegate.iAccountID + "--iLoginTime=" + AppDelegate.iLoginTime, 0);
+                    GameUtils.doDebug((UInt16)MessageHeader.CLUB_ANYSDKCREATE + "Send---iAccountID=" + AppDelegate.iAccountID + "--iLoginTime=" + AppDelegate.iLoginTime, 0);
                 } else {
                     NetBitStream stream = new NetBitStream();
                     stream.BeginWrite((UInt16)MessageHeader.CLUB_CREATE);
@@ -622,7 +622,7 @@ namespace LuaFramework {
         /// </summary>
         public void SendGetPhoneIdentify(string strPhone) {
             NetBitStream stream = new NetBitStream();
-            stream.BeginWrite((UInt16)MessageHeader.ACCOUNT_GETPONE);
+            stream.BeginWrite((UInt16)MessageHeader.LOGIN_GETIDENTIFY);
             stream.WriteString(strPhone);
             SendToGate(stream);
         }
@@ -745,7 +745,7 @@ namespace LuaFramework {
                         EndServerConnect();
                         DialogManager.CreateSingleButtonDialog("连接丢失，请重新登录。", "系统提示", GotoLogin, "确定", GotoLogin);
                     }
-                } else if(msId == (UInt16)MessageHeader.SYSTEM_HEART) {
+                } else if(msId == (UInt16)MessageHeader.HEART_PACKAGE) {
                     // Heartbeat replies are only dropped. They neither hide the loading dialog nor
                     // reach listeners.
                     string key = pm.Key.ToString();
@@ -758,7 +758,7 @@ namespace LuaFramework {
                     // The error code is one byte and is shown in the dialog text.
                     Byte iRet = netBitStream.ReadByte();
                     DialogManager.CreateSingleButtonDialog("系统错误[65-" + iRet + "]，请重试！", null, null, "确定", null);
-                } else if(msId == (UInt16)MessageHeader.ACCOUNT_LOGIN) {
+                } else if(msId == (UInt16)MessageHeader.LOGIN_DOLOGIN) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -790,7 +790,7 @@ namespace LuaFramework {
                             };
                         DialogManager.CreateSingleButtonDialog(strInfo[iRet], null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.CLUB_CREATE || msId == (UInt16)MessageHeader.CLUB_CREATE2) {
+                } else if(msId == (UInt16)MessageHeader.CLUB_CREATE || msId == (UInt16)MessageHeader.CLUB_ANYSDKCREATE) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
  
@@ -826,7 +826,7 @@ namespace LuaFramework {
                         GameUtils.doDebug("萌略三国: +iKey:" + msId, 0);
                         // This byte comes after the step only in the CLUB_CREATE2 reply, so it
                         // must be read after iStep.
-                        if(msId == (UInt16)MessageHeader.CLUB_CREATE2) {
+                        if(msId == (UInt16)MessageHeader.CLUB_ANYSDKCREATE) {
                             byte iCreate = netBitStream.ReadByte();
                             GameUtils.doDebug("萌略三国:" + msId + "---iCreate=" + iCreate, 0);
                             AppDelegate.iCreate = iCreate;
@@ -838,7 +838,7 @@ namespace LuaFramework {
                     } else {
                         DialogManager.CreateSingleButtonDialog("创建角色失败[" + iRet + "]", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.MAIN_GETACTIVITY) {
+                } else if(msId == (UInt16)MessageHeader.MAIN_ACTIVITYSTATE) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -940,7 +940,7 @@ namespace LuaFramework {
                     } else if(iRet == 2) {
                         DialogManager.CreateSingleButtonDialog("玩家信息不存在！", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.CLUB_GETINFO) {
+                } else if(msId == (UInt16)MessageHeader.CLUB_GETCLUBINFO) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -957,7 +957,7 @@ namespace LuaFramework {
                     } else {
                         DialogManager.CreateSingleButtonDialog("角色信息不存在！", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.ACTIVE_BAG_GETLIST) {
+                } else if(msId == (UInt16)MessageHeader.ACTIVEBAG_GET) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -993,7 +993,7 @@ namespace LuaFramework {
                     byte iCount = netBitStream.ReadByte(); 
                     for(int i = 0;i < iCount;i++) {
                         UnitClass unitClass = new UnitClass();
-                        unitClass.SetValueByData(netBitStream, MessageHeader.UNIT_BASELIST);
+                        unitClass.SetValueByData(netBitStream, MessageHeader.UNIT_BASELIST, 0);
                         dicUnitBaseList[unitClass.ModelID] = unitClass;
                         dicUnitLinkBaseList[unitClass.ID] = unitClass;
                         // Each unit also yields a fragment bag entry keyed by its model id, with
@@ -1034,7 +1034,7 @@ namespace LuaFramework {
                     } else {
                         broadcastMessage(netBitStream);
                     }
-                } else if(msId == (UInt16)MessageHeader.BAG_GETITEMLIST) {
+                } else if(msId == (UInt16)MessageHeader.BAG_ITEMLIST) {
                     popMsg(msId);
                     NetBitStream netBitStream = pm.Value as NetBitStream;
                     // Read only to advance past the user id. The reply does not say which category
@@ -1107,6 +1107,7 @@ namespace LuaFramework {
                         if(listMutualTool != null && listMutualTool.Count > 0) {
                             for(int i = 0;i < listMutualTool.Count - 1;i++) {
                                 for(int j = 0;j < listMutualTool.Count - 1 - i;j++) {
+                                    blnAuto = false;
                                     if(listMutualTool[j].Category > listMutualTool[j + 1].Category) {
                                         blnAuto = true;
                                     } else if(listMutualTool[j].Category == listMutualTool[j + 1].Category) {
@@ -1168,7 +1169,7 @@ namespace LuaFramework {
                     } else {
                         DialogManager.CreateSingleButtonDialog("未登录！", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.UNIT_RECOVERALL) {
+                } else if(msId == (UInt16)MessageHeader.UNIT_RECOVERSOLDIER) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -1189,7 +1190,7 @@ namespace LuaFramework {
                     } else if(iRet == 5) {
                         DialogManager.CreateSingleButtonDialog("钻石不足", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.UNIT_UPLIST) {
+                } else if(msId == (UInt16)MessageHeader.UNIT_ALLUPITEM) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -1223,7 +1224,7 @@ namespace LuaFramework {
                     } else {
                         DialogManager.CreateSingleButtonDialog("获取锦囊列表失败[" + iRet + "]。", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.TASK_MAIN_LIST) {
+                } else if(msId == (UInt16)MessageHeader.TASK_GETTASKLIST) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -1293,7 +1294,7 @@ namespace LuaFramework {
                     } else {
                         DialogManager.CreateSingleButtonDialog("获取州地图列表失败[" + iRet + "]。", null, null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.UNION_AIROFFICIALLIST) {
+                } else if(msId == (UInt16)MessageHeader.UNION_GETUNIONAIROFFICIAL) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -1319,7 +1320,7 @@ namespace LuaFramework {
                     }
                     // Unlike most handlers, this broadcast also runs after a failure result.
                     broadcastMessage(netBitStream);
-                } else if(msId == (UInt16)MessageHeader.UNION_AIRSHOPBUYLIST) {
+                } else if(msId == (UInt16)MessageHeader.UNION_GETUNIONAIRGETSTORE) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;
@@ -1330,7 +1331,7 @@ namespace LuaFramework {
                         for(int i = 0;i < iCount;i++) {
                             int iSoldierID = netBitStream.ReadInt();
                             int iBuyedNum = netBitStream.ReadInt();
-                            dicUnionAirShopBuy.Add(iBuyedNum, iSoldierID);
+                            dicUnionAirShopBuy.Add(iSoldierID, iBuyedNum);
                         }
                         AppDelegate.dicUnionAirShopBuyList = dicUnionAirShopBuy;
                     } else {
@@ -1349,7 +1350,7 @@ namespace LuaFramework {
                     } else {
                         DialogManager.CreateSingleButtonDialog("系统错误", "角色信息不存在！", null, "确定", null);
                     }
-                } else if(msId == (UInt16)MessageHeader.ACTIVE_PHYSICEL_RANK) {
+                } else if(msId == (UInt16)MessageHeader.SCROE_SURPLUS) {
                     popMsg(msId);
                     DialogManager.HideLoadingDialog();
                     NetBitStream netBitStream = pm.Value as NetBitStream;

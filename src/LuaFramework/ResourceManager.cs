@@ -8,7 +8,7 @@ namespace LuaFramework {
     // The game's asset loader. Bundles are folders of the engine's data folder: the bundle
     // "datamodels.unity3d" is EngineLoop.DataPath/datamodels. Art is engine content that is not
     // here, so sprites and prefabs come from Resources (a blank placeholder where missing).
-    public class ResourceManager : Manager {
+    public partial class ResourceManager : Manager {
         private readonly Dictionary<string, Dictionary<string, string>> m_Texts = new Dictionary<string, Dictionary<string, string>>();
 
         public void Initialize(string manifestName, Action initOK) {
@@ -52,10 +52,6 @@ namespace LuaFramework {
 
         public Sprite LoadSkillIcon(int type, int index) {
             return LoadSprite("skillicons_asset", "skill_" + type + "_" + index);
-        }
-
-        public Sprite LoadItemIconByCategory(int itemCategory, int modelID) {
-            return LoadSprite("itemicons_asset", itemCategory + "_" + modelID);
         }
 
         public void LoadPrefab(string abName, string assetName, Action<UnityEngine.Object[]> func) {

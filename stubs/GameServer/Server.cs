@@ -13,11 +13,11 @@ namespace GameServer
         // Gate.
         public const int LOGIN = 10003, PHONE_CODE = 10005, CLOSE_GATE = 10011, BIND_PHONE = 10014, BIND_USER = 10015;
         public const int HEART = 65001;
-        // Game server. CITY_INFO and ACTIVITY are the codes proposed for NetworkManager's MAIN_GETCITY and MAIN_GETACTIVITY,
-        // which the game's MessageHeader lacks.
+        // Game server. CITY_INFO is MessageHeader.MAIN_GETCITY; ACTIVITY is MAIN_ACTIVITYSTATE, which NetworkManager's
+        // MAIN_GETACTIVITY request points at.
         public const int UNIT_LIST = 12000, RECOVER_LIST = 12006, UNIT_UPLIST = 12008, BAG_LIST = 14000;
         public const int CLUB_INFO = 15000, CITY_INFO = 15001, CLUB_CREATE = 15003, GUIDE_STEP = 15004, CLOSE_SERVER = 15005;
-        public const int RECRUIT_LIST = 15027, CLUB_CREATE_SDK = 15031, TASK_LIST = 19000, ACTIVITY = 20003, ACTIVE_BAG = 20013;
+        public const int RECRUIT_LIST = 15027, CLUB_CREATE_SDK = 15031, TASK_LIST = 19000, ACTIVITY = 20002, ACTIVE_BAG = 20013;
         public const int UNION_MYINFO = 23024, UNION_MAPS = 23028, AIR_OFFICIALS = 23031, AIR_SHOP_BUYS = 23032;
     }
 
@@ -29,6 +29,7 @@ namespace GameServer
         readonly List<Conn> conns = new List<Conn>();
         readonly Dictionary<int, Queue<byte[]>> queued = new Dictionary<int, Queue<byte[]>>();
         readonly List<int> received = new List<int>();
+        readonly Dictionary<int, byte[]> bodies = new Dictionary<int, byte[]>();
         readonly object sync = new object();
         readonly Random rnd = new Random();
         int nextAccount = 1000, nextClub = 10000;
@@ -63,6 +64,9 @@ namespace GameServer
 
         // Codes the clients sent, in arrival order.
         public List<int> Received { get { lock (sync) return new List<int>(received); } }
+
+        // The body (after the code) of the last message with this code, or null.
+        public byte[] Body(int code) { lock (sync) return bodies.TryGetValue(code, out var b) ? b : null; }
 
         public bool WaitFor(int code, int timeoutMs = 5000)
         {
@@ -124,6 +128,7 @@ namespace GameServer
                     lock (sync)
                     {
                         received.Add(code);
+                        bodies[code] = body[2..];
                         Monitor.PulseAll(sync);
                         if (queued.TryGetValue(code, out var q) && q.Count > 0) reply = q.Dequeue();
                         else { var w = Handle(c, code, r); if (w != null) reply = w.Payload(); }

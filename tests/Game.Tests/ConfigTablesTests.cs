@@ -48,7 +48,7 @@ public class ConfigTablesTests
         for (int i = 0; i <= 20; i++) Assert.NotNull(dmc.GetVipModelClassByLevel(i));
         for (int i = 1; i <= 30; i++) Assert.NotNull(dmc.GetOfficerModelDataByLevel(i));
 
-        Assert.Equal(3, dmc.GetNewerGuideData()[5].Count);
+        Assert.Equal(4, dmc.GetNewerGuideData()[5].Count);
         Assert.Equal(1000000, dmc.GetBossNPCData()[301][301u].AllScore);
         Assert.Equal(4, dmc.GetRankingReward().Count);
         Assert.Equal("沼泽", CellTypeClass.GetCellModelClassByModelID((int)CellsAddType.Swamp).Name);

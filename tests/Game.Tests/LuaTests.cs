@@ -90,4 +90,45 @@ function LuaThread.Got() return LuaThread.data end");
         Assert.Equal("UpdateExtract", data.evName);
         Assert.Same(ev.evParams, data.evParam);
     }
+
+    [Fact]
+    public void LuaHandlerOnHeroCardClickRunsUntilRemoved()
+    {
+        Lua("LuaTests/Card", @"
+LuaCard = { n = 0 }
+function LuaCard.OnClicked(sender, e) LuaCard.n = LuaCard.n + 1 LuaCard.sender = sender end
+function LuaCard.Add(card) card.CardClicked = card.CardClicked + LuaCard.OnClicked end
+function LuaCard.Remove(card) card.CardClicked = card.CardClicked - LuaCard.OnClicked end
+function LuaCard.Set(card) card.CardClicked = LuaCard.OnClicked end
+function LuaCard.Got() return LuaCard.n, LuaCard.sender end");
+        HeroCard card = new GameObject("HeroCard").AddComponent<HeroCard>();
+
+        Util.CallMethod("LuaCard", "Add", card);
+        card.OnClick();
+        Assert.Equal(new object[] { 1.0, card }, Util.CallMethod("LuaCard", "Got"));
+        Util.CallMethod("LuaCard", "Remove", card);
+        card.OnClick();
+        Assert.Equal(1.0, Util.CallMethod("LuaCard", "Got")[0]);
+        // Outside HeroCard the event only takes + and -: a plain assignment is refused.
+        Assert.Throws<LuaException>(() => Util.CallMethod("LuaCard", "Set", card));
+    }
+
+    [Fact]
+    public void ScriptCallsAppDelegateMethodsAndFields()
+    {
+        Lua("LuaTests/App", @"
+LuaApp = {}
+function LuaApp.Run(ad)
+  ad:setIntValue(2, 14)
+  ad.iServerID = 3
+  return ad:getInt(2), ad:getInt(9), ad.iServerID, AppDelegate.fCanvasWidth, ad.GuideStep
+end
+function LuaApp.Load(ad) ad:LoadScene() end");
+        AppDelegate ad = new GameObject("AppDelegate").AddComponent<AppDelegate>();
+
+        Assert.Equal(new object[] { 14.0, 0.0, 3.0, (double)AppDelegate.fCanvasWidth, 999.0 }, Util.CallMethod("LuaApp", "Run", ad));
+        Assert.Equal(3, ad.iServerID);
+        LuaException e = Assert.Throws<LuaException>(() => Util.CallMethod("LuaApp", "Load", ad));
+        Assert.Contains("invalid arguments to method: AppDelegate.LoadScene", e.Message);
+    }
 }

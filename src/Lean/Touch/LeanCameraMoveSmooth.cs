@@ -26,9 +26,10 @@ namespace Lean.Touch
             else
             {
                 mainTouch = gameObject.GetComponent<MainTouchCameraMove>();
-                if (PlayerPrefs.HasKey(Contans.Key_CameraPositions))
+                string strKey = iSceneType == 2 ? Contans.Key_CameraAirPositions : Contans.Key_CameraPositions;
+                if (PlayerPrefs.HasKey(strKey))
                 {
-                    string strPos = PlayerPrefs.GetString(Contans.Key_CameraPositions);
+                    string strPos = PlayerPrefs.GetString(strKey);
                     string[] arrPos = strPos.Split(',');
                     transform.localPosition = new Vector3(float.Parse(arrPos[0]), float.Parse(arrPos[1]), float.Parse(arrPos[2]));
                 }

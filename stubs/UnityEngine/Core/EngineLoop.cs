@@ -46,6 +46,8 @@ namespace UnityEngine
 
         public static void Step(float seconds = 1f / 30)
         {
+            // Objects made during the last frame start before the scene that frame asked for replaces them.
+            if (pendingSceneLoad != null) StartPending();
             pendingSceneLoad?.Invoke();
             Time.frameCount++;
             Time.unscaledDeltaTime = seconds;
@@ -59,7 +61,7 @@ namespace UnityEngine
             ForEach(mb => mb.started, "FixedUpdate");
             RunCoroutines(Phase.Fixed);
 
-            foreach (var mb in Active()) if (!mb.started) { mb.started = true; Call(mb, "Start"); }
+            StartPending();
             ForEach(mb => mb.started, "Update");
             RunCoroutines(Phase.Update);
             foreach (var inv in invokes.ToList())
@@ -69,6 +71,7 @@ namespace UnityEngine
                 if (inv.rate < 0) invokes.Remove(inv); else inv.at += Math.Max(inv.rate, 1e-4f);
                 if (inv.owner.go.activeInHierarchy) Call(inv.owner, inv.method);
             }
+            StartPending();
             ForEach(mb => mb.started, "LateUpdate");
             RunCoroutines(Phase.EndOfFrame);
 
@@ -76,6 +79,11 @@ namespace UnityEngine
                 if (d.at <= Time.time) { pendingDestroy.Remove(d); DestroyNow(d.obj); }
             coroutines.RemoveAll(c => c.done);
             Input.EndFrame();
+        }
+
+        static void StartPending()
+        {
+            foreach (var mb in Active()) if (!mb.started) { mb.started = true; Call(mb, "Start"); }
         }
 
         public static void Reset(bool clearPlayerPrefs = false)

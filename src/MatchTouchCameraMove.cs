@@ -1,0 +1,3 @@
+// The battle camera's limits over the board, clamped as on the field map.
+public class MatchTouchCameraMove : MainTouchCameraMove {
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// One soldier model of a unit. The first model of a unit (iType 1) carries the commander's flag.
+/// </summary>
+public class Person : MonoBehaviour
+{
+    public GameObject goFlag;
+    [HideInInspector] public UnitClass unitClass;
+
+    public void Show(UnitClass uClass, int iType)
+    {
+        unitClass = uClass;
+        goFlag.SetActive(iType == 1);
+    }
+}

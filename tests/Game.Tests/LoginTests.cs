@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using game;
+using GameServer;
+using LuaFramework;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class LoginTests : IDisposable
+{
+    Server server;
+
+    public void Dispose()
+    {
+        EngineLoop.Reset(true);
+        if (server != null) server.Dispose();
+    }
+
+    // The engine's part: the login scene holds its LoginScene, the first scene the GameManager object.
+    AppDelegate StartGame()
+    {
+        EngineLoop.Reset(true);
+        server = new Server(0, 0);
+        AppConst.GateSocketPort = server.GatePort;
+        AppConst.SocketPort = server.ServerPort;
+        EngineLoop.RegisterScene("LoginScene", () => new GameObject("LoginScene").AddComponent<LoginScene>());
+        EngineLoop.RegisterScene("MainCityScene", () => new GameObject("MainCity"));
+        new GameObject("GameManager").AddComponent<GameManager>();
+        EngineLoop.Run(3);
+        return AppFacade.Instance.GetManager<AppDelegate>("AppDelegate");
+    }
+
+    // Frames run while the replies come in on the sockets.
+    static void RunUntil(Func<bool> done)
+    {
+        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        while (!done())
+        {
+            Assert.True(DateTime.UtcNow < end, "timed out");
+            EngineLoop.Step();
+            Thread.Sleep(2);
+        }
+    }
+
+    static LoginScene LoginPanelStarts(string strName, string strPw, int iServer)
+    {
+        LoginScene login = GameObject.Find("LoginScene").GetComponent<LoginScene>();
+        login.SetLoginNamePw(strName, strPw);
+        login.SetLoginNameServer(strName, iServer);
+        login.StartGame();
+        return login;
+    }
+
+    static void Receive(NetworkManager net, int iMsgId, Action<NetBitStream> write)
+    {
+        NetBitStream stream = new NetBitStream();
+        stream.BeginWrite(iMsgId);
+        write(stream);
+        stream.EncodeHeader();
+        net.AddMessageBitStream(stream);
+    }
+
+    [Fact]
+    public void LoginChainLoadsTheClubAndRequestsTheGameScene()
+    {
+        AppDelegate app = StartGame();
+        LoginPanelStarts("liubei", "taoyuan1", 3);
+        RunUntil(() => app.clubClassMy != null && app.dicMyBaseUnitList != null && app.dicMyToolList != null
+            && app.cityClassMy != null && app.unionClassMy != null && app.dicMyMainTaskList != null);
+
+        GameServer.Player player = server.Accounts["liubei"].Player;
+        Assert.Equal("MainCityScene", SceneManager.GetActiveScene().name);
+        Assert.Equal(player.ClubId, app.iClubID);
+        Assert.Equal(player.ClubId, app.clubClassMy.ClubID);
+        Assert.Equal(3, app.iServerID);
+        Assert.Equal(player.Units.Count, app.dicMyBaseUnitList.Count);
+        List<int> received = server.Received;
+        Assert.True(received.IndexOf(Codes.LOGIN) < received.IndexOf(Codes.CLUB_CREATE));
+        Assert.True(received.IndexOf(Codes.CLUB_CREATE) < received.IndexOf(Codes.CLUB_INFO));
+        Assert.Contains(Codes.CLOSE_GATE, received);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void ADroppedServerConnectionLogsInAgainAndReloadsTheLists()
+    {
+        AppDelegate app = StartGame();
+        LoginPanelStarts("guanyu", "qinglong", 1);
+        RunUntil(() => app.dicMyMainTaskList != null && app.dicMyToolList != null);
+        int iBefore = server.Received.Count;
+        app.dicMyToolList = null;
+
+        server.Drop();
+        RunUntil(() => app.dicMyToolList != null);
+
+        List<int> again = server.Received.Skip(iBefore).ToList();
+        int[] chain = { Codes.LOGIN, Codes.CLUB_CREATE, Codes.UNIT_LIST, Codes.RECOVER_LIST, Codes.BAG_LIST };
+        Assert.Equal(chain, again.Where(c => chain.Contains(c)).ToArray());
+        Assert.Null(GameObject.Find(EUIType.SingleButtonDialog.ToString()));
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void AListenerGetsAQueuedMessageOnceAndNoneAfterDelMessageDelegate()
+    {
+        StartGame();
+        NetworkManager net = AppFacade.Instance.GetManager<NetworkManager>("NetworkManager");
+        List<int> got = new List<int>();
+        NetworkManager.ReceiveMessageDelegate listener = s => got.Add(s.MsgId);
+        net.AddMessageDelegate(listener);
+
+        Receive(net, 15002, s => s.WriteByte(0));
+        EngineLoop.Run(3);
+        Assert.Equal(new[] { 15002 }, got);
+
+        net.DelMessageDelegate(listener);
+        Receive(net, 15002, s => s.WriteByte(0));
+        EngineLoop.Run(3);
+        Assert.Single(got);
+    }
+
+    [Fact]
+    public void TheSavedLoginListKeepsTheLatestNameFirst()
+    {
+        StartGame();
+        LoginScene login = GameObject.Find("LoginScene").GetComponent<LoginScene>();
+        login.SetLoginNamePw("zhangfei", "111111");
+        login.SetLoginNamePw("zhaoyun", "222222");
+        login.SetLoginNamePw("zhangfei", "333333");
+        login.SetLoginNameServer("zhaoyun", 2);
+
+        login.SetLoginNameList();
+        List<KeyValuePair<string, string>> list = login.GetLoginNamePwList();
+        Assert.Equal(new[] { "zhangfei", "zhaoyun" }, list.Select(p => p.Key).ToArray());
+        Assert.Equal("333333", login.GetLatestLoginNamePw().Value);
+        Assert.Equal(2, login.GetLoginServerByName("zhaoyun"));
+        Assert.Equal(-1, login.GetLoginServerByName("machao"));
+    }
+
+    [Fact]
+    public void APurchaseThroughDoPayEndsInTheUnpaidPath()
+    {
+        AppDelegate app = StartGame();
+        GameObject goCanvas = new GameObject("UICanvas");
+        goCanvas.tag = "UICanvas";
+        app.clubClassMy = new ClubClass { YuanBao = 50 };
+        AnySDKManager sdk = AppFacade.Instance.GetManager<AnySDKManager>("AnySDKManager");
+        bool blnPaid = false;
+
+        sdk.DoPay("com.game.yb60", s => blnPaid = true);
+        EngineLoop.Step();
+
+        Assert.False(blnPaid);
+        Assert.Equal(50, app.clubClassMy.YuanBao);
+        GameObject goDialog = GameObject.Find(EUIType.SingleButtonDialog.ToString());
+        Assert.Equal("支付失败。", goDialog.transform.Find("TextInfo").GetComponent<Text>().text);
+        Assert.Equal("onChargeFail", GameAnalytics.getInstance().events.Last().Key);
+    }
+
+    [Fact]
+    public void TheBagReplySortsToolsByCategoryThenHigherQualityFirst()
+    {
+        AppDelegate app = StartGame();
+        NetworkManager net = AppFacade.Instance.GetManager<NetworkManager>("NetworkManager");
+        net.GetItemList((byte)ItemCategory.Tool);
+        // id, tool model (quality 1, 2, 1, 2), category
+        int[,] tools = { { 11, 3001, 5 }, { 12, 3003, 3 }, { 13, 3002, 3 }, { 14, 3004, 5 } };
+        Receive(net, (int)MessageIdentifiers.MessageHeader.BAG_ITEMLIST, s =>
+        {
+            s.WriteInt(1);
+            s.WriteShort(4);
+            for (int i = 0; i < 4; i++)
+            {
+                s.WriteInt(tools[i, 0]); s.WriteInt(tools[i, 1]); s.WriteShort((short)tools[i, 2]); s.WriteShort(1);
+                s.WriteByte(0); s.WriteInt(0); s.WriteUInt(1); s.WriteInt(0);
+            }
+        });
+        EngineLoop.Run(2);
+
+        Assert.Equal(new[] { 12, 13, 14, 11 }, app.dicMyToolList.Keys.ToArray());
+    }
+}
