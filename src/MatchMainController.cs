@@ -190,6 +190,7 @@ public class MatchMainController : Base
         }
         cellGrid.InitCellGrid(dicNpc);
         cellGrid.ShowMyCardList(AppDelegate.dicMyBaseUnitList);
+        AppDelegate.LoadSceneEnd();
     }
 
     private void OnSendMove(object sender, SendMoveEventArgs e)
@@ -252,10 +253,6 @@ public class MatchMainController : Base
             valueClass.SetValue(bitStream);
             Unit unitTo = FindUnit(iPlayer, valueClass.UnitID);
             unitTo.defedValueClass = valueClass;
-            if (unitTo.Equals(unit))
-            {
-                continue;
-            }
             if (iPlayer == unit.PlayerNumber)
             {
                 dicAttToMy[valueClass.UnitID] = unitTo;

@@ -8,7 +8,7 @@ namespace LuaFramework {
     // The game's asset loader. Bundles are folders of the engine's data folder: the bundle
     // "datamodels.unity3d" is EngineLoop.DataPath/datamodels. Art is engine content that is not
     // here, so sprites and prefabs come from Resources (a blank placeholder where missing).
-    public partial class ResourceManager : Manager {
+    public class ResourceManager : Manager {
         private readonly Dictionary<string, Dictionary<string, string>> m_Texts = new Dictionary<string, Dictionary<string, string>>();
 
         public void Initialize(string manifestName, Action initOK) {
@@ -81,6 +81,27 @@ namespace LuaFramework {
 
         private static string BundlePath(string abName) {
             return Path.Combine(EngineLoop.DataPath, BundleName(abName));
+        }
+
+        public Sprite LoadItemIconByCategory(int itemCategory, int modelID) {
+            DataModelController dataModel = DataModelController.GetInstance();
+            if (itemCategory == ItemCategories.Equip)
+                return LoadSprite("equipitems_asset", dataModel.GetEquipModelClassByModelID(modelID).Icon);
+            if (itemCategory == ItemCategories.Tool)
+                return LoadSprite("items_asset", dataModel.GetToolModelClassByModelID(modelID).Icon);
+            return LoadSprite("upitems_asset", dataModel.GetUpItemModelClassByModelID(modelID).Icon);
+        }
+
+        public Sprite LoadItemIcon(BagItemClass itemData) {
+            if (itemData.BagType == (byte)BagModelType.Equip_Bag)
+                return LoadSprite("equipitems_asset", itemData.Icon);
+            if (itemData.BagType == (byte)BagModelType.UpEquip_Bag)
+                return LoadSprite("upitems_asset", itemData.Icon);
+            return LoadSprite("items_asset", itemData.Icon);
+        }
+
+        public Sprite LoadItemIcon_Equipment(BagItemClass itemData) {
+            return LoadSprite("mequipitems_asset", "m" + itemData.Icon);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace GameServer
         public const int UNION_MYINFO = 23024, UNION_MAPS = 23028, AIR_OFFICIALS = 23031, AIR_SHOP_BUYS = 23032;
     }
 
-    public class Server : IDisposable
+    public partial class Server : IDisposable
     {
         class Conn { public TcpClient Tcp; public NetworkStream Stream; public bool Gate; public Player Player; }
 
@@ -212,6 +212,7 @@ namespace GameServer
                 if (code == Codes.BAG_LIST) return w.Int(0).UShort(0);
                 return w.Byte(code == Codes.UNION_MYINFO || code == Codes.UNION_MAPS || code == Codes.UNIT_UPLIST ? (byte)2 : (byte)1);
             }
+            if (IsMatch(code)) return Match(p, code, r, w);
             switch (code)
             {
                 case Codes.CLUB_INFO:

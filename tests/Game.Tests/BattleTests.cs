@@ -1,7 +1,13 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using GameServer;
+using LitJson;
 using LuaFramework;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
+using static OnServer;
 
 public class BattleTests
 {
@@ -203,5 +209,322 @@ public class BattleTests
         unit.EndMatchTurn();
         unit.OnTurnStart(0);
         Assert.Equal(3, unit.MovementPoints);
+    }
+
+    static T Add<T>(Transform tfParent, string strName) where T : Component { return OnServer.Add<T>(tfParent, strName); }
+    static Transform Go(Transform tfParent, string strName) { return Child(tfParent, strName).transform; }
+
+    // The hero card of the unit strips and the result row (UnitChooseCard, Match/AwardCard).
+    static GameObject CardPrefab(string strName)
+    {
+        Transform root = Go(null, strName);
+        HeroCard card = Add<HeroCard>(root, "UnitCard");
+        card.tfTransform = card.transform;
+        card.textHitPoint = Add<Text>(card.transform, "TextNum");
+        card.imgTop = Add<Image>(card.transform, "ImgTop");
+        card.imgLogo = Add<Image>(card.transform, "ImgLogo");
+        card.imgGreen = Add<Image>(card.transform, "ImgGreen");
+        card.processSlider = Add<Slider>(card.transform, "Slider");
+        card.unitType = Add<UnitType>(card.transform, "UnitType");
+        card.unitType.textType = Add<Text>(card.unitType.transform, "Text");
+        card.tfStarParent = Go(card.transform, "Stars");
+        for (int i = 1; i <= 5; i++) Go(card.tfStarParent, "ImgStar" + i).gameObject.SetActive(false);
+        Transform tfExp = Go(root, "ImgExpBg");
+        Add<Image>(tfExp, "ImgExpBar");
+        Add<Text>(tfExp, "TextExp");
+        tfExp.gameObject.SetActive(false);
+        return root.gameObject;
+    }
+
+    static MatchHurtPanel HurtPanelPrefab()
+    {
+        MatchHurtPanel panel = Add<MatchHurtPanel>(null, "HurtPanel");
+        panel.gameObject.AddComponent<CanvasGroup>();
+        panel.textAddType = Add<Text>(panel.transform, "TextAddType");
+        panel.imgIcon = Add<Image>(panel.transform, "ImgIcon");
+        panel.textValue = Add<Text>(panel.transform, "TextValue");
+        panel.textCritValue = Add<Text>(panel.transform, "TextCritValue");
+        return panel;
+    }
+
+    // A unit on the board: the soldier models (Person with its animator), highlighter and effects.
+    static GameObject UnitPrefab()
+    {
+        MyUnit unit = Add<MyUnit>(null, "Unit");
+        Transform tfHigh = Go(unit.transform, "Highlighter");
+        Add<Image>(tfHigh, "ImageChange");
+        Add<Image>(tfHigh, "ImageBase");
+        Transform tfTeXiao = Go(unit.transform, "TeXiao");
+        for (int i = 1; i <= 5; i++) Go(tfTeXiao, "texiao_" + i).gameObject.SetActive(false);
+        unit.arrGoPrefPerson = new GameObject[6];
+        unit.arrGoPrefPerson[0] = Child(null, "PersonRoot");
+        for (int i = 1; i < 6; i++)
+        {
+            Person person = Add<Person>(null, "Person_" + i);
+            person.goFlag = Child(person.transform, "Flag");
+            Transform tfModel = Go(person.transform, "Person");
+            tfModel.gameObject.AddComponent<Animator>();
+            tfModel.gameObject.AddComponent<PersonAnimEvent>();
+            Add<SkinnedMeshRenderer>(tfModel, "Base");
+            unit.arrGoPrefPerson[i] = person.gameObject;
+        }
+        unit.arrMaterialNan = new Material[5];
+        unit.arrMaterialNv = new Material[5];
+        for (int i = 0; i < 5; i++) { unit.arrMaterialNan[i] = new Material(); unit.arrMaterialNv[i] = new Material(); }
+        foreach (GameObject go in unit.arrGoPrefPerson) EngineLoop.RegisterResource("Prefabs/Match/Person/" + go.name, go);
+        return unit.gameObject;
+    }
+
+    static GameObject UnitCanvasPrefab()
+    {
+        UnitMatchCanvas canvas = Add<UnitMatchCanvas>(null, "UnitMatchCanvas");
+        canvas.imgAttAdd = Add<Image>(canvas.transform, "ImgAttAdd");
+        canvas.goPanelHurt = Child(canvas.transform, "PanelHurt");
+        canvas.imgAttType = Add<Image>(canvas.goPanelHurt.transform, "ImgAttType");
+        canvas.textHurtValue = Add<Text>(canvas.goPanelHurt.transform, "TextHurt");
+        canvas.tfNumBg = Add<Image>(canvas.transform, "NumBg").transform;
+        canvas.textSoliderNum = Add<Text>(canvas.tfNumBg, "TextNum");
+        canvas.goLifeBarBg = Child(canvas.transform, "LifeBarBg");
+        canvas.imgLifeBar = Add<Image>(canvas.goLifeBarBg.transform, "LifeBar");
+        return canvas.gameObject;
+    }
+
+    static GameObject EndLayerPrefab()
+    {
+        MatchEndLayer layer = Add<MatchEndLayer>(null, "MatchEndLayer");
+        Transform tf = layer.transform;
+        layer.tfWin = Go(tf, "Win");
+        Go(Go(layer.tfWin, "ImgWinBg"), "ImgWin").gameObject.SetActive(false);
+        Go(layer.tfWin.Find("ImgWinBg"), "DaHuoQuanSheng").gameObject.SetActive(false);
+        layer.tfWin2 = Go(tf, "Win2");
+        layer.tfLost = Go(tf, "Lost");
+        Add<Text>(layer.tfLost, "ImgLost");
+        layer.imgLost = Child(layer.tfLost, "ImgLostImg");
+        layer.imgBack = Child(layer.tfLost, "ImgBack");
+        foreach (Transform t in new[] { layer.tfWin, layer.tfWin2, layer.tfLost }) t.gameObject.SetActive(false);
+        layer.tfWinNPCList = Go(layer.tfWin, "NPCList");
+        layer.tfWinNPCList2 = Go(layer.tfWin2, "NPCList");
+        layer.tfLostNPCList = Go(layer.tfLost, "NPCList");
+        Transform tfScroll = Add<ScrollRect>(tf, "AwardScroll").transform;
+        layer.tfAwardList = Add<RectTransform>(Go(tfScroll, "Viewport"), "AwardList");
+        layer.tfAwardName = Add<RectTransform>(tf, "AwardName");
+        layer.tfAwardAddName = Add<RectTransform>(tf, "AwardAddName");
+        layer.goAwardTitle = AwardTitle(tf).transform;
+
+        GameObject goEntry = Child(null, "EndAwardOne");
+        goEntry.AddComponent<Button>();
+        foreach (string strName in new[] { "ImgAward", "ImgAwardYuanBao", "ImgAwardPay", "ImgAwardAchievement", "ImgAdd" })
+            Add<Image>(goEntry.transform, strName).gameObject.SetActive(false);
+        Add<Text>(goEntry.transform, "TextAwardNum");
+        EngineLoop.RegisterResource("Prefabs/Match/EndAwardOne", goEntry);
+        return layer.gameObject;
+    }
+
+    static void RegisterLoading()
+    {
+        GameObject goOverlay = Child(null, "SceneLoading");
+        goOverlay.tag = Contans.TAG_LoadingScene;
+        SceneLoading loading = goOverlay.AddComponent<SceneLoading>();
+        loading.tfPerson = Go(goOverlay.transform, "Person");
+        loading.image_tishi = Add<Image>(goOverlay.transform, "Tishi");
+        loading.sprit_tishi = new[] { new Sprite() };
+        loading.tfBarTop = Add<RectTransform>(goOverlay.transform, "BarTop");
+        EngineLoop.RegisterResource("Prefabs/SceneLoading", goOverlay);
+        EngineLoop.RegisterScene("LoadingScene", () => new GameObject("LoadingScene").AddComponent<LoadingScene>());
+    }
+
+    // The battle scene MatchScene_1 and its prefabs as the engine holds them: the map's cells (one per
+    // cell of UI_DiTu_1, by the names CreateMapByJson looks for), the board, its widgets, the two
+    // players and the controller with its start button.
+    static void RegisterMatchScene()
+    {
+        RegisterLoading();
+        MyHexagon cellPrefab = Add<MyHexagon>(null, "Cell");
+        Transform tfCellCanvas = Go(cellPrefab.transform, "CellCanvas");
+        cellPrefab.tfCellCanvas = tfCellCanvas;
+        Add<Image>(tfCellCanvas, "ImgChange");
+        EngineLoop.RegisterResource("Prefabs/Cells/Cell", cellPrefab.gameObject);
+        EngineLoop.RegisterResource("Prefabs/Match/Unit", UnitPrefab());
+        EngineLoop.RegisterResource("Prefabs/UnitChooseCard", CardPrefab("UnitChooseCard"));
+        EngineLoop.RegisterResource("Prefabs/Match/AwardCard", CardPrefab("AwardCard"));
+        EngineLoop.RegisterResource("Prefabs/Match/UnitMatchCanvas", UnitCanvasPrefab());
+        foreach (string strName in new[] { "HurtPanel", "HurtAddPanel", "CritAddPanel", "AddPanel" })
+            EngineLoop.RegisterResource("Prefabs/Match/" + strName, HurtPanelPrefab().gameObject);
+        EngineLoop.RegisterResource("Prefabs/Match/EndLayer", EndLayerPrefab());
+
+        EngineLoop.RegisterScene("MatchScene_1", () =>
+        {
+            // Built inactive and woken together, as a loaded scene wakes with its fields in place.
+            var roots = new List<GameObject>();
+            Func<string, Transform> Root = strName => { Transform tf = Go(null, strName); tf.gameObject.SetActive(false); roots.Insert(0, tf.gameObject); return tf; };
+            Transform tfMap = Root("Map");
+            CellGrid grid = Add<CellGrid>(tfMap, "CellGrid");
+            CreateMapByJson map = grid.gameObject.AddComponent<CreateMapByJson>();
+            map.tfObjects = Go(tfMap, "Objects");
+            JsonData cells = JsonMapper.ToObject(File.ReadAllText(Path.Combine(EngineLoop.DataPath, "mapmodels/UI_DiTu_1.txt")))["GridMap1"];
+            for (int i = 0; i < cells.Count; i++)
+                UnityEngine.Object.Instantiate(cellPrefab.gameObject, grid.transform).name = "[" + cells[i]["column"] + "," + cells[i]["row"] + "]";
+            Go(tfMap, "Units");
+            CellChooseCanvas choose = Add<CellChooseCanvas>(tfMap, "CellChooseCanvas");
+            choose.tfImg = Go(choose.transform, "Img");
+
+            Transform tfCommon = Root("MatchCommon");
+            Transform tfPlayers = Go(tfCommon, "Players");
+            Add<HumanPlayer>(tfPlayers, "Player0").PlayerNumber = 0;
+            Add<NaiveAiPlayer>(tfPlayers, "Player1").PlayerNumber = 1;
+            Transform tfUI = Go(tfCommon, "MatchMainUICanvas");
+            ChangeTurnInfo turnInfo = Add<ChangeTurnInfo>(Go(tfUI, "ChangeTurnInfoParent"), "ChangeTurnInfo");
+            turnInfo.gameObject.AddComponent<Image>();
+            turnInfo.textShow = Add<Text>(turnInfo.transform, "Text");
+            Transform tfBottom = Go(tfUI, "MatchBottom");
+            Add<Button>(Go(tfBottom, "ImgBottomBg"), "NextTurn").onClick.AddListener(() => grid.EndTurn(false));
+            foreach (string strSide in new[] { "Left", "Right" })
+                Add<RectTransform>(Go(Add<ScrollRect>(tfBottom, "HeroList" + strSide + "Scroll").transform, "Viewport"), "HeroList" + strSide);
+            Transform tfTop = Go(tfUI, "MatchTop");
+            grid.scrollMyCardList = Add<ScrollRect>(tfTop, "MyCardListPanel");
+            grid.scrollMyCardList.viewport = Add<RectTransform>(grid.scrollMyCardList.transform, "Viewport");
+            grid.tfCardList = Add<RectTransform>(grid.scrollMyCardList.viewport, "CardList");
+            Go(tfTop, "Image_Slider").gameObject.SetActive(false);
+            foreach (MatchSkillInfo info in new[] { Add<MatchSkillInfo>(tfUI, "MyUnitSkillInfo"), Root("OtherUnitSkillInfo").gameObject.AddComponent<MatchSkillInfo>() })
+            {
+                info.textName = Add<Text>(info.transform, "TextName");
+                info.arrBtnSkill = new Button[3];
+                info.arrImgSkill = new Image[3];
+                info.arrTextNum = new Text[3];
+                for (int i = 0; i < 3; i++)
+                {
+                    info.arrBtnSkill[i] = Add<Button>(info.transform, "BtnSkill" + i);
+                    info.arrImgSkill[i] = Add<Image>(info.arrBtnSkill[i].transform, "Img");
+                    info.arrTextNum[i] = Add<Text>(info.arrBtnSkill[i].transform, "TextNum");
+                }
+            }
+            tfUI.Find("MyUnitSkillInfo").gameObject.SetActive(false);
+            MatchMainController controller = Add<MatchMainController>(tfCommon, "MatchMainController");
+            controller.textJunXiang = Add<Text>(tfUI, "TextJunXiang");
+            controller.textAwardTurn = Add<Text>(tfUI, "TextAwardTurn");
+            Add<Button>(tfUI, "BtnBegin").onClick.AddListener(controller.BeginMatch);
+            Transform tfCellInfo = Root("MatchCellInfo");
+            tfCellInfo.gameObject.AddComponent<CanvasGroup>();
+            tfCellInfo.gameObject.AddComponent<MatchCellInfo>().textInfo = Add<Text>(tfCellInfo, "TextInfo");
+            Root("UnitCanvas").gameObject.AddComponent<Canvas>();
+            Transform tfCamera = Root("Main Camera");
+            tfCamera.gameObject.tag = "MainCamera";
+            tfCamera.gameObject.AddComponent<Camera>();
+            foreach (GameObject go in roots) go.SetActive(true);
+        });
+    }
+
+    // Frames run until the condition holds; a timeout reports what the frames threw.
+    static void Wait(Func<bool> cond)
+    {
+        try { Until(cond); }
+        catch (TimeoutException) { throw new TimeoutException(string.Join("\n", EngineLoop.Errors)); }
+    }
+
+    static Unit On(CellGrid grid, int iPlayer) { return grid.Units.Find(u => u.PlayerNumber == iPlayer); }
+    static Cell CellAt(CellGrid grid, string strName) { return grid.transform.Find(strName).GetComponent<Cell>(); }
+
+    // Signed in on the server stand-in with one unit (a 步兵) and the guide done; map 1 holds one 黄巾兵 at [4,0].
+    static CellGrid StartMatch(string strNpcPos)
+    {
+        AppDelegate app = OnServer.Start();
+        var player = new GameServer.Player { ClubId = 10001, GuideStep = 300 };
+        player.Units.Add(new GameServer.Unit { Id = 7, ModelId = 500, HurtPerSoldier = 1, Attack = 12, CritRate = 0 });
+        OnServer.Server.Accounts["bat"] = new Account { Id = 77, Name = "bat", Token = "tok", LoginTime = 1234, Player = player };
+        OnServer.Server.MapNpcs[1] = new List<KeyValuePair<GameServer.Unit, string>> {
+            new KeyValuePair<GameServer.Unit, string>(new GameServer.Unit { Id = 900, ModelId = 201, Soldiers = 20, LifePerSoldier = 10, HurtPerSoldier = 1, Attack = 10, CritRate = 0 }, strNpcPos) };
+        Send(15003, bs => { bs.WriteInt(77); bs.WriteInt(1234); bs.WriteString("tok"); });
+        Wait(() => app.iClubID == 10001);
+        AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetUnitList();
+        Wait(() => app.dicMyBaseUnitList != null && app.dicMyBaseUnitList.Count == 1);
+
+        app.iMatchType = 0;
+        app.iFightMapCellID = 1;
+        app.mapClassFight = new MapClass { ID = 1, ModelID = 1 };
+        app.unionClassMy = new UnionClass();
+        app.dicRecruinUnit = new Dictionary<int, UnitClass>();
+        app.dicMapAirList = new Dictionary<int, MapAirClass> { { 1, new MapAirClass { ID = 1 } } };
+        RegisterMatchScene();
+        app.LoadScene("MatchScene_1", true, false);
+        CellGrid grid = null;
+        Wait(() => (grid = UnityEngine.Object.FindObjectOfType<CellGrid>()) != null && grid.Units != null && grid.Units.Count == 1);
+        return grid;
+    }
+
+    // Deploys the unit on a start cell and presses the start button.
+    static Unit Deploy(CellGrid grid, string strCell)
+    {
+        grid.HeroCards[0].OnClick();
+        CellAt(grid, strCell).OnPointerClick(null);
+        GameObject.Find("BtnBegin").GetComponent<Button>().onClick.Invoke();
+        Wait(() => grid.MatchStatus == 1);
+        return On(grid, 0);
+    }
+
+    [Fact]
+    public void AMatchPlaysFromTheSceneStartToTheResultAgainstTheServer()
+    {
+        CellGrid grid = StartMatch("4,0");
+        Unit npc = On(grid, 1);
+        Assert.Equal(CellAt(grid, "[4,0]"), npc.Cell);
+        Assert.True(CellAt(grid, "[2,2]").IsTaken);
+        Assert.Equal(1, CellAt(grid, "[3,1]").iCellHeight);
+        Wait(() => GameObject.FindWithTag(Contans.TAG_LoadingScene) == null);
+
+        Unit mine = Deploy(grid, "[0,0]");
+        Assert.Equal(0, grid.CurrentPlayerNumber);
+
+        // Select, choose [3,0] as the stop, then the enemy: the unit walks there and strikes.
+        mine.OnPointerClick(null);
+        CellAt(grid, "[3,0]").OnPointerClick(null);
+        npc.OnPointerClick(null);
+        Wait(() => npc.unitClass.SoldiersNowNum == 8 && grid.CurrentPlayerNumber == 1);
+        Assert.Equal(CellAt(grid, "[3,0]"), mine.Cell);
+        List<int> sent = OnServer.Server.Received;
+        Assert.True(sent.IndexOf(GameServer.Server.MATCH_MOVE) < sent.IndexOf(GameServer.Server.MATCH_ATTACK));
+
+        // The AI's turn: its unit strikes back from where it stands, and the turn comes back.
+        Wait(() => grid.CurrentPlayerNumber == 0 && grid.NumRounds == 1);
+        // 8 soldiers x 1 x attack 10 over defence 10: 8 of the 2000 hit points.
+        Assert.Equal(1992, mine.HitPoints);
+        Assert.Equal(CellAt(grid, "[4,0]"), npc.Cell);
+        Assert.Equal(1, Sent(GameServer.Server.MATCH_MOVE));
+        Assert.Equal(2, Sent(GameServer.Server.MATCH_ATTACK));
+
+        // The second strike ends it: the server's result opens the result layer with the win.
+        mine.OnPointerClick(null);
+        npc.OnPointerClick(null);
+        MatchEndLayer end = null;
+        Wait(() => (end = UnityEngine.Object.FindObjectOfType<MatchEndLayer>()) != null);
+        OnServer.Settle(40);
+        Assert.True(end.tfWin.gameObject.activeSelf);
+        Assert.Equal(1, end.tfWinNPCList.childCount);
+        Assert.Equal(5100, App.GetCoinNum());
+        Assert.Equal(30u, OnServer.Server.Accounts["bat"].Player.Units[0].Exp);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    // The player ends the turn at once; the AI's one unit strikes when a target is in range from where it
+    // stands, and otherwise walks toward the nearest one.
+    [Theory]
+    [InlineData("1,0", true)]
+    [InlineData("5,4", false)]
+    public void TheAiStrikesATargetInRangeRatherThanMoving(string strNpcPos, bool blnInRange)
+    {
+        CellGrid grid = StartMatch(strNpcPos);
+        Unit npc = On(grid, 1);
+        Cell cellNpc = npc.Cell;
+        Unit mine = Deploy(grid, "[0,0]");
+        int iDistance = cellNpc.GetDistance(mine.Cell);
+
+        GameObject.Find("NextTurn").GetComponent<Button>().onClick.Invoke();
+        Wait(() => grid.CurrentPlayerNumber == 0 && grid.NumRounds == 1);
+
+        Assert.Equal(blnInRange ? 1 : 0, Sent(GameServer.Server.MATCH_ATTACK));
+        Assert.Equal(blnInRange ? 0 : 1, Sent(GameServer.Server.MATCH_MOVE));
+        Assert.Equal(blnInRange, npc.Cell == cellNpc);
+        Assert.Equal(blnInRange ? 2000 : 1991, mine.HitPoints + (blnInRange ? 0 : -9));
+        Assert.True(npc.Cell.GetDistance(mine.Cell) <= (blnInRange ? 1 : iDistance - 1));
+        Assert.Empty(EngineLoop.Errors);
     }
 }

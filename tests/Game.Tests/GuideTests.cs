@@ -1,4 +1,4 @@
-using GameServer;
+using Reader = GameServer.Reader;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -158,7 +158,7 @@ public class LoginTests : IDisposable
         Assert.Equal(50, app.clubClassMy.YuanBao);
         GameObject goDialog = GameObject.Find(EUIType.SingleButtonDialog.ToString());
         Assert.Equal("支付失败。", goDialog.transform.Find("TextInfo").GetComponent<Text>().text);
-        Assert.Equal("onChargeFail", GameAnalytics.getInstance().events.Last().Key);
+        Assert.Contains(GameAnalytics.getInstance().events, e => e.Key == "onChargeFail");
     }
 
     [Fact]

@@ -1,6 +1,11 @@
+using System.Linq;
 using Lean.Touch;
+using LuaFramework;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
+using static OnServer;
 
 public class WidgetsTests
 {
@@ -55,5 +60,157 @@ public class WidgetsTests
         Assert.Equal("3,1,-10", PlayerPrefs.GetString(Contans.Key_CameraAirPositions));
         Assert.Equal("1,2,-10", PlayerPrefs.GetString(Contans.Key_CameraPositions));
         Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void ATapOutsideATitleHidesItAndATapOnItsLayerDoesNot()
+    {
+        EngineLoop.Reset();
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+        GameObject canvas = new GameObject("Canvas", typeof(Canvas));
+        ParentUIEvent tap = canvas.AddComponent<ParentUIEvent>();
+        tap.iLayer = 11;
+        BaseTitle title = Add<BaseTitle>(canvas.transform, "Title");
+        title.gameObject.AddComponent<Image>();
+        title.gameObject.layer = 11;
+        title.transform.localPosition = new Vector3(400, 300, 0);
+        tap.arrHidTitle = new[] { title };
+        tap.objChoose = Child(canvas.transform, "ImgChoose");
+        BaseLayer layer = Add<BaseLayer>(canvas.transform, "Layer");
+        tap.arrHidLayer = new[] { layer };
+        EngineLoop.Step();
+
+        Input.SetTouches(new Touch { position = new Vector2(420, 310), phase = TouchPhase.Began });
+        EngineLoop.Run(2);
+        Assert.True(title != null);
+        Assert.True(tap.objChoose.activeSelf);
+        Assert.False(layer.gameObject.activeSelf);
+
+        Input.SetTouches();
+        EngineLoop.Step();
+        Input.SetTouches(new Touch { position = new Vector2(900, 600), phase = TouchPhase.Began });
+        EngineLoop.Step();
+        Assert.True(title == null);
+        Assert.False(tap.objChoose.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void AHeldButtonRepeatsEveryFifthOfASecondUntilReleased()
+    {
+        EngineLoop.Reset();
+        UseToolsDialog dialog = new GameObject("UseToolsDialog").AddComponent<UseToolsDialog>();
+        dialog._labelToolNum = Add<Text>(dialog.transform, "TextNum");
+        dialog.SetMaxNumValue(25);
+        TouchButton plus = Add<TouchButton>(dialog.transform, "BtnAdd");
+        plus.iType = 1;
+        plus.baseLayer = dialog;
+        // Frames of 1/64 s keep the clock exact: a 0.2 s wait ends on the 13th frame (0.203 s).
+        const float dt = 1 / 64f;
+        EngineLoop.Step(dt);
+
+        plus.OnPointerDown(new PointerEventData(null));
+        Assert.Equal("1", dialog._labelToolNum.text);
+        EngineLoop.Run(32, dt);
+        Assert.Equal("3", dialog._labelToolNum.text);
+        // After more than five repeats the count steps by ten from the next multiple of ten.
+        EngineLoop.Run(102, dt);
+        Assert.Equal("20", dialog._labelToolNum.text);
+
+        plus.OnPointerUp(new PointerEventData(null));
+        EngineLoop.Run(64, dt);
+        Assert.Equal("20", dialog._labelToolNum.text);
+        plus.OnPointerDown(new PointerEventData(null));
+        Assert.Equal("21", dialog._labelToolNum.text);
+    }
+
+    static CanvasScaler ScaledCanvas(int iWidth, int iHeight)
+    {
+        Screen.width = iWidth;
+        Screen.height = iHeight;
+        GameObject go = new GameObject("UICanvas", typeof(CanvasScaler));
+        go.AddComponent<CanvasScaleMatch>();
+        return go.GetComponent<CanvasScaler>();
+    }
+
+    [Fact]
+    public void CanvasMatchesWidthOnANarrowScreenAndHeightOnAWideOne()
+    {
+        EngineLoop.Reset();
+        GameObject goBar = new GameObject("TopInfo");
+        goBar.tag = "TopInfo";
+        MainMapTopInfo bar = goBar.AddComponent<MainMapTopInfo>();
+        try
+        {
+            Assert.Equal(0, ScaledCanvas(1024, 768).matchWidthOrHeight);
+            Assert.Equal(960, AppDelegate.fCanvasWidth);
+            Assert.Equal(720, AppDelegate.fCanvasHeight);
+            Assert.Equal(960, AppDelegate.fPanelWidthReal);
+            Assert.Equal(960, bar.GetComponent<RectTransform>().sizeDelta.x);
+
+            Assert.Equal(1, ScaledCanvas(2436, 1125).matchWidthOrHeight);
+            Assert.Equal(640, AppDelegate.fCanvasHeight);
+            Assert.Equal(1385.8f, AppDelegate.fCanvasWidth, 1);
+            Assert.Equal(AppDelegate.fCanvasWidth, AppDelegate.fPanelWidthReal);
+            Assert.False(AppDelegate.blnIphoteX);
+            Assert.Equal(AppDelegate.fCanvasWidth, bar.GetComponent<RectTransform>().sizeDelta.x);
+        }
+        finally
+        {
+            Screen.width = 1280;
+            Screen.height = 720;
+        }
+    }
+
+    [Fact]
+    public void MapFromJsonNamesEachCellByColumnAndRowAndPlacesItsTokens()
+    {
+        EngineLoop.Reset();
+        if (AppFacade.Instance.GetManager<ResourceManager>("ResourceManager") == null)
+            AppFacade.Instance.AddManager<ResourceManager>("ResourceManager");
+        GameObject goCell = new GameObject("Cell", typeof(MyHexagon));
+        Child(Child(goCell.transform, "CellCanvas").transform, "ImgChange").SetActive(false);
+        EngineLoop.RegisterResource("Prefabs/Cells/Cell", goCell);
+        CreateCellByJsons map = new GameObject("Map").AddComponent<CreateCellByJsons>();
+        map.strName = "UI_DiTu_1";
+        map.tfCellGrid = Child(map.transform, "CellGrid").transform;
+        map.tfWaters = Child(map.transform, "Waters").transform;
+        map.tfObjects = Child(map.transform, "Objects").transform;
+
+        EngineLoop.Step();
+
+        MyHexagon[] cells = map.tfCellGrid.GetComponentsInChildren<MyHexagon>(true);
+        Assert.Equal(30, cells.Length);
+        foreach (MyHexagon cell in cells)
+            Assert.Equal("[" + cell.OffsetCoord.x + "," + cell.OffsetCoord.y + "]", cell.name);
+        MyHexagon At(int c, int r) => cells.Single(x => x.name == "[" + c + "," + r + "]");
+
+        Assert.True(At(2, 2).IsTaken);
+        Assert.False(At(2, 2).transform.Find("CellCanvas").gameObject.activeSelf);
+        Assert.Equal(1, map.tfWaters.childCount);
+        Assert.Equal(3, map.tfObjects.childCount);
+        Assert.Equal(-1, At(3, 1).transform.localPosition.z);
+        Assert.Equal(1, At(4, 2).transform.localPosition.z);
+        Assert.Equal(3, At(3, 3).MovementCost);
+        Assert.False(At(3, 3).IsTaken);
+        Assert.True(At(0, 4).transform.Find("CellCanvas/ImgChange").gameObject.activeSelf);
+        Assert.False(At(1, 4).transform.Find("CellCanvas/ImgChange").gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    class OneOnly : Singleton<OneOnly> { }
+
+    [Fact]
+    public void SingletonBringsTheGameManagerAndKeepsTheFirstInstance()
+    {
+        EngineLoop.Reset();
+        OneOnly first = new GameObject("First").AddComponent<OneOnly>();
+        OneOnly second = new GameObject("Second").AddComponent<OneOnly>();
+
+        first.SetInstance(first);
+        second.SetInstance(second);
+
+        Assert.NotNull(first.GetComponent<GameManager>());
+        Assert.Same(first, OneOnly.GetInstance());
     }
 }
