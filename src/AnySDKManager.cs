@@ -396,8 +396,8 @@ public class AnySDKManager : Manager
 			this.AnalyticsSetAccount(1);
 			_loginCallback(strLoginMsg);
 
-			// Uses the club id, not the SDK account id, as the crash-report identity.
-			setUserIdentifier(this.AppDelegate.clubClassMy.ClubID.ToString());
+			// The SDK account id is the crash-report identity; the club is not loaded before the game login.
+			setUserIdentifier(iLoginAccountID.ToString());
 
 			break;
 

@@ -10,7 +10,8 @@ using LuaFramework;
 // NetworkManager's handlers store in AppDelegate.
 public class LoginScene : Base
 {
-    public static string strLoginLua = "LoginPanel";
+    // The Lua login panel's script, kept across scene loads by the Lua side.
+    public static string strLoginLua = string.Empty;
     public GameObject noticePanel;
     public Text noticeInfo_Text;
     public Button AddQunBtn;
@@ -122,6 +123,7 @@ public class LoginScene : Base
     public void StartGame()
     {
         blnStart = true;
+        // No club until the create reply sets it (OnDestroy reads it).
         AppDelegate.iClubID = 0;
         if (AppConst.iAppPlatform == 2)
         {

@@ -184,9 +184,9 @@ public class UnitInfoLayer : BaseLayer
     void ShowPerBar(int iNow, int iMax, bool blnTop)
     {
         gobPerBar.SetActive(true);
-        Slider slider = gobPerBar.GetComponentInChildren<Slider>();
+        Slider slider = gobPerBar.GetComponentInChildren<Slider>(true);
         slider.maxValue = iMax;
         slider.value = iNow;
-        gobPerBar.GetComponentInChildren<Text>().text = blnTop ? "已达最大星级" : iNow + "/" + iMax;
+        gobPerBar.GetComponentInChildren<Text>(true).text = blnTop ? "已达最大星级" : iNow + "/" + iMax;
     }
 }

@@ -809,7 +809,7 @@ namespace LuaFramework {
                         } else {
                             // Index 0 of arrGuideStepMapOPenTo is never compared. A match returns
                             // out of Update: the rest of this frame's queue waits a frame, the key
-                            // checks below are skipped, and the trailing CLUB_CREATE2 byte is not
+                            // checks below are skipped, and the trailing CLUB_ANYSDKCREATE byte is not
                             // read, so AppDelegate.iCreate keeps its old value.
                             for(int m = 1;m < AppDelegate.arrGuideStepMapOPenTo.Length;m++) {//判断进入州地图的引导步骤
                                 if(iStep == AppDelegate.arrGuideStepMapOPenTo[m]) {//判断进入州地图的引导步骤
@@ -824,7 +824,7 @@ namespace LuaFramework {
                             }
                         }
                         GameUtils.doDebug("萌略三国: +iKey:" + msId, 0);
-                        // This byte comes after the step only in the CLUB_CREATE2 reply, so it
+                        // This byte comes after the step only in the CLUB_ANYSDKCREATE reply, so it
                         // must be read after iStep.
                         if(msId == (UInt16)MessageHeader.CLUB_ANYSDKCREATE) {
                             byte iCreate = netBitStream.ReadByte();

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class MatchUnit
+    class MatchUnit
     {
         public byte Side;
         public Unit Unit;
@@ -13,9 +13,8 @@ namespace GameServer
         public short Soldiers { get { return (short)((Hp + Unit.LifePerSoldier - 1) / Unit.LifePerSoldier); } }
     }
 
-    public class Battle
+    class Battle
     {
-        public uint MapId;
         public bool Started;
         public byte Turn, End;
         public List<MatchUnit> Units = new List<MatchUnit>();
@@ -30,20 +29,20 @@ namespace GameServer
         public readonly Dictionary<uint, List<KeyValuePair<Unit, string>>> MapNpcs = new Dictionary<uint, List<KeyValuePair<Unit, string>>>();
         public int WinCoin = 100;
         public uint WinExp = 30;
-        public readonly Dictionary<Player, Battle> Battles = new Dictionary<Player, Battle>();
+        readonly Dictionary<Player, Battle> battles = new Dictionary<Player, Battle>();
 
         static bool IsMatch(int code) { return code == MATCH_INFO || code >= MATCH_MOVE && code <= MATCH_END; }
 
         Writer Match(Player p, int code, Reader r, Writer w)
         {
-            Battles.TryGetValue(p, out var b);
+            battles.TryGetValue(p, out var b);
             switch (code)
             {
                 case MATCH_INFO:
                 {
                     uint map = r.UInt();
                     if (!MapNpcs.TryGetValue(map, out var npcs)) return w.Byte(1);
-                    b = Battles[p] = new Battle { MapId = map };
+                    b = battles[p] = new Battle();
                     w.Byte(0).Byte((byte)npcs.Count);
                     foreach (var n in npcs)
                     {
@@ -132,7 +131,7 @@ namespace GameServer
                     r.Byte();
                     // The server's own outcome counts (0, cancelled, while undecided); the player's units keep their losses.
                     byte end = b == null ? (byte)0 : b.End;
-                    Battles.Remove(p);
+                    battles.Remove(p);
                     var mine = b == null ? new List<MatchUnit>() : b.Units.FindAll(u => u.Side == 0);
                     foreach (var m in mine) m.Unit.SoldiersNow = m.Soldiers;
                     if (end != 1) return w.Byte(end).String("").String("").Byte(0).Int(0).Byte(0);

@@ -13,8 +13,7 @@ namespace GameServer
         // Gate.
         public const int LOGIN = 10003, PHONE_CODE = 10005, CLOSE_GATE = 10011, BIND_PHONE = 10014, BIND_USER = 10015;
         public const int HEART = 65001;
-        // Game server. CITY_INFO is MessageHeader.MAIN_GETCITY; ACTIVITY is MAIN_ACTIVITYSTATE, which NetworkManager's
-        // MAIN_GETACTIVITY request points at.
+        // Game server. CITY_INFO is MessageHeader.MAIN_GETCITY, ACTIVITY is MAIN_ACTIVITYSTATE (NetworkManager.GetMainActive).
         public const int UNIT_LIST = 12000, RECOVER_LIST = 12006, UNIT_UPLIST = 12008, BAG_LIST = 14000;
         public const int CLUB_INFO = 15000, CITY_INFO = 15001, CLUB_CREATE = 15003, GUIDE_STEP = 15004, CLOSE_SERVER = 15005;
         public const int RECRUIT_LIST = 15027, CLUB_CREATE_SDK = 15031, TASK_LIST = 19000, ACTIVITY = 20002, ACTIVE_BAG = 20013;

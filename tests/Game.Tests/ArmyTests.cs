@@ -137,6 +137,23 @@ public class ArmyTests : IDisposable
         return row.gameObject;
     }
 
+    // The unit info layer as the camp's and the insert screen's prefabs hold it.
+    static UnitInfoLayer InfoLayer(Transform parent)
+    {
+        UnitInfoLayer info = Add<UnitInfoLayer>("UnitInfo", parent);
+        Transform ti = info.transform;
+        foreach (string f in new[] { "textName", "textLvl", "textNum", "textHurt", "textLife", "textAtt", "textAttAdd", "textPhysicalDef", "textMagicDef", "textCritRate", "textCritValue", "textAttRange", "textMoveDis" })
+            typeof(UnitInfoLayer).GetField(f).SetValue(info, Add<Text>(f, ti));
+        info.img_Type = Add<Image>("ImgType", ti);
+        info.uType = TypeIcon(ti);
+        info.tfStarParent = Stars(ti);
+        info.gobPerBar = Go("PerBar", ti);
+        Add<Slider>("Slider", info.gobPerBar.transform);
+        Add<Text>("Text", info.gobPerBar.transform);
+        info.Btn_PerUp = Add<Button>("BtnPerUp", ti);
+        return info;
+    }
+
     // The card-insert panel (InsertCardPanel) with its unit strip, row list, info layer and card detail.
     InsertCardScence OpenInsertPanel()
     {
@@ -164,17 +181,7 @@ public class ArmyTests : IDisposable
         scene.tfIpage = Go("Pages", tf).transform;
         for (int i = 0; i < 3; i++) Go("Page" + i, scene.tfIpage);
 
-        UnitInfoLayer info = Add<UnitInfoLayer>("UnitInfo", tf);
-        Transform ti = info.transform;
-        foreach (string f in new[] { "textName", "textLvl", "textNum", "textHurt", "textLife", "textAtt", "textAttAdd", "textPhysicalDef", "textMagicDef", "textCritRate", "textCritValue", "textAttRange", "textMoveDis" })
-            typeof(UnitInfoLayer).GetField(f).SetValue(info, Add<Text>(f, ti));
-        info.img_Type = Add<Image>("ImgType", ti);
-        info.uType = TypeIcon(ti);
-        info.tfStarParent = Stars(ti);
-        info.gobPerBar = Go("PerBar", ti);
-        Add<Slider>("Slider", info.gobPerBar.transform);
-        Add<Text>("Text", info.gobPerBar.transform);
-        info.Btn_PerUp = Add<Button>("BtnPerUp", ti);
+        UnitInfoLayer info = InfoLayer(tf);
         scene.infoLayer = info;
         scene.UnitInfo = info.gameObject;
 
@@ -366,5 +373,107 @@ public class ArmyTests : IDisposable
         Assert.Equal("skill_10202", layer.tfSkillParent.Find("ImageSkill2").GetComponent<Image>().sprite.name);
         Assert.Equal("0/20", layer.textChipNum.text);
         Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void CampInfoLayerShowsTheStarUpBarWithItsButtonAndWhatTheWornEquipmentAdds()
+    {
+        // Liubei at star 1 has 60 of the 50 tools star 2 costs and wears equipment 11 (model 1001, attack 12 per level).
+        Srv.Unit liubei = Liubei();
+        liubei.ToolNum = 60;
+        liubei.Equip = new[] { 11, 0, 0 };
+        Load(new[] { liubei }, new[] { new Srv.Item { Id = 11, ModelId = 1001, Category = 1, Lvl = 2 } }, w => Rows(w, 101));
+        UnitInfoLayer info = InfoLayer(canvas.transform);
+        info.gameObject.SetActive(false);
+
+        info.ShowEquipLayer(AD.dicMyBaseUnitList[101]);
+        Assert.True(info.gameObject.activeSelf);
+        Assert.Equal("刘备", info.textName.text);
+        Assert.Equal("60/50", info.gobPerBar.GetComponentInChildren<Text>().text);
+        Assert.True(info.Btn_PerUp.gameObject.activeSelf);
+        Assert.True(info.tfStarParent.Find("ImgStar1").gameObject.activeSelf);
+        Assert.False(info.tfStarParent.Find("ImgStar2").gameObject.activeSelf);
+        Assert.Equal("100(+24)", info.textAtt.text);
+        Assert.Equal("5%(+5%)", info.textCritRate.text);
+        Assert.Equal("150(+20)", info.textCritValue.text);
+    }
+
+    // A popup prefab's skill icons: Img_skillN with its icon and the "Image" lock overlay.
+    static Transform SkillIcons(Transform parent)
+    {
+        Transform tf = Go("Skills", parent).transform;
+        for (int i = 1; i <= 5; i++)
+        {
+            Transform slot = Go("Img_skill" + i, tf).transform;
+            Add<Image>("Img_icon" + i, slot);
+            Go("Image", slot);
+        }
+        return tf;
+    }
+
+    [Fact]
+    public void StarUpPopupOpenedFromTheCampLuaShowsTheGainsAndTheNewSkillAndClosesOnItsButton()
+    {
+        // Guanyu just reached star 2 with his first skill learnt; the camp's Lua hands the popup the stats before.
+        OnServer.Start();
+        var guanyu = new Srv.Unit { Id = 8, ModelId = 102, Locked = true, Star = 2, Attack = 110, PhyDef = 12 };
+        OnServer.Server.Queue(12000, w => guanyu.Write(w.Byte(1)));
+        AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetUnitList();
+        OnServer.Until(() => OnServer.App.dicMyBaseUnitList != null);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(AppConst.LuaDir, "UpStarPanel.lua"),
+            "UpStarPanel = {}\nfunction UpStarPanel.Show(panel, id, att, def, mdef, num) panel:ShowPerUnlockPanel(id, att, def, mdef, num) end\n");
+        AppFacade.Instance.GetManager<LuaManager>("LuaManager").DoFile("UpStarPanel");
+
+        PerUpStar prefab = Add<PerUpStar>("UpStar", null);
+        Transform t = prefab.transform;
+        foreach (string f in new[] { "Text_Name", "Text_type", "Text1", "Text2", "Text3", "Text4", "Text_Add1", "Text_Add2", "Text_Add3", "Text_Add4", "Text_Skill", "Text_tishi" })
+            typeof(PerUpStar).GetField(f).SetValue(prefab, Add<Text>(f, t));
+        prefab.Img_perFace = Add<Image>("ImgFace", t);
+        prefab.tfStart = Stars(t);
+        prefab.tfSkillImage = SkillIcons(t);
+        prefab.Button_Close = Add<Button>("BtnClose", t);
+        EngineLoop.RegisterResource("Prefabs/Person/UpStar", prefab.gameObject);
+        PerUpStar panel = UIManager.GetInstance().AddChild(OnServer.UICanvas, EUIType.Person_UpStar).GetComponent<PerUpStar>();
+
+        Util.CallMethod("UpStarPanel", "Show", panel, 102, 100, 10, 10, 100);
+        Assert.Equal("关羽", panel.Text_Name.text);
+        Assert.Equal("骑", panel.Text_type.text);
+        Assert.Equal(new[] { "+10", "+2", "+0", "+0" }, new[] { panel.Text_Add1, panel.Text_Add2, panel.Text_Add3, panel.Text_Add4 }.Select(x => x.text));
+        Assert.Equal("威震", panel.Text_Skill.text);
+        Assert.Equal("当前可以穿戴蓝色装备", panel.Text_tishi.text);
+        Assert.True(panel.tfStart.Find("ImgStar2").gameObject.activeSelf);
+        Transform tfSkill1 = panel.tfSkillImage.Find("Img_skill1"), tfSkill2 = panel.tfSkillImage.Find("Img_skill2");
+        Assert.False(tfSkill1.Find("Image").gameObject.activeSelf);
+        Assert.Equal(Color.white, tfSkill1.Find("Img_icon1").GetComponent<Image>().color);
+        Assert.True(tfSkill2.Find("Image").gameObject.activeSelf);
+        Assert.Equal(Color.gray, tfSkill2.Find("Img_icon2").GetComponent<Image>().color);
+
+        EngineLoop.Step();
+        panel.Button_Close.onClick.Invoke();
+        EngineLoop.Step();
+        Assert.True(panel == null);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void GuideStarUpPopupNamesTheNewEquipmentQualityAndSkillAndHidesOnATapOfItsCard()
+    {
+        Srv.Unit guanyu = new Srv.Unit { Id = 8, ModelId = 102, Locked = true, Star = 2 };
+        Load(new[] { guanyu }, new Srv.Item[0], w => Rows(w, 101));
+        NewerGuideGetPlayer popup = Add<NewerGuideGetPlayer>("NewerGuideGetPlayer", canvas.transform);
+        popup.gameobject = popup.gameObject;
+        popup.textName = Add<Text>("TextName", popup.transform);
+        popup.textType = Add<Text>("TextType", popup.transform);
+        popup.textInfo = Add<Text>("TextInfo", popup.transform);
+        popup.heroCard = Instantiate(CardPrefab());
+
+        popup.luaShow(102, 200);
+        Assert.Equal("关羽", popup.textName.text);
+        Assert.Equal("兵种：骑兵", popup.textType.text);
+        Assert.Equal("人物可以穿戴蓝色品质的装备。人物解锁第二个技能", popup.textInfo.text);
+        Assert.Same(AD.dicMyBaseUnitList[102], popup.heroCard.unitClass);
+
+        popup.OnClick();
+        Assert.False(popup.gameObject.activeSelf);
     }
 }

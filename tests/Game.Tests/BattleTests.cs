@@ -271,6 +271,7 @@ public class BattleTests
         unit.arrMaterialNan = new Material[5];
         unit.arrMaterialNv = new Material[5];
         for (int i = 0; i < 5; i++) { unit.arrMaterialNan[i] = new Material(); unit.arrMaterialNv[i] = new Material(); }
+        // The soldier models are prefabs of their own that the unit prefab points at.
         foreach (GameObject go in unit.arrGoPrefPerson) EngineLoop.RegisterResource("Prefabs/Match/Person/" + go.name, go);
         return unit.gameObject;
     }
@@ -523,7 +524,7 @@ public class BattleTests
         Assert.Equal(blnInRange ? 1 : 0, Sent(GameServer.Server.MATCH_ATTACK));
         Assert.Equal(blnInRange ? 0 : 1, Sent(GameServer.Server.MATCH_MOVE));
         Assert.Equal(blnInRange, npc.Cell == cellNpc);
-        Assert.Equal(blnInRange ? 2000 : 1991, mine.HitPoints + (blnInRange ? 0 : -9));
+        Assert.Equal(blnInRange ? 1980 : 2000, mine.HitPoints);
         Assert.True(npc.Cell.GetDistance(mine.Cell) <= (blnInRange ? 1 : iDistance - 1));
         Assert.Empty(EngineLoop.Errors);
     }

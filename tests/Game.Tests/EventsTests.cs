@@ -364,4 +364,76 @@ public class EventsTests
         Assert.Equal("赢得与中军的战斗来解锁", scene.tfBeginGrade.Find("Text").GetComponent<Text>().text);
         Assert.Empty(EngineLoop.Errors);
     }
+
+    // The boss pre-fight layer's prefab (EUIType.BOSSBeginLayer) with the unit card and unit info title it opens.
+    static BOSSBeginLayer BossBeginLayer()
+    {
+        MapRecord.CardPrefab("Prefabs/UnitCard", false);
+        GameObject goTitle = new GameObject("UnitInfoTitle");
+        UnitInfoTitle title = goTitle.AddComponent<UnitInfoTitle>();
+        title.textName = Add<Text>(goTitle.transform, "TextName");
+        title.textLvl = Add<Text>(goTitle.transform, "TextLvl");
+        title.textType = Add<Text>(goTitle.transform, "TextType");
+        title.textInfo = Add<Text>(goTitle.transform, "TextInfo");
+        EngineLoop.RegisterResource("Prefabs/UnitInfoTitle", goTitle);
+
+        GameObject go = new GameObject("BOSSBeginLayer");
+        Transform t = go.transform;
+        BOSSBeginLayer layer = go.AddComponent<BOSSBeginLayer>();
+        layer.Obj_Wait = Child(t, "Wait");
+        layer.text_timer = Add<Text>(layer.Obj_Wait.transform, "TextTimer");
+        layer.Obj_ListBg = Child(t, "ListBg");
+        layer.scrollNPC = Add<ScrollRect>(layer.Obj_ListBg.transform, "ScrollNPC");
+        layer.scrollNPC.GetComponent<RectTransform>().sizeDelta = new Vector2(600, 160);
+        layer.tfNPCList = Child(layer.scrollNPC.transform, "NPCList").transform;
+        layer.textVSNumber = Add<Text>(layer.Obj_ListBg.transform, "TextVS");
+        layer.tfAwardList = Child(layer.Obj_ListBg.transform, "AwardList").transform;
+        Child(layer.tfAwardList, "ImgAward3");
+        layer.text_Screenings = Add<Text>(t, "TextScreenings");
+        layer.text_Name = Add<Text>(t, "TextName");
+        layer.goAwardTitle = AwardTitle(t).gameObject;
+        EngineLoop.RegisterResource("Prefabs/BOSSBeginLayer", go);
+        return UIManager.GetInstance().AddChild(UICanvas, EUIType.BOSSBeginLayer).GetComponent<BOSSBeginLayer>();
+    }
+
+    [Fact]
+    public void BossLayerCountsDownThenShowsTheLineUpBossFirstAndStartsTheMatch()
+    {
+        Start();
+        int iAttack = GameUtils.GetNowServerTime() + 90;
+        MapRecord.Load(new MapRecord { ModelID = 3, CellID = 3, Boss = 2, BossAttTime = iAttack, Npcs = new[] { 201, 301, 202 } });
+        BOSSBeginLayer layer = BossBeginLayer();
+
+        MapClass map = App.dicMainMapList[3];
+        layer.ShowBossLayer(map);
+        EngineLoop.Step(1.01f);
+        Assert.Equal("张角的挑战", layer.text_Name.text);
+        Assert.Equal("1/3", layer.text_Screenings.text);
+        Assert.True(layer.Obj_Wait.activeSelf);
+        Assert.False(layer.Obj_ListBg.activeSelf);
+        Assert.Contains(layer.text_timer.text, new[] { "1分30秒", "1分29秒" });
+
+        // Once the attack time has passed, the next tick shows the line-up: the boss first, three cards centred in 600.
+        AppDelegate.iServerTimeSpan += 91;
+        EngineLoop.Step(1.01f);
+        Assert.False(layer.Obj_Wait.activeSelf);
+        HeroCard[] arrCard = layer.tfNPCList.GetComponentsInChildren<HeroCard>();
+        Assert.Equal(new[] { "张角", "黄巾兵", "黄巾弓手" }, arrCard.Select(c => c.textName.text));
+        Assert.Equal("3V3对阵", layer.textVSNumber.text);
+        Assert.Equal(138f, layer.tfNPCList.localPosition.x, 1);
+        Assert.False(layer.tfAwardList.Find("ImgAward3").gameObject.activeSelf);
+
+        arrCard[0].OnClick();
+        UnitInfoTitle title = UICanvas.GetComponentInChildren<UnitInfoTitle>();
+        Assert.Equal("张角", title.textName.text);
+        Assert.Equal("说明：以计谋造成法术伤害", title.textInfo.text);
+
+        LoadingPrefab();
+        layer.InMatchMain();
+        Assert.Same(map, App.mapClassFight);
+        Assert.Equal(3, App.iFightMapCellID);
+        Assert.Equal(301, map.ArrNPCList[0].ModelID);
+        Assert.NotNull(GameObject.Find("SceneLoading"));
+        Assert.Empty(EngineLoop.Errors);
+    }
 }

@@ -86,6 +86,31 @@ public class LoginTests : IDisposable
     }
 
     [Fact]
+    public void OnTheChannelPlatformTheSdkSignInCreatesTheClub()
+    {
+        AppDelegate app = StartGame();
+        AppConst.iAppPlatform = 2;
+        try
+        {
+            GameUser.getInstance().loginAnswer = "5001,channeltoken,1700000000";
+            LoginScene login = GameObject.Find("LoginScene").GetComponent<LoginScene>();
+            login.StartGame();
+            RunUntil(() => app.clubClassMy != null);
+
+            Assert.Equal(server.Accounts["sdk5001"].Player.ClubId, app.iClubID);
+            Assert.Equal(1, app.iCreate);
+            Assert.Equal("5001", GameCrash.getInstance().userIdentifier);
+            Assert.DoesNotContain(Codes.LOGIN, server.Received);
+            Assert.Empty(EngineLoop.Errors);
+        }
+        finally
+        {
+            AppConst.iAppPlatform = 0;
+            AppFacade.Instance.GetManager<AnySDKManager>("AnySDKManager").DoLogout();
+        }
+    }
+
+    [Fact]
     public void ADroppedServerConnectionLogsInAgainAndReloadsTheLists()
     {
         AppDelegate app = StartGame();

@@ -146,6 +146,33 @@ public class StartTests
     }
 
     [Fact]
+    public void LuaPanelWithTheLoadingOverlayHandsOffHidesTheSceneAndClosingShowsItAgain()
+    {
+        AppDelegate app = StartGame("MainSceneCtrl = { opened = '' }\n" +
+            "function MainSceneCtrl.ShowPanelByName(name, tab) MainSceneCtrl.opened = name .. ':' .. math.floor(tab) end\n" +
+            "function MainSceneCtrl.Opened() return MainSceneCtrl.opened end\n");
+        AppFacade.Instance.GetManager<LuaManager>("LuaManager").DoFile("MainSceneCtrl");
+        RegisterLoadingContent();
+        GameObject goScene = new GameObject("MainCityScene");
+        Base scene = goScene.AddComponent<Base>();
+
+        app.ISwitchTab = 3;
+        app.LoadLuaPanel(scene, "Market", true, true);
+        Assert.Equal("Market:3", Util.CallMethod("MainSceneCtrl", "Opened")[0]);
+        Assert.False(goScene.activeSelf);
+        Assert.NotNull(GameObject.Find("SceneLoading"));
+        EngineLoop.Run(40);
+        Assert.Null(GameObject.Find("SceneLoading"));
+
+        app.CloseLuaPanel(true);
+        Assert.True(goScene.activeSelf);
+        Assert.NotNull(GameObject.Find("SceneLoading"));
+        EngineLoop.Run(40);
+        Assert.Null(GameObject.Find("SceneLoading"));
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
     public void DoLogoutClearsThePlayerKeepsTheSideMasksAndOpensLogin()
     {
         AppDelegate app = StartGame();

@@ -213,4 +213,54 @@ public class WidgetsTests
         Assert.NotNull(first.GetComponent<GameManager>());
         Assert.Same(first, OneOnly.GetInstance());
     }
+
+    static void At(GameObject go, float x, float y)
+    {
+        Assert.Equal(x, go.transform.localPosition.x, 2);
+        Assert.Equal(y, go.transform.localPosition.y, 2);
+    }
+
+    [Fact]
+    public void GuideArrowBobsItsSpanAndBackAndStartsAgainFromTheOriginWhenShownAgain()
+    {
+        EngineLoop.Reset();
+        GameObject go = new GameObject("ImgArrow");
+        go.SetActive(false);
+        ArrMoveEff arrow = go.AddComponent<ArrMoveEff>();
+        arrow.fltMoveSpan = 20;
+        go.transform.localPosition = new Vector3(5, 5, 0);
+
+        go.SetActive(true);
+        EngineLoop.Run(15);
+        At(go, 0, 20);
+        EngineLoop.Run(15);
+        At(go, 0, 0);
+        EngineLoop.Run(7);
+        go.SetActive(false);
+        EngineLoop.Run(5);
+        Assert.Equal(Vector3.zero, go.transform.localPosition);
+
+        // Shown again as a sideways arrow: the old tween is gone, the new one runs along x.
+        arrow.iDirection = 1;
+        go.SetActive(true);
+        EngineLoop.Run(15);
+        At(go, 20, 0);
+    }
+
+    [Fact]
+    public void GuideDialogClosesOnATouchThatBeginsNotOnAMovingOne()
+    {
+        EngineLoop.Reset();
+        GameObject go = new GameObject("NewerGuideDialog1");
+        go.AddComponent<NewerGuideDialog>();
+        EngineLoop.Step();
+
+        Input.SetTouches(new Touch { position = new Vector2(300, 200), phase = TouchPhase.Moved });
+        EngineLoop.Step();
+        Assert.True(go.activeSelf);
+        Input.SetTouches(new Touch { position = new Vector2(300, 200), phase = TouchPhase.Began });
+        EngineLoop.Step();
+        Input.SetTouches();
+        Assert.False(go.activeSelf);
+    }
 }
