@@ -48,6 +48,9 @@ public class NewMainCity : Base
 
     public void UpdateMark()
     {
+        // Right after login the city is still on its way: its reply updates the mark.
+        if (AppDelegate.cityClassMy == null || AppDelegate.clubClassMy == null)
+            return;
         goMarketMark.SetActive(DataModelContro.GetOfficerModelDataByLevel(AppDelegate.cityClassMy.IOffcierID).Marketfreenum > AppDelegate.clubClassMy.MarkFrequency);
     }
 
@@ -55,5 +58,7 @@ public class NewMainCity : Base
     {
         if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MAP_GETAllMAPLIST)
             WorldMapScene.SetMapList(AppDelegate, bitStream);
+        else if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MAIN_GETCITY)
+            UpdateMark();
     }
 }
