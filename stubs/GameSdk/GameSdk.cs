@@ -1,5 +1,5 @@
-// Stand-in for the channel SDK (sign-in, payment, analytics, crash reports): no channel is
-// reachable, so sign-in and payment answer failed unless a test sets the channel's answer.
+// Stand-in for the channel SDK (sign-in, payment, analytics, crash reports): sign-in answers with
+// this device's channel account; payment answers failed (unpaid) unless a test sets the channel's answer.
 using System.Collections.Generic;
 using System.Text.Json;
 using UnityEngine;
@@ -46,8 +46,8 @@ namespace game
         MonoBehaviour listener;
         string method;
         string userID = string.Empty;
-        // The channel's answer to the next login: null means the sign-in fails (code 5).
-        public string loginAnswer;
+        // The channel's answer to a login, "account id,token,login time": this device's account; null fails (code 5).
+        public string loginAnswer = ((SystemInfo.deviceUniqueIdentifier.GetHashCode() & 0xFFFFF) + 1) + "," + System.Guid.NewGuid().ToString("N") + "," + System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         public void setListener(MonoBehaviour listener, string method) { this.listener = listener; this.method = method; }
         public bool isLogined() { return userID != string.Empty; }
         public string getUserID() { return userID; }
