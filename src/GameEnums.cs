@@ -1,5 +1,5 @@
 // Platforms as AppConst.iAppPlatform holds them (0 editor/PC).
-public enum PlatFormType { Editor = 0, IOS = 1, Android = 2 }
+public enum PlatFormType { IOS = 1, Android = 2 }
 
 // Slots of a recharge row as DataModelController stores it.
 public enum PayDataType { productid, name, prize, icon, yuanbao, intro, award, give, givescale, coinname, coinrate }

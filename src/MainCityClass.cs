@@ -1,12 +1,9 @@
 using LitJson;
 
-// One row of MainCityModel.txt: a main city level.
+// One row of MainCityModel.txt: a main city level, keyed by castlelvl; the game reads no other column.
 public class MainCityClass
 {
-    public int CastleLvl { get; private set; }
-
     public void SetValue(JsonData data)
     {
-        CastleLvl = (int)data["castlelvl"];
     }
 }

@@ -3,14 +3,10 @@
 public class MainExpedition : Base
 {
     public UnityEngine.GameObject[] arrPage;
-    public int iShowPage;
 
     public void StartShow(int iPage)
     {
-        iShowPage = iPage;
         gameObject.SetActive(true);
-        if (arrPage == null)
-            return;
         for (int i = 0; i < arrPage.Length; i++)
             arrPage[i].SetActive(i == iPage);
     }

@@ -3,7 +3,6 @@ using LitJson;
 // One row of OfficerModel.txt: an officer rank (jobid 1..30), what it needs and what it gives.
 public class OfficerClass
 {
-    public int JobID { get; private set; }
     public string Offname { get; private set; }
     public int NeedState { get; private set; }      // states held
     public int Needprestige { get; private set; }
@@ -22,7 +21,6 @@ public class OfficerClass
 
     public void SetValue(JsonData data)
     {
-        JobID = (int)data["jobid"];
         Offname = (string)data["offname"];
         NeedState = (int)data["needstate"];
         Needprestige = (int)data["needprestige"];

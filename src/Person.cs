@@ -6,11 +6,9 @@ using UnityEngine;
 public class Person : MonoBehaviour
 {
     public GameObject goFlag;
-    [HideInInspector] public UnitClass unitClass;
 
     public void Show(UnitClass uClass, int iType)
     {
-        unitClass = uClass;
         goFlag.SetActive(iType == 1);
     }
 }

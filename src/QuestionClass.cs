@@ -1,12 +1,9 @@
 using LitJson;
 
-// One row of QuestionModel.txt: a quiz question and its reward.
+// One row of QuestionModel.txt: a quiz question, keyed by modelid; the game reads no other column.
 public class QuestionClass
 {
-    public int ModelID { get; private set; }
-
     public void SetValue(JsonData data)
     {
-        ModelID = (int)data["modelid"];
     }
 }

@@ -1,12 +1,9 @@
 using LitJson;
 
-// One row of standard_Solder.txt: a common soldier.
+// One row of standard_Solder.txt: a common soldier, keyed by id; the game reads no other column.
 public class SolderModelClass
 {
-    public int ID { get; private set; }
-
     public void SetValue(JsonData data)
     {
-        ID = (int)data["id"];
     }
 }

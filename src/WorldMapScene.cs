@@ -45,7 +45,7 @@ public class WorldMapScene : Base
         NetManager.DelMessageDelegate(msgDelegate);
     }
 
-    // Moves the camera over the air region iAirID, at once (iMoveType 0) or in one second.
+    // Moves the camera over the air region iAirID in one second.
     public void MoveCameraToAir(byte iAirID, int iMoveType)
     {
         iAirModelID = iAirID;
@@ -53,10 +53,7 @@ public class WorldMapScene : Base
             return;
         Vector3 pos = arrTfAir[iAirID].position;
         pos.z = Camera.main.transform.position.z;
-        if (iMoveType == 0)
-            Camera.main.transform.position = pos;
-        else
-            Camera.main.transform.DOMove(pos, 1f);
+        Camera.main.transform.DOMove(pos, 1f);
     }
 
     public void GetMapMain()

@@ -35,19 +35,12 @@ namespace LuaFramework {
         public T GetManager<T>(string typeName) where T : class {
             object manager;
             if (!m_Managers.TryGetValue(typeName, out manager)) return null;
-            // A manager destroyed with its GameObject (scene change, engine reset) is dropped.
+            // A manager whose GameObject was destroyed is dropped.
             if (manager is Object && (Object)manager == null) {
                 m_Managers.Remove(typeName);
                 return null;
             }
             return manager as T;
-        }
-
-        public void RemoveManager(string typeName) {
-            object manager;
-            if (!m_Managers.TryGetValue(typeName, out manager)) return;
-            m_Managers.Remove(typeName);
-            if (manager is Object) Object.Destroy((Object)manager);
         }
     }
 }

@@ -26,13 +26,9 @@ namespace LuaFramework {
             }
         }
 
-        public void Close() {
+        void OnDestroy() {
             if (lua != null) lua.Dispose();
             lua = null;
-        }
-
-        void OnDestroy() {
-            Close();
         }
     }
 }

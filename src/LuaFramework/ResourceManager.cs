@@ -6,8 +6,7 @@ using LuaInterface;
 
 namespace LuaFramework {
     // The game's asset loader. Bundles are folders of the engine's data folder: the bundle
-    // "datamodels.unity3d" is EngineLoop.DataPath/datamodels. Art is engine content that is not
-    // here, so sprites and prefabs come from Resources (a blank placeholder where missing).
+    // "datamodels.unity3d" is EngineLoop.DataPath/datamodels; sprites and prefabs come from Resources.
     public class ResourceManager : Manager {
         private readonly Dictionary<string, Dictionary<string, string>> m_Texts = new Dictionary<string, Dictionary<string, string>>();
 

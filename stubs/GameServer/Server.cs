@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace GameServer
@@ -67,19 +66,6 @@ namespace GameServer
         // The body (after the code) of the last message with this code, or null.
         public byte[] Body(int code) { lock (sync) return bodies.TryGetValue(code, out var b) ? b : null; }
 
-        public bool WaitFor(int code, int timeoutMs = 5000)
-        {
-            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            lock (sync)
-                while (!received.Contains(code))
-                {
-                    var left = end - DateTime.UtcNow;
-                    if (left <= TimeSpan.Zero) return false;
-                    Monitor.Wait(sync, left);
-                }
-            return true;
-        }
-
         // Closes the game-server connections, as a server restart would.
         public void Drop()
         {
@@ -128,7 +114,6 @@ namespace GameServer
                     {
                         received.Add(code);
                         bodies[code] = body[2..];
-                        Monitor.PulseAll(sync);
                         if (queued.TryGetValue(code, out var q) && q.Count > 0) reply = q.Dequeue();
                         else { var w = Handle(c, code, r); if (w != null) reply = w.Payload(); }
                     }

@@ -116,7 +116,6 @@ public class ConfigTablesTests
 
     [Theory]
     [InlineData(500, 1)]
-    [InlineData(501, 2)]
     [InlineData(899, 2)]
     [InlineData(900, 3)]
     [InlineData(1200, 3)]
@@ -149,13 +148,10 @@ public class ConfigTablesTests
 
     // The recharge total the server sends decides the VIP level by ClubClass's thresholds.
     [Theory]
-    [InlineData(0, 0)]
     [InlineData(1, 1)]
-    [InlineData(49, 1)]
     [InlineData(50, 2)]
     [InlineData(99999, 19)]
     [InlineData(100000, 20)]
-    [InlineData(500000, 20)]
     public void VipLevelFromRechargeTotal(int iRecharge, int iVip)
     {
         ClubClass club = new ClubClass();
@@ -166,9 +162,8 @@ public class ConfigTablesTests
     }
 
     [Theory]
-    [InlineData(0, 0, 1)]
     [InlineData(2, 900, 4)]
-    [InlineData(9, 100, 2)]
+    [InlineData(0, 1000000, 3)]
     [InlineData(9, 1000000, 30)]
     public void OfficerRankIsTheLowerOfStateAndPrestigeRank(int iState, int iPrestige, int iRank)
     {

@@ -208,4 +208,85 @@ public class LoginTests : IDisposable
 
         Assert.Equal(new[] { 12, 13, 14, 11 }, app.dicMyToolList.Keys.ToArray());
     }
+
+    // One labelled field of the binding panel: its label, the wrong/yes marks and the input.
+    static InputField Field(Transform tfParent, string strLabel)
+    {
+        GameObject goRow = OnServer.Child(tfParent, strLabel);
+        goRow.AddComponent<Text>().text = strLabel;
+        foreach (string strMark in new[] { "Image_Wrong", "Image_Yes" })
+            OnServer.Add<Text>(OnServer.Child(goRow.transform, strMark).transform, "Text");
+        return OnServer.Add<InputField>(goRow.transform, "Input");
+    }
+
+    // The account binding panel (MainInformation) as its prefab holds it, opened by a signed-in player whose
+    // account (id 1) the gate knows.
+    static MainInformation BindingPanel()
+    {
+        OnServer.Start();
+        OnServer.Server.Accounts["guest1"] = new Account { Id = 1, Name = "guest1" };
+        GameObject go = OnServer.Child(OnServer.UICanvas, "MainInformation");
+        go.SetActive(false);
+        MainInformation panel = go.AddComponent<MainInformation>();
+        panel.button_Phone = OnServer.Add<Button>(go.transform, "BtnPhone");
+        panel.button_User = OnServer.Add<Button>(go.transform, "BtnUser");
+        OnServer.Child(panel.button_Phone.transform, "Img_bg");
+        OnServer.Child(panel.button_User.transform, "Img_bg");
+        panel.gob_Phone = OnServer.Child(go.transform, "Phone");
+        panel.gob_User = OnServer.Child(go.transform, "User");
+        panel.button_Verification = OnServer.Add<Button>(panel.gob_Phone.transform, "BtnVerification");
+        panel.button_Yes = OnServer.Add<Button>(go.transform, "BtnYes");
+        panel.inputField_User = Field(panel.gob_User.transform, "用户名");
+        panel.inputField_PassWord1 = Field(panel.gob_User.transform, "密码");
+        panel.inputField_Password2 = Field(panel.gob_User.transform, "重复密码");
+        panel.inputField_Phone = Field(panel.gob_Phone.transform, "手机号");
+        panel.inputField_PhoneWord = Field(panel.gob_Phone.transform, "密码");
+        panel.inputField_Verification = Field(panel.gob_Phone.transform, "验证码");
+        panel.text_Verification = OnServer.Add<Text>(go.transform, "TextVerification");
+        go.SetActive(true);
+        EngineLoop.Step();
+        return panel;
+    }
+
+    static void Enter(InputField field, string str)
+    {
+        field.text = str;
+        field.onEndEdit.Invoke(str);
+    }
+
+    [Fact]
+    public void AUsernameBoundThroughTheGateLogsInTheAccountAndClosesTheGate()
+    {
+        MainInformation panel = BindingPanel();
+        panel.button_User.onClick.Invoke();
+        Enter(panel.inputField_User, "zhaoyun1");
+        Enter(panel.inputField_PassWord1, "abc123");
+        Enter(panel.inputField_Password2, "abc123");
+        Assert.True(panel.inputField_Password2.transform.parent.Find("Image_Yes").gameObject.activeSelf);
+
+        panel.button_Yes.onClick.Invoke();
+        OnServer.Until(() => OnServer.Dialogs().Count > 0);
+
+        Assert.Equal(new[] { "用户名信息完善成功。" }, OnServer.Dialogs());
+        Assert.Same(OnServer.Server.Accounts["guest1"], OnServer.Server.Accounts["zhaoyun1"]);
+        Assert.Equal("abc123", OnServer.Server.Accounts["zhaoyun1"].Password);
+        OnServer.Until(() => OnServer.Sent(Codes.CLOSE_GATE) == 1);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void APhoneCodeAskedAgainTooSoonSaysTryLater()
+    {
+        MainInformation panel = BindingPanel();
+        panel.button_Phone.onClick.Invoke();
+        Enter(panel.inputField_Phone, "13800138000");
+        Enter(panel.inputField_PhoneWord, "abc123");
+        OnServer.Server.Queue(Codes.PHONE_CODE, w => w.Byte(4));
+
+        panel.button_Verification.onClick.Invoke();
+        OnServer.Until(() => OnServer.Dialogs().Count > 0);
+
+        Assert.Equal(new[] { "暂缓。" }, OnServer.Dialogs());
+        Assert.Empty(EngineLoop.Errors);
+    }
 }

@@ -250,4 +250,39 @@ public class VipTests
         Assert.Equal(0f, wheel.tfFinger2.eulerAngles.z);
         Assert.Same(wheel.gameObject, Util.CallMethod("LuckyPanel", "Got")[0]);
     }
+
+    [Fact]
+    public void GiftBagOpensItsLuaPanelOnceAndItsPurchaseThroughTheSdkEndsUnpaid()
+    {
+        AppDelegate app = Start();
+        Server.Queue(20013, w => w.Byte(0).Short(0));
+        AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetActiveBag();
+        Until(() => app.dicActiveBag != null);
+        GameObject goPanel = new GameObject("ActiveBagOnePanel");
+        EngineLoop.RegisterResource("Prefabs/ActiveBag/ActiveBagOnePanel", goPanel);
+        Directory.CreateDirectory(Path.Combine(AppConst.LuaDir, "Activitys"));
+        File.WriteAllText(Path.Combine(AppConst.LuaDir, "Activitys/ActiveBagOnePanel.lua"),
+            "ActiveBagOnePanel = ActiveBagOnePanel or { shown = 0, back = 0 }\nfunction ActiveBagOnePanel.Use(app) ActiveBagOnePanel.app = app end\n" +
+            "function ActiveBagOnePanel.ShowActiveBag(id, go) ActiveBagOnePanel.shown = ActiveBagOnePanel.shown + 1\n" +
+            "  ActiveBagOnePanel.id, ActiveBagOnePanel.go = id, go\n  ActiveBagOnePanel.app:BagBuyRMB('com.game.bag1') end\n" +
+            "function ActiveBagOnePanel.DoBack() ActiveBagOnePanel.back = ActiveBagOnePanel.back + 1 end\n" +
+            "function ActiveBagOnePanel.Got() return ActiveBagOnePanel.shown, ActiveBagOnePanel.id, ActiveBagOnePanel.go, ActiveBagOnePanel.back end\n");
+        AppFacade.Instance.GetManager<LuaManager>("LuaManager").DoFile("Activitys/ActiveBagOnePanel");
+        Util.CallMethod("ActiveBagOnePanel", "Use", app);
+
+        app.LoadBagLuaPanel(1);
+        Until(() => Dialogs().Contains("支付失败。"));
+        GameObject goShown = UICanvas.Find("ActiveBagOnePanel").gameObject;
+        Assert.Equal(new object[] { 1.0, 1.0, goShown, 0.0 }, Util.CallMethod("ActiveBagOnePanel", "Got"));
+        Assert.Equal("com.game.bag1", GameIAP.getInstance().payments.Last()["Product_Id"]);
+
+        // While the one-bag panel stands (StrNowLuaFile "ActiveBagOne"), a bag opens nothing.
+        app.LoadBagLuaPanel(1);
+        Settle();
+        Assert.DoesNotContain("购买成功！", Dialogs());
+        Assert.Equal(1, UICanvas.Cast<Transform>().Count(tf => tf.name == "ActiveBagOnePanel"));
+        Assert.Equal(1.0, Util.CallMethod("ActiveBagOnePanel", "Got")[0]);
+        Assert.Equal(1, Sent(20013));
+        Assert.Empty(EngineLoop.Errors);
+    }
 }

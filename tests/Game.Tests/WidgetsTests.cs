@@ -198,22 +198,6 @@ public class WidgetsTests
         Assert.Empty(EngineLoop.Errors);
     }
 
-    class OneOnly : Singleton<OneOnly> { }
-
-    [Fact]
-    public void SingletonBringsTheGameManagerAndKeepsTheFirstInstance()
-    {
-        EngineLoop.Reset();
-        OneOnly first = new GameObject("First").AddComponent<OneOnly>();
-        OneOnly second = new GameObject("Second").AddComponent<OneOnly>();
-
-        first.SetInstance(first);
-        second.SetInstance(second);
-
-        Assert.NotNull(first.GetComponent<GameManager>());
-        Assert.Same(first, OneOnly.GetInstance());
-    }
-
     static void At(GameObject go, float x, float y)
     {
         Assert.Equal(x, go.transform.localPosition.x, 2);

@@ -11,12 +11,10 @@ namespace UnityEngine
     public static class EngineLoop
     {
         internal enum Phase { Fixed, Update, EndOfFrame }
-        internal class Invocation { public MonoBehaviour owner; public string method; public float at, rate; }
 
         internal static readonly List<GameObject> gameObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<(Object obj, float at)> pendingDestroy = new List<(Object, float)>();
         internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         internal static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
@@ -35,11 +33,6 @@ namespace UnityEngine
         {
             resources[path] = obj;
             if (obj is GameObject go) go.MakeAsset();
-        }
-
-        public static void SetFocus(bool focus)
-        {
-            foreach (var mb in behaviours.ToList().Where(b => b.isActiveAndEnabled && b.awoken)) { Call(mb, "OnApplicationPause", !focus, true); Call(mb, "OnApplicationFocus", focus, true); }
         }
 
         public static void Run(int frames, float seconds = 1f / 30) { for (int i = 0; i < frames; i++) Step(seconds); }
@@ -64,13 +57,6 @@ namespace UnityEngine
             StartPending();
             ForEach(mb => mb.started, "Update");
             RunCoroutines(Phase.Update);
-            foreach (var inv in invokes.ToList())
-            {
-                if (!invokes.Contains(inv) || Time.time < inv.at) continue;
-                if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
-                if (inv.rate < 0) invokes.Remove(inv); else inv.at += Math.Max(inv.rate, 1e-4f);
-                if (inv.owner.go.activeInHierarchy) Call(inv.owner, inv.method);
-            }
             StartPending();
             ForEach(mb => mb.started, "LateUpdate");
             RunCoroutines(Phase.EndOfFrame);
@@ -91,7 +77,7 @@ namespace UnityEngine
             if (clearPlayerPrefs) PlayerPrefs.DeleteAll();
             pendingSceneLoad = null;
             foreach (var g in gameObjects.Where(g => g.transform.parent == null).ToList()) DestroyNow(g);
-            gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
+            gameObjects.Clear(); behaviours.Clear(); coroutines.Clear(); pendingDestroy.Clear();
             resources.Clear(); scenes.Clear(); operations.Clear(); Errors.Clear();
             Resources.cache.Clear();
             UnityEngine.SceneManagement.SceneManager.active = new UnityEngine.SceneManagement.Scene("", -1);
@@ -166,7 +152,6 @@ namespace UnityEngine
         static void Finish(MonoBehaviour mb)
         {
             foreach (var c in coroutines) if (c.owner == (object)mb) c.done = true;
-            invokes.RemoveAll(i => i.owner == (object)mb);
             behaviours.RemoveAll(x => ReferenceEquals(x, mb));
             if (mb.awoken && !mb.destroyed) Call(mb, "OnDestroy");
         }
@@ -205,7 +190,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static float timeSinceLevelLoad { get; internal set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
         internal static void Reset() { time = dt = unscaledDeltaTime = unscaledTime = realtimeSinceStartup = timeSinceLevelLoad = 0; timeScale = 1; frameCount = 0; }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: MonoBehaviour (messages, coroutines, Invoke) and the yield instructions.
+// Stand-in for the Unity engine: MonoBehaviour (messages, coroutines) and the yield instructions.
 using System;
 using System.Collections;
 using System.Linq;
@@ -49,18 +49,11 @@ namespace UnityEngine
             c.Advance();
             return c;
         }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in Mine().Where(c => c.routine == routine)) c.Stop(); }
         public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
         public void StopCoroutine(string methodName) { foreach (var c in Mine().Where(c => c.method == methodName)) c.Stop(); }
         public void StopAllCoroutines() { foreach (var c in Mine()) c.Stop(); }
         Coroutine[] Mine() => EngineLoop.coroutines.Where(c => c.owner == (object)this && !c.done).ToArray();
 
-        public void Invoke(string methodName, float time) => EngineLoop.invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, at = Time.time + time, rate = -1 });
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
-        public void CancelInvoke() => EngineLoop.invokes.RemoveAll(i => i.owner == (object)this);
-        public void CancelInvoke(string methodName) => EngineLoop.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName);
-        public bool IsInvoking() => EngineLoop.invokes.Any(i => i.owner == (object)this);
-        public bool IsInvoking(string methodName) => EngineLoop.invokes.Any(i => i.owner == (object)this && i.method == methodName);
     }
 
     public class YieldInstruction
@@ -75,14 +68,6 @@ namespace UnityEngine
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
-    }
 
     public class AsyncOperation : YieldInstruction
     {

@@ -20,7 +20,6 @@ namespace UnityEngine
             get { return this is Component c ? c.gameObject?.name : _name; }
             set { if (this is Component c) c.gameObject.name = value; else _name = value; }
         }
-        public int GetInstanceID() => id;
         public override int GetHashCode() => id;
         public override bool Equals(object o) => o is Object ob ? this == ob : o == null && destroyed;
         public override string ToString() => name + " (" + GetType().FullName + ")";
@@ -34,8 +33,6 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) EngineLoop.pendingDestroy.Add((obj, Time.time + t)); }
         public static void DestroyObject(Object obj) => Destroy(obj, 0f);
         public static void DestroyObject(Object obj, float t) => Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => EngineLoop.DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => EngineLoop.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object obj)
         {
             var go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -47,18 +44,11 @@ namespace UnityEngine
         public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfType(Type t) => EngineLoop.AllObjects(false).Where(o => t.IsInstanceOfType(o)).ToArray();
 
-        public static Object Instantiate(Object original) => Clone(original, null, false, null);
-        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Clone(original, parent, instantiateInWorldSpace, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, (position, rotation));
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, true, (position, rotation));
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, (position, rotation));
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, true, (position, rotation));
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, (position, rotation));
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, null);
 
-        static Object Clone(Object original, Transform parent, bool worldStays, (Vector3 pos, Quaternion rot)? at)
+        static Object Clone(Object original, Transform parent, (Vector3 pos, Quaternion rot)? at)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             var srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -76,7 +66,7 @@ namespace UnityEngine
                 if (kv.Key is Component sc && !(sc is Transform)) CopyFields(sc, kv.Value, map, 0);
             root.name = srcGo.name + "(Clone)";
             var t = root.transform;
-            if (parent != null) t.SetParent(parent, worldStays); // local values stay unless world space asked
+            if (parent != null) t.SetParent(parent, false); // local values stay
             if (at != null) { t.position = at.Value.pos; t.rotation = at.Value.rot; }
             EngineLoop.Register(root);
             if (root.activeInHierarchy) root.Activate();
@@ -163,18 +153,13 @@ namespace UnityEngine
         }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum Space { World, Self }
-
     public sealed class SerializeField : Attribute { }
     public sealed class HideInInspector : Attribute { }
     public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
         public RequireComponent(Type t) { m_Type0 = t; }
-        public RequireComponent(Type t, Type t1) { m_Type0 = t; m_Type1 = t1; }
-        public RequireComponent(Type t, Type t1, Type t2) { m_Type0 = t; m_Type1 = t1; m_Type2 = t2; }
     }
 }

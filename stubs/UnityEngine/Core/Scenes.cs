@@ -7,8 +7,6 @@ using System.Text;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
     public struct Scene
     {
         internal Scene(string name, int index) { this.name = name; buildIndex = index; }
@@ -25,14 +23,9 @@ namespace UnityEngine.SceneManagement
         internal static Scene active = new Scene("", -1);
         public static Scene GetActiveScene() => active;
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex, LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(EngineLoop.scenes[sceneBuildIndex].name, mode);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { EngineLoop.pendingSceneLoad = () => Load(sceneName, mode); }
+        public static void LoadScene(string sceneName) { EngineLoop.pendingSceneLoad = () => Load(sceneName); }
 
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(EngineLoop.scenes[sceneBuildIndex].name);
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             var op = new AsyncOperation();
             op.tick = o =>
@@ -40,22 +33,21 @@ namespace UnityEngine.SceneManagement
                 if (o.progress < 0.9f) { o.progress = 0.9f; return; }
                 if (!o.allowSceneActivation) return;
                 EngineLoop.operations.Remove(o);
-                Load(sceneName, mode);
+                Load(sceneName);
                 o.Finish();
             };
             EngineLoop.operations.Add(op);
             return op;
         }
 
-        internal static void Load(string sceneName, LoadSceneMode mode)
+        internal static void Load(string sceneName)
         {
             EngineLoop.pendingSceneLoad = null;
-            if (mode == LoadSceneMode.Single)
-                foreach (var g in EngineLoop.gameObjects.Where(g => g.transform.parent == null && !g.keep).ToList()) EngineLoop.DestroyNow(g);
+            foreach (var g in EngineLoop.gameObjects.Where(g => g.transform.parent == null && !g.keep).ToList()) EngineLoop.DestroyNow(g);
             int i = EngineLoop.scenes.FindIndex(s => s.name == sceneName);
             if (i < 0) Debug.LogWarning("Scene '" + sceneName + "' has no registered builder; loading an empty scene.");
-            var scene = new Scene(sceneName, i);
-            if (mode == LoadSceneMode.Single) { active = scene; Time.timeSinceLevelLoad = 0; }
+            active = new Scene(sceneName, i);
+            Time.timeSinceLevelLoad = 0;
             if (i >= 0) EngineLoop.scenes[i].build();
         }
     }
@@ -66,11 +58,8 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] data;
-        public TextAsset() : this("") { }
-        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { data = bytes; }
         public string text => Encoding.UTF8.GetString(data);
-        public byte[] bytes => data;
         public override string ToString() => text;
     }
 
@@ -106,7 +95,6 @@ namespace UnityEngine
             return o;
         }
         public static Object[] FindObjectsOfTypeAll(Type type) => EngineLoop.AllObjects(true).Where(o => type.IsInstanceOfType(o)).Distinct().ToArray();
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object => FindObjectsOfTypeAll(typeof(T)).Cast<T>().ToArray();
         public static AsyncOperation UnloadUnusedAssets() { var op = new AsyncOperation(); op.Finish(); return op; }
     }
 

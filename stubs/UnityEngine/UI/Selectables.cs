@@ -9,21 +9,15 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        public virtual bool IsInteractable() { return interactable; }
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (IsActive() && IsInteractable()) onClick.Invoke();
-        }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler
+    public class Toggle : Selectable
     {
         public class ToggleEvent : UnityEvent<bool> { }
         public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
@@ -52,11 +46,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(on);
             }
         }
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (IsActive() && IsInteractable()) isOn = !isOn;
-        }
     }
 
     // The group's toggles are the active ones that name it as their group, as the engine registers them.
@@ -75,15 +64,14 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
-        float min, max = 1f, val;
+        float max = 1f, val;
 
-        public float minValue { get { return min; } set { min = value; Set(val); } }
         public float maxValue { get { return max; } set { max = value; Set(val); } }
         public float value { get { return val; } set { Set(value); } }
 
         void Set(float v)
         {
-            v = Mathf.Clamp(v, min, max);
+            v = Mathf.Clamp(v, 0f, max);
             if (v == val) return;
             val = v;
             onValueChanged.Invoke(v);
