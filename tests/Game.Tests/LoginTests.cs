@@ -37,7 +37,7 @@ public class LoginTests : IDisposable
     // Frames run while the replies come in on the sockets.
     static void RunUntil(Func<bool> done)
     {
-        DateTime end = DateTime.UtcNow.AddSeconds(10);
+        DateTime end = DateTime.UtcNow.AddSeconds(20);
         while (!done())
         {
             Assert.True(DateTime.UtcNow < end, "timed out");

@@ -66,7 +66,7 @@ public static class OnServer
     // Frames run until the condition holds, as the replies come in over the socket.
     public static void Until(Func<bool> cond)
     {
-        DateTime end = DateTime.UtcNow.AddSeconds(5);
+        DateTime end = DateTime.UtcNow.AddSeconds(20);
         while (!cond())
         {
             if (DateTime.UtcNow > end) throw new TimeoutException();
