@@ -349,7 +349,7 @@ public class BattleTests
         EngineLoop.RegisterResource("Prefabs/UnitChooseCard", CardPrefab("UnitChooseCard"));
         EngineLoop.RegisterResource("Prefabs/Match/AwardCard", CardPrefab("AwardCard"));
         EngineLoop.RegisterResource("Prefabs/Match/UnitMatchCanvas", UnitCanvasPrefab());
-        foreach (string strName in new[] { "HurtPanel", "HurtAddPanel", "CritAddPanel", "AddPanel" })
+        foreach (string strName in new[] { "HurtPanel", "HurtAddPanel", "CritAddPanel", "AddPanel", "SkillNotTarget" })
             EngineLoop.RegisterResource("Prefabs/Match/" + strName, HurtPanelPrefab().gameObject);
         EngineLoop.RegisterResource("Prefabs/Match/EndLayer", EndLayerPrefab());
 
@@ -426,18 +426,20 @@ public class BattleTests
     static Cell CellAt(CellGrid grid, string strName) { return grid.transform.Find(strName).GetComponent<Cell>(); }
 
     // Signed in on the server stand-in with one unit (a 步兵) and the guide done; map 1 holds one 黄巾兵 at [4,0].
-    static CellGrid StartMatch(string strNpcPos)
+    // setUp may change the player's units and the NPC before the server holds them.
+    static CellGrid StartMatch(string strNpcPos, Action<GameServer.Player, GameServer.Unit> setUp = null)
     {
         AppDelegate app = OnServer.Start();
         var player = new GameServer.Player { ClubId = 10001, GuideStep = 300 };
         player.Units.Add(new GameServer.Unit { Id = 7, ModelId = 500, HurtPerSoldier = 1, Attack = 12, CritRate = 0 });
+        var npc = new GameServer.Unit { Id = 900, ModelId = 201, Soldiers = 20, LifePerSoldier = 10, HurtPerSoldier = 1, Attack = 10, CritRate = 0 };
+        if (setUp != null) setUp(player, npc);
         OnServer.Server.Accounts["bat"] = new Account { Id = 77, Name = "bat", Token = "tok", LoginTime = 1234, Player = player };
-        OnServer.Server.MapNpcs[1] = new List<KeyValuePair<GameServer.Unit, string>> {
-            new KeyValuePair<GameServer.Unit, string>(new GameServer.Unit { Id = 900, ModelId = 201, Soldiers = 20, LifePerSoldier = 10, HurtPerSoldier = 1, Attack = 10, CritRate = 0 }, strNpcPos) };
+        OnServer.Server.MapNpcs[1] = new List<KeyValuePair<GameServer.Unit, string>> { new KeyValuePair<GameServer.Unit, string>(npc, strNpcPos) };
         Send(15003, bs => { bs.WriteInt(77); bs.WriteInt(1234); bs.WriteString("tok"); });
         Wait(() => app.iClubID == 10001);
         AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetUnitList();
-        Wait(() => app.dicMyBaseUnitList != null && app.dicMyBaseUnitList.Count == 1);
+        Wait(() => app.dicMyBaseUnitList != null && app.dicMyBaseUnitList.Count == player.Units.Count);
 
         app.iMatchType = 0;
         app.iFightMapCellID = 1;
@@ -526,6 +528,167 @@ public class BattleTests
         Assert.Equal(blnInRange, npc.Cell == cellNpc);
         Assert.Equal(blnInRange ? 1980 : 2000, mine.HitPoints);
         Assert.True(npc.Cell.GetDistance(mine.Cell) <= (blnInRange ? 1 : iDistance - 1));
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    // The card strip holds only the units that can fight; an enemy with a weapon in its first slot and
+    // none in its second is built; a hit shows the base damage and the attacker's type counter
+    // (刘备 counters 长矛兵) on the defender's labels.
+    [Fact]
+    public void TheBoardListsFightersBuildsAGearedEnemyAndAHitShowsTheAttackersCounter()
+    {
+        CellGrid grid = StartMatch("1,0", (player, npc) =>
+        {
+            player.Units[0].ModelId = 101;
+            player.Units[0].HurtAdd = 50;
+            player.Units.Add(new GameServer.Unit { Id = 8, ModelId = 502, Expedition = 1 });
+            player.Units.Add(new GameServer.Unit { Id = 9, ModelId = 503, SoldiersNow = 0 });
+            npc.ModelId = 501;
+            npc.Equip = new[] { 1001, 0, 0 };
+        });
+        Assert.Empty(EngineLoop.Errors);
+        Assert.Single(grid.HeroCards);
+        Assert.Equal(1 * 85 + 60, grid.tfCardList.GetComponent<RectTransform>().sizeDelta.x);
+
+        Unit npc = On(grid, 1);
+        Unit mine = Deploy(grid, "[0,0]");
+        mine.OnPointerClick(null);
+        npc.OnPointerClick(null);
+        var labels = new HashSet<string>();
+        Wait(() =>
+        {
+            foreach (MatchHurtPanel panel in npc.unitMatchCanvas.GetComponentsInChildren<MatchHurtPanel>())
+                labels.Add(panel.textAddType.text + panel.textValue.text);
+            return grid.CurrentPlayerNumber == 0 && grid.NumRounds == 1;
+        });
+        // 100 soldiers x 1 x attack 12 over defence 10 = 120; the counter adds 50% of it.
+        Assert.Equal(8, npc.unitClass.SoldiersNowNum);
+        Assert.Contains("120", labels);
+        Assert.Contains(Contans.arrUnitTypeName[2] + ":+60", labels);
+        Assert.Equal(2, labels.Count);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    // The turn banner, the cell-choose pulse and the terrain info as the board drives them.
+    [Fact]
+    public void TheBannerRestartsFromRestThePulseFromItsImageAndTerrainInfoFades()
+    {
+        Tables();
+        // A second Show in the middle of a slide starts again from rest Y (100) and drops 81.
+        var goBanner = new GameObject("ChangeTurnInfo");
+        goBanner.transform.localPosition = new Vector3(5, 100, 0);
+        goBanner.AddComponent<Image>();
+        ChangeTurnInfo banner = goBanner.AddComponent<ChangeTurnInfo>();
+        banner.textShow = Add<Text>(goBanner.transform, "Text");
+        banner.Show(0);
+        EngineLoop.Step(0.25f);
+        Assert.Equal(59.5f, goBanner.transform.localPosition.y, 3);
+        banner.Show(1);
+        EngineLoop.Step(0.25f);
+        Assert.Equal(59.5f, goBanner.transform.localPosition.y, 3);
+        Assert.Equal("敌方回合", banner.textShow.text);
+        EngineLoop.Run(75);
+        Assert.Equal(new Vector3(5, 100, 0), goBanner.transform.localPosition);
+
+        // The choose frame moves its image onto the cell and restarts the image's pulse; the canvas keeps its scale.
+        var goChoose = new GameObject("CellChooseCanvas");
+        goChoose.SetActive(false);
+        CellChooseCanvas choose = goChoose.AddComponent<CellChooseCanvas>();
+        choose.tfImg = Go(goChoose.transform, "Img");
+        choose.tfImg.localScale = new Vector3(2, 2, 2);
+        goChoose.SetActive(true);
+        Cell cell = Board(1, 1)[0];
+        cell.transform.localPosition = new Vector3(3, 4, 0);
+        choose.ShowChoose(cell.gameObject);
+        EngineLoop.Step(0.5f);
+        Assert.Equal(2.2f, choose.tfImg.localScale.x, 3);
+        choose.HiddenChoose();
+        Assert.False(choose.tfImg.gameObject.activeSelf);
+        choose.ShowChoose(cell.gameObject);
+        Assert.True(choose.tfImg.gameObject.activeSelf);
+        Assert.Equal(new Vector3(3, 4, 0), choose.tfImg.localPosition);
+        Assert.Equal(new Vector3(2, 2, 2), choose.tfImg.localScale);
+        Assert.Equal(Vector3.one, goChoose.transform.localScale);
+
+        // A forest cell's bonus fades in with its name and text, and out again after two seconds.
+        GameObject goInfo = Child(null, "MatchCellInfo");
+        CanvasGroup group = goInfo.AddComponent<CanvasGroup>();
+        group.alpha = 0;
+        MatchCellInfo info = goInfo.AddComponent<MatchCellInfo>();
+        info.textInfo = Add<Text>(goInfo.transform, "TextInfo");
+        cell.cellAddType = CellsAddType.Forest;
+        info.show(cell);
+        Assert.Equal("树林\t防御提升", info.textInfo.text);
+        EngineLoop.Run(15);
+        Assert.Equal(1f, group.alpha);
+        EngineLoop.Run(60);
+        Assert.Equal(0f, group.alpha);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    // Passive 10102 (激励) adds its defence rate for each living ally in range and takes the bonus off
+    // once when the allies leave, not again on every later refresh.
+    [Fact]
+    public void AllyDefencePassiveIsTakenOffOnceWhenTheAlliesLeave()
+    {
+        Tables();
+        List<Cell> cells = Board(6, 3);
+        var goGrid = new GameObject("CellGrid");
+        goGrid.SetActive(false);
+        CellGrid grid = goGrid.AddComponent<CellGrid>();
+        Unit liuBei = UnitOn(At(cells, 1, 1), 101, 0);
+        Unit ally = UnitOn(At(cells, 2, 1), 102, 0);
+        ally.unitClass.SetSolidierNowNum(10);
+        Unit enemy = UnitOn(At(cells, 1, 2), 201, 1);
+        enemy.unitClass.SetSolidierNowNum(10);
+        grid.Units = new List<Unit> { liuBei, ally, enemy };
+        liuBei.cellGrid = grid;
+        liuBei.skillPassive = new SkillClass { ModelID = 10102 };
+        liuBei.PhyDefenceAddRate = 0.5f;
+
+        liuBei.SetPassiveSkillEff(1);
+        Assert.Equal(2000.5f, liuBei.PhyDefenceAddRate);
+        ally.Cell = At(cells, 5, 1);
+        liuBei.SetPassiveSkillEff(1);
+        Assert.Equal(0.5f, liuBei.PhyDefenceAddRate);
+        liuBei.SetPassiveSkillEff(1);
+        Assert.Equal(0.5f, liuBei.PhyDefenceAddRate);
+    }
+
+    // A knock-back skill (the 10201 row with ischange 4) is usable when a cell beside the enemy gives a
+    // free landing, though the last such cell ([3,3], at the map's edge) gives none. Struck from [2,4],
+    // the enemy is pushed onto [4,3], which then holds the enemy's side, and the striker takes its cell.
+    [Fact]
+    public void AKnockBackSkillIsUsableByAFreeLandingAndThePushedEnemyKeepsItsSide()
+    {
+        CellGrid grid = StartMatch("3,4", (player, npc) => player.Units[0].ModelId = 101);
+        JsonData rows = JsonMapper.ToObject(File.ReadAllText(Path.Combine(EngineLoop.DataPath, "datamodels/SkillModel.txt")));
+        JsonData row = null;
+        for (int i = 0; i < rows.Count; i++) if ((int)rows[i]["skillid"] == 10201) row = rows[i];
+        row["skillid"] = 19901;
+        row["ischange"] = 4;
+        var knockBack = new SkillModelClass();
+        knockBack.SetValue(row);
+        DataModelController.GetInstance().GetSkillModelData()[19901] = knockBack;
+        foreach (UnitClass uc in OnServer.App.dicMyBaseUnitList.Values) uc.ListSkill[0].ModelID = 19901;
+        Unit npc = On(grid, 1);
+        Unit mine = Deploy(grid, "[0,4]");
+
+        mine.OnPointerClick(null);
+        MatchSkillInfo skills = GameObject.Find("MyUnitSkillInfo").GetComponent<MatchSkillInfo>();
+        Assert.Equal("刘备", skills.textName.text);
+        Assert.True(skills.arrBtnSkill[0].interactable);
+        Assert.False(skills.arrBtnSkill[1].gameObject.activeSelf);
+        skills.arrBtnSkill[0].onClick.Invoke();
+        Assert.NotNull(mine.skillChoose);
+        Assert.Equal(19901, mine.skillChoose.ModelID);
+        CellAt(grid, "[2,4]").OnPointerClick(null);
+        npc.OnPointerClick(null);
+        Wait(() => npc.Cell == CellAt(grid, "[4,3]") && grid.CurrentPlayerNumber == 1);
+        Assert.Equal(1, npc.Cell.iTakenUnit);
+        Assert.Equal(CellAt(grid, "[3,4]"), mine.Cell);
+        Assert.Equal(0, mine.Cell.iTakenUnit);
+        Assert.Equal(-1, CellAt(grid, "[2,4]").iTakenUnit);
         Assert.Empty(EngineLoop.Errors);
     }
 }
