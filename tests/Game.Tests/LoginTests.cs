@@ -24,6 +24,7 @@ public class LoginTests : IDisposable
     AppDelegate StartGame()
     {
         EngineLoop.Reset(true);
+        OnServer.ClearMessages();
         server = new Server(0, 0);
         AppConst.GateSocketPort = server.GatePort;
         AppConst.SocketPort = server.ServerPort;

@@ -33,9 +33,18 @@ public static class OnServer
     public static AppDelegate App;
     public static Transform UICanvas;
 
+    // NetworkManager keeps its message queue in a static, as the one manager of the process does:
+    // a reply that came in as the last test ended would reach the next test's manager.
+    public static void ClearMessages()
+    {
+        ((System.Collections.Hashtable)typeof(NetworkManager).GetField("packetsQueue",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+    }
+
     public static AppDelegate Start(ClubRecord club = null)
     {
         EngineLoop.Reset();
+        ClearMessages();
         if (Server != null) Server.Dispose();
         AppDelegate.iServerTimeSpan = 0;
         AppConst.LuaDir = Path.Combine(Path.GetTempPath(), "vr_lua_" + Guid.NewGuid().ToString("N"));

@@ -12,6 +12,7 @@ public class StartTests
     static AppDelegate StartGame(string strLua = null)
     {
         EngineLoop.Reset();
+        OnServer.ClearMessages();
         AppConst.LuaDir = Path.Combine(Path.GetTempPath(), "fw_lua_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(AppConst.LuaDir);
         if (strLua != null)
