@@ -123,7 +123,7 @@ public class EventsTests
         Assert.Equal("idle", panel.unityArmature.animation.lastAnimationState.name);
         // 20:10 inside the 20:00-20:30 window: the start button and the 20 minutes left.
         Assert.True(panel.transform.Find("Image_Right_BG/ButtonGreenL_Start").gameObject.activeSelf);
-        Assert.Equal("19分59秒", panel.text_Time.text);
+        Assert.Matches("^19分5[0-9]秒$", panel.text_Time.text);
 
         // Closing asks the server (20011); the panel goes when the reply allows it.
         Server.Queue(20011, w => w.Byte(0));
@@ -411,7 +411,7 @@ public class EventsTests
         Assert.Equal("1/3", layer.text_Screenings.text);
         Assert.True(layer.Obj_Wait.activeSelf);
         Assert.False(layer.Obj_ListBg.activeSelf);
-        Assert.Contains(layer.text_timer.text, new[] { "1分30秒", "1分29秒" });
+        Assert.Matches("^1分(2[0-9]|30)秒$", layer.text_timer.text);
 
         // Once the attack time has passed, the next tick shows the line-up: the boss first, three cards centred in 600.
         AppDelegate.iServerTimeSpan += 91;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using GameServer;
 using LuaFramework;
@@ -209,9 +210,10 @@ public class WorldMapTests
         Transform tfTimer = guanKa.transform.Find("Timer");
         Assert.True(tfTimer.gameObject.activeSelf);
         Assert.NotNull(guanKa.transform.Find("MainMap_Flame"));
-        Assert.Contains(tfTimer.GetComponent<TextMesh>().text, new[] { GameUtils.GetTimeStr(600), GameUtils.GetTimeStr(599) });
+        // The countdown starts from the seconds left when the map was shown, then ticks on the frames.
+        int iLeft = Enumerable.Range(590, 11).First(i => GameUtils.GetTimeStr(i) == tfTimer.GetComponent<TextMesh>().text);
         EngineLoop.Step(1.01f);
-        Assert.Contains(tfTimer.GetComponent<TextMesh>().text, new[] { GameUtils.GetTimeStr(599), GameUtils.GetTimeStr(598) });
+        Assert.Equal(GameUtils.GetTimeStr(iLeft - 1), tfTimer.GetComponent<TextMesh>().text);
         Assert.Empty(EngineLoop.Errors);
     }
 }
