@@ -17,18 +17,6 @@ public class EventsTests
         AppDelegate.iServerTimeSpan = iTarget - GameUtils.GetNowTime();
     }
 
-    // The loading overlay prefab that AppDelegate.LoadScene puts up before a match.
-    static void LoadingPrefab()
-    {
-        GameObject goLoading = new GameObject("SceneLoading");
-        SceneLoading loading = goLoading.AddComponent<SceneLoading>();
-        loading.tfPerson = Child(goLoading.transform, "Person").transform;
-        loading.image_tishi = Add<Image>(goLoading.transform, "Tip");
-        loading.sprit_tishi = new[] { new Sprite() };
-        loading.tfBarTop = Child(goLoading.transform, "BarTop").GetComponent<RectTransform>();
-        EngineLoop.RegisterResource("Prefabs/SceneLoading", goLoading);
-    }
-
     // The boss panel prefab (EUIType.Boss_Panel) and its ranking row prefab, as the engine holds them.
     static void BossPrefabs()
     {

@@ -117,6 +117,18 @@ public static class OnServer
 
     public static GameObject Child(Transform tfParent, string strName) { return Add<Transform>(tfParent, strName).gameObject; }
 
+    // The loading overlay prefab that AppDelegate.LoadScene puts up before a match.
+    public static void LoadingPrefab()
+    {
+        GameObject goLoading = new GameObject("SceneLoading");
+        SceneLoading loading = goLoading.AddComponent<SceneLoading>();
+        loading.tfPerson = Child(goLoading.transform, "Person").transform;
+        loading.image_tishi = Add<Image>(goLoading.transform, "Tip");
+        loading.sprit_tishi = new[] { new Sprite() };
+        loading.tfBarTop = Child(goLoading.transform, "BarTop").GetComponent<RectTransform>();
+        EngineLoop.RegisterResource("Prefabs/SceneLoading", goLoading);
+    }
+
     // The reward popup (AwardInfoTitle) as its prefab holds it.
     public static AwardInfoTitle AwardTitle(Transform tfParent)
     {

@@ -130,13 +130,7 @@ public class PreBattleTests
         Assert.Equal(3, map.IDifficulty);
         Assert.Equal("12", map.StrGarrisonID);
 
-        GameObject goLoading = new GameObject("SceneLoading");
-        SceneLoading loading = goLoading.AddComponent<SceneLoading>();
-        loading.tfPerson = Child(goLoading.transform, "Person").transform;
-        loading.image_tishi = Add<Image>(goLoading.transform, "Tip");
-        loading.sprit_tishi = new[] { new Sprite() };
-        loading.tfBarTop = Child(goLoading.transform, "BarTop").GetComponent<RectTransform>();
-        EngineLoop.RegisterResource("Prefabs/SceneLoading", goLoading);
+        LoadingPrefab();
         EngineLoop.RegisterScene("LoadingScene", () => new GameObject("LoadingScene").AddComponent<LoadingScene>());
         layer.InMatchMain();
         EngineLoop.Run(3);

@@ -96,13 +96,7 @@ public class UnionTests
         Assert.True(layer.goChallenge.activeSelf);
         Assert.Equal(string.Empty, layer.textNoChallenge.text);
 
-        GameObject goLoading = new GameObject("SceneLoading");
-        SceneLoading loading = goLoading.AddComponent<SceneLoading>();
-        loading.tfPerson = Child(goLoading.transform, "Person").transform;
-        loading.image_tishi = Add<Image>(goLoading.transform, "Tip");
-        loading.sprit_tishi = new[] { new Sprite() };
-        loading.tfBarTop = Child(goLoading.transform, "BarTop").GetComponent<RectTransform>();
-        EngineLoop.RegisterResource("Prefabs/SceneLoading", goLoading);
+        LoadingPrefab();
         layer.InMatchMain();
         AppDelegate app = App;
         Assert.Equal(3, app.iMatchType);
