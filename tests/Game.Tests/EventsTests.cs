@@ -161,17 +161,7 @@ public class EventsTests
     // The Meng Huo level prefab with its MenghuoDetail, the unit card prefab, and the event screen.
     static MenghuoScene MenghuoScreen()
     {
-        GameObject goUnit = new GameObject("UnitCard");
-        Text textHit = Add<Text>(goUnit.transform, "TextHit"), textUnitName = Add<Text>(goUnit.transform, "TextName");
-        Image imgTop = Add<Image>(goUnit.transform, "ImgTop"), imgLogo = Add<Image>(goUnit.transform, "ImgLogo");
-        UnitType unitType = Add<UnitType>(goUnit.transform, "UnitType");
-        unitType.textType = Add<Text>(unitType.transform, "Text");
-        GameObject goStars = Child(goUnit.transform, "Stars");
-        for (int i = 1; i <= 5; i++) Child(goStars.transform, "ImgStar" + i).SetActive(false);
-        EngineLoop.RegisterResource("Prefabs/UnitCard", goUnit);
-        HeroCard hero = goUnit.AddComponent<HeroCard>();
-        hero.textHitPoint = textHit; hero.textName = textUnitName; hero.imgTop = imgTop; hero.imgLogo = imgLogo;
-        hero.unitType = unitType; hero.tfStarParent = goStars.transform;
+        MapRecord.CardPrefab("Prefabs/UnitCard", false);
 
         GameObject goLevel = new GameObject("MengHuoBeginLayer");
         Transform t = goLevel.transform;

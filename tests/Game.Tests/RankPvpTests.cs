@@ -70,17 +70,7 @@ public class RankPvpTests
         Add<Toggle>(goCard.transform.Find("Canvas_Lock"), "Image_explain");
         EngineLoop.RegisterResource("Prefabs/PVP/Class", goCard);
 
-        GameObject goUnit = new GameObject("UnitCard");
-        Text textHit = Add<Text>(goUnit.transform, "TextHit"), textUnitName = Add<Text>(goUnit.transform, "TextName");
-        Image imgTop = Add<Image>(goUnit.transform, "ImgTop"), imgLogo = Add<Image>(goUnit.transform, "ImgLogo");
-        UnitType unitType = Add<UnitType>(goUnit.transform, "UnitType");
-        unitType.textType = Add<Text>(unitType.transform, "Text");
-        GameObject goStars = Child(goUnit.transform, "Stars");
-        for (int i = 1; i <= 5; i++) Child(goStars.transform, "ImgStar" + i).SetActive(false);
-        EngineLoop.RegisterResource("Prefabs/UnitCard", goUnit);
-        HeroCard hero = goUnit.AddComponent<HeroCard>();
-        hero.textHitPoint = textHit; hero.textName = textUnitName; hero.imgTop = imgTop; hero.imgLogo = imgLogo;
-        hero.unitType = unitType; hero.tfStarParent = goStars.transform;
+        MapRecord.CardPrefab("Prefabs/UnitCard", false);
 
         PVPScenes scene = Add<PVPScenes>(UICanvas, "PVPScenes");
         Transform t = scene.transform;
