@@ -75,6 +75,7 @@ return wrap, newclass, setmetatable({}, { __mode = 'v' })";
         public LuaState()
         {
             lua = new Lua();
+            lua.Encoding = System.Text.Encoding.UTF8;
             states[L] = this;
             lua.NewTable();
             errRef = lua.Ref(LuaRegistry.Index);

@@ -150,6 +150,7 @@ namespace LuaInterface
                 case string s: LuaDLL.lua_pushstring(L, s); break;
                 case bool b: LuaDLL.lua_pushboolean(L, b); break;
                 case Enum e: PushValue(L, e); break;
+                case int or uint or short or ushort or byte or sbyte or long or ulong: LuaDLL.lua_pushinteger(L, Convert.ToInt64(o)); break;
                 case ValueType v when v.GetType().IsPrimitive: LuaDLL.lua_pushnumber(L, Convert.ToDouble(v)); break;
                 case ValueType v: PushValue(L, v); break;
                 case LuaFunction f: Lua.FromIntPtr(L).RawGetInteger(LuaRegistry.Index, f.reference); break;

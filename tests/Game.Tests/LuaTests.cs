@@ -59,6 +59,18 @@ function LuaToolsDialog.Same(go) return LuaToolsDialog.go == go end");
     }
 
     [Fact]
+    public void ChineseNamesAndWholeNumbersCrossAsToLuaPassesThem()
+    {
+        OnServer.Start();
+        Lua("LuaTests/Unit", @"
+LuaUnit = {}
+function LuaUnit.Show(unit, id) return unit.Name, 'com.game.bag' .. id end");
+        UnitModelClass unit = DataModelController.GetInstance().GetUnitModelClassByModelID(102);
+
+        Assert.Equal(new object[] { unit.Name, "com.game.bag" + unit.ID }, Util.CallMethod("LuaUnit", "Show", unit, unit.ID));
+    }
+
+    [Fact]
     public void WrongArgumentCountRaisesLuaException()
     {
         Lua("LuaTests/Bad", @"

@@ -131,7 +131,7 @@ public class StartTests
     public void ISwitchTabIsUsedOnceThenFallsBackToOne()
     {
         AppDelegate app = StartGame("MainSceneCtrl = { opened = '' }\n" +
-            "function MainSceneCtrl.ShowPanelByName(name, tab) MainSceneCtrl.opened = MainSceneCtrl.opened .. name .. ':' .. math.floor(tab) .. ';' end\n" +
+            "function MainSceneCtrl.ShowPanelByName(name, tab) MainSceneCtrl.opened = MainSceneCtrl.opened .. name .. ':' .. tab .. ';' end\n" +
             "function MainSceneCtrl.Opened() return MainSceneCtrl.opened end\n");
         AppFacade.Instance.GetManager<LuaManager>("LuaManager").DoFile("MainSceneCtrl");
         GameObject goScene = new GameObject("MainCityScene");
@@ -150,7 +150,7 @@ public class StartTests
     public void LuaPanelWithTheLoadingOverlayHandsOffHidesTheSceneAndClosingShowsItAgain()
     {
         AppDelegate app = StartGame("MainSceneCtrl = { opened = '' }\n" +
-            "function MainSceneCtrl.ShowPanelByName(name, tab) MainSceneCtrl.opened = name .. ':' .. math.floor(tab) end\n" +
+            "function MainSceneCtrl.ShowPanelByName(name, tab) MainSceneCtrl.opened = name .. ':' .. tab end\n" +
             "function MainSceneCtrl.Opened() return MainSceneCtrl.opened end\n");
         AppFacade.Instance.GetManager<LuaManager>("LuaManager").DoFile("MainSceneCtrl");
         RegisterLoadingContent();
