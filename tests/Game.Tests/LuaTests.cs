@@ -8,7 +8,7 @@ using Xunit;
 public class LuaTests
 {
     // The game's Lua panel scripts are not in the repo: each test writes its own into the Lua folder.
-    static LuaManager Lua(string file, string script)
+    internal static LuaManager Lua(string file, string script)
     {
         string path = Path.Combine(AppConst.LuaDir, file + ".lua");
         Directory.CreateDirectory(Path.GetDirectoryName(path));

@@ -29,6 +29,16 @@ public class StartTests
         return go.AddComponent<Text>();
     }
 
+    // A screen's top bar as its prefab holds it.
+    static MainMapTopInfo TopInfo()
+    {
+        MainMapTopInfo topInfo = new GameObject("TopInfo").AddComponent<MainMapTopInfo>();
+        topInfo.textCoin = NewText(topInfo.transform);
+        topInfo.textYuanBao = NewText(topInfo.transform);
+        topInfo.textPay = NewText(topInfo.transform);
+        return topInfo;
+    }
+
     [Fact]
     public void StartCreatesTheManagersLoadsDataBindsLuaAndOpensLogin()
     {
@@ -105,10 +115,7 @@ public class StartTests
         AppDelegate app = StartGame();
         app.clubClassMy = new ClubClass { Coin = 100, YuanBao = 50 };
         app.cityClassMy = new MainCityClubClass { IOffcierID = 1, iPay = 1100 };
-        MainMapTopInfo topInfo = new GameObject("TopInfo").AddComponent<MainMapTopInfo>();
-        topInfo.textCoin = NewText(topInfo.transform);
-        topInfo.textYuanBao = NewText(topInfo.transform);
-        topInfo.textPay = NewText(topInfo.transform);
+        MainMapTopInfo topInfo = TopInfo();
         EngineLoop.Step();
 
         app.SetCoinAndYuanBao(30, 5, 50);
@@ -144,6 +151,28 @@ public class StartTests
         Assert.False(goScene.activeSelf);
         app.CloseLuaPanel(false);
         Assert.True(goScene.activeSelf);
+    }
+
+    [Fact]
+    public void DayPanelLeavesTheManagersRunningSoAClubReplyReachesTheTopBarWhileItIsOpen()
+    {
+        AppDelegate app = OnServer.Start();
+        LuaTests.Lua("MainSceneCtrl", "MainSceneCtrl = {}\n" +
+            "function MainSceneCtrl.ShowPanelByName(name, tab) MainSceneCtrl.name = name end\n" +
+            "function MainSceneCtrl.OnClub(app) app:ChangeTopInfo() return MainSceneCtrl.name end\n");
+        MainMapTopInfo topInfo = TopInfo();
+        EngineLoop.Step();
+
+        app.LoadDayPanel(1);
+        OnServer.Server.Queue(15000, w => new ClubRecord { Coin = 7000 }.Write(w.Byte(0)));
+        OnServer.Send(15000, bs => bs.WriteUInt(app.iClubID));
+        OnServer.Until(() => app.GetCoinNum() == 7000);
+        // The Sign panel's script refreshes the top bar on the reply.
+        Assert.Equal("Sign", Util.CallMethod("MainSceneCtrl", "OnClub", app)[0]);
+        Assert.Equal("7000", topInfo.textCoin.text);
+        app.CloseLuaPanel(false);
+        Assert.True(app.gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
     }
 
     [Fact]
