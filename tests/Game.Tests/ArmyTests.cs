@@ -285,10 +285,12 @@ public class ArmyTests : IDisposable
     }
 
     [Fact]
-    public void HeroCardShowsStarUpProgressAndARedCountBelowTheStartSoldiers()
+    public void HeroCardShowsStarUpProgressASwordThatFitsAnyUnitAndARedCountBelowTheStartSoldiers()
     {
         var guanyu = new Srv.Unit { Id = 8, ModelId = 102, Locked = true, Star = 1, ToolNum = 60, Soldiers = 100, SoldiersNow = 80 };
-        Load(new[] { Liubei(), guanyu }, new Srv.Item[0], w => Rows(w, 101));
+        Srv.Unit liubei = Liubei();
+        liubei.Star = 2;
+        Load(new[] { liubei, guanyu }, new[] { new Srv.Item { Id = 11, ModelId = 1001, Category = 1 } }, w => Rows(w, 101));
         UnitClass unit = AD.dicMyBaseUnitList[102];
 
         // Camp card: 60 tools against the 50 that star 2 costs (StarNeed "2,50"), so the arrow shows.
@@ -299,6 +301,11 @@ public class ArmyTests : IDisposable
         Assert.True(camp.imgGreen.gameObject.activeSelf);
         Assert.True(camp.tfStarParent.Find("ImgStar1").gameObject.activeSelf);
         Assert.False(camp.tfStarParent.Find("ImgStar2").gameObject.activeSelf);
+
+        // Liubei's card: no star-up yet, but sword 1001 (quality 3, any unit) fits his empty slot.
+        HeroCard sword = Instantiate(CardPrefab());
+        sword.ShowCampCard(AD.dicMyBaseUnitList[101], 1);
+        Assert.True(sword.imgGreen.gameObject.activeSelf);
 
         // In a battle the count turns red once the unit is below the soldiers it started with.
         AD.iMatchType = 0;

@@ -312,12 +312,7 @@ public class BattleTests
         layer.tfAwardAddName = Add<RectTransform>(tf, "AwardAddName");
         layer.goAwardTitle = AwardTitle(tf).transform;
 
-        GameObject goEntry = Child(null, "EndAwardOne");
-        goEntry.AddComponent<Button>();
-        foreach (string strName in new[] { "ImgAward", "ImgAwardYuanBao", "ImgAwardPay", "ImgAwardAchievement", "ImgAdd" })
-            Add<Image>(goEntry.transform, strName).gameObject.SetActive(false);
-        Add<Text>(goEntry.transform, "TextAwardNum");
-        EngineLoop.RegisterResource("Prefabs/Match/EndAwardOne", goEntry);
+        AwardEntryPrefab();
         return layer.gameObject;
     }
 

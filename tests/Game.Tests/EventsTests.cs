@@ -61,6 +61,9 @@ public class EventsTests
         panel.boss_SliderText = Add<Text>(tfSlider, "Text_Slider");
         panel.boss_Solider = Add<Slider>(tfSlider, "Slider");
         panel.unityArmature = armature;
+        panel.Image_Award = Add<BossAwardTitle>(t, "Image_Award").transform;
+        Child(Child(Child(panel.Image_Award, "Scroll View").transform, "Viewport").transform, "Content").AddComponent<HorizontalLayoutGroup>();
+        AwardEntryPrefab();
         EngineLoop.RegisterResource("Prefabs/Boss/Panel", go);
     }
 
@@ -112,6 +115,11 @@ public class EventsTests
         // 20:10 inside the 20:00-20:30 window: the start button and the 20 minutes left.
         Assert.True(panel.transform.Find("Image_Right_BG/ButtonGreenL_Start").gameObject.activeSelf);
         Assert.Matches("^19分5[0-9]秒$", panel.text_Time.text);
+
+        // Rank 3's chest shows that rank's reward from the kill table (changeScore is above 0): 9920 gold, 99 yuanbao.
+        tfList.GetChild(2).Find("ranking_3").GetComponent<Button>().onClick.Invoke();
+        Settle(2);
+        Assert.Equal(new[] { "9920", "99" }, panel.Image_Award.Find("Scroll View/Viewport/Content").Cast<Transform>().Select(tf => tf.Find("TextAwardNum").GetComponent<Text>().text));
 
         // Closing asks the server (20011); the panel goes when the reply allows it.
         Server.Queue(20011, w => w.Byte(0));

@@ -1,3 +1,4 @@
+using System.Linq;
 using Reader = GameServer.Reader;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -50,22 +51,22 @@ public class GuideTests
         EngineLoop.RegisterScene("WorldMapScene", () => new GameObject("WorldMap"));
         NewerGuideChoose choose = Chooser();
         choose.SetCard();
-        Assert.Equal("刘备", choose.arrHeroCard[1].textName.text);
+        Assert.Equal(new[] { "曹操", "刘备", "孙坚", "袁绍" }, choose.arrHeroCard.Select(c => c.textName.text));
 
-        choose.ChooseCard(1);
-        Assert.Equal(new[] { "是否选择刘备作为初始武将？" }, Dialogs());
+        choose.ChooseCard(0);
+        Assert.Equal(new[] { "是否选择曹操作为初始武将？" }, Dialogs());
         Server.Queue(15004, w => w.Byte(0).Short(30));
         UICanvas.Find(EUIType.SingleButtonDialog.ToString() + "/BtnOK").GetComponent<Button>().onClick.Invoke();
         Until(() => App.GuideStep == 30);
 
         Reader sent = new Reader(Server.Body(15004));
         Assert.Equal(30, sent.Short());
-        Assert.Equal(2, sent.Short());
+        Assert.Equal(1, sent.Short());
         Assert.Equal(0, App.iGuideStepSecond);
         Assert.Null(GameObject.Find("NewerGuideChoose"));
         NewerGuide guide = UICanvas.Find("NewerGuide").GetComponent<NewerGuide>();
-        Assert.Equal("LB1", guide.imgPerson.sprite.name);
-        Assert.Equal("刘备", guide.txtName.text);
+        Assert.Equal("CC1", guide.imgPerson.sprite.name);
+        Assert.Equal("曹操", guide.txtName.text);
         Assert.True(guide.txtName.transform.parent.gameObject.activeSelf);
 
         // Each tap moves to the player's next line; the third closes the narrator and opens the world map.

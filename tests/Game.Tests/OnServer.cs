@@ -129,6 +129,24 @@ public static class OnServer
         EngineLoop.RegisterResource("Prefabs/SceneLoading", goLoading);
     }
 
+    // One award entry (Prefabs/Match/EndAwardOne) as the reward lists fill them.
+    public static void AwardEntryPrefab()
+    {
+        GameObject goEntry = new GameObject("EndAwardOne");
+        goEntry.AddComponent<Button>();
+        foreach (string strName in new[] { "ImgAward", "ImgAwardYuanBao", "ImgAwardPay", "ImgAwardAchievement", "ImgAdd" })
+            Add<Image>(goEntry.transform, strName).gameObject.SetActive(false);
+        foreach (string strName in new[] { "ItemEquipPanel", "ItemUpPanel", "ItemToolPanel", "ItemDebrisPanel" })
+        {
+            Image img = Add<Image>(goEntry.transform, strName);
+            Add<Image>(img.transform, "ImgBg");
+            Add<Image>(img.transform, "ImgIcon");
+            img.gameObject.SetActive(false);
+        }
+        Add<Text>(goEntry.transform, "TextAwardNum");
+        EngineLoop.RegisterResource("Prefabs/Match/EndAwardOne", goEntry);
+    }
+
     // The reward popup (AwardInfoTitle) as its prefab holds it.
     public static AwardInfoTitle AwardTitle(Transform tfParent)
     {

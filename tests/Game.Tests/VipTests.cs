@@ -167,19 +167,7 @@ public class VipTests
     // The gift-code result panel as its prefab holds it, and the award entry prefab it fills.
     static ActiveCodingPanel CodePanel()
     {
-        GameObject goEntry = new GameObject("EndAwardOne");
-        goEntry.AddComponent<Button>();
-        foreach (string strName in new[] { "ImgAward", "ImgAwardYuanBao", "ImgAwardPay", "ImgAwardAchievement", "ImgAdd" })
-            Add<Image>(goEntry.transform, strName).gameObject.SetActive(false);
-        foreach (string strName in new[] { "ItemEquipPanel", "ItemUpPanel", "ItemToolPanel", "ItemDebrisPanel" })
-        {
-            Image img = Add<Image>(goEntry.transform, strName);
-            Add<Image>(img.transform, "ImgBg");
-            Add<Image>(img.transform, "ImgIcon");
-            img.gameObject.SetActive(false);
-        }
-        Add<Text>(goEntry.transform, "TextAwardNum");
-        EngineLoop.RegisterResource("Prefabs/Match/EndAwardOne", goEntry);
+        AwardEntryPrefab();
 
         GameObject goPanel = Child(UICanvas, "ActiveCodingPanel");
         Add<Button>(goPanel.transform, "Button_PresentOk");
