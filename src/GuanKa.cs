@@ -17,11 +17,15 @@ public class GuanKa : Base,IPointerClickHandler
     public Material[] arrBosmaterial = new Material[7];
     Coroutine corBossTimer;
     TextMesh txtTimer;
+    // The turn markers of the last Show, under the sibling "Quad": a new Show replaces them.
+    List<GameObject> listCheckpoint = new List<GameObject>();
     private static Dictionary<string, int> gvm = null; 
     public void Show(MapClass mapClass)
     {
         txtTimer = transform.FindChild("Timer").GetComponent<TextMesh>();
         this.mapClass = mapClass;
+        listCheckpoint.ForEach(Destroy);
+        listCheckpoint.Clear();
         // Boss values above 1 take the boss branch; every other stage goes to the difficulty
         // branch below.
         if (mapClass.Boss > 1)
@@ -91,6 +95,7 @@ public class GuanKa : Base,IPointerClickHandler
                         // Markers move under the sibling "Quad", and localPosition is set after
                         // the move, so the offsets are in Quad's space.
                         go.transform.SetParent(this.transform.parent.FindChild("Quad"));
+                        listCheckpoint.Add(go);
                         if (i % 2 == 0)
                         {
                             go.transform.localPosition = new Vector3(i / 2 * 0.2f + 0.1f, 0.3f, 0f);
@@ -110,6 +115,7 @@ public class GuanKa : Base,IPointerClickHandler
                     {
                         GameObject go = UIManager.AddChild(this.transform, EUIType.MainMap_Checkpoint);
                         go.transform.SetParent(this.transform.parent.FindChild("Quad"));
+                        listCheckpoint.Add(go);
                         if (i == 0)
                         {
                             go.transform.localPosition = new Vector3(0f, 0.3f, 0f);

@@ -32,7 +32,7 @@ public class LoginScene : Base
     {
         NetManager.DelMessageDelegate(msgDelegate);
         // The club create reply set the club id and loaded the game scene: ask for the player's club,
-        // units, items, city, union and tasks.
+        // units, items, city, union, tasks and air regions.
         if (blnStart && AppDelegate.iClubID > 0)
         {
             NetManager.GetClubInfo();
@@ -41,6 +41,7 @@ public class LoginScene : Base
             NetManager.GetMainCity();
             NetManager.GetUnionMyInfo();
             NetManager.GetMyTaskList();
+            NetManager.GetMapAirList();
         }
     }
 

@@ -36,6 +36,7 @@ public class WorldMapScene : Base
         }
         msgDelegate = new NetworkManager.ReceiveMessageDelegate(MsgDelegate);
         NetManager.AddMessageDelegate(msgDelegate);
+        AppDelegate.iShowAirMapNow = 0;
         GetMapMain();
         AppDelegate.LoadSceneEnd();
     }
@@ -45,10 +46,19 @@ public class WorldMapScene : Base
         NetManager.DelMessageDelegate(msgDelegate);
     }
 
-    // Moves the camera over the air region iAirID in one second.
+    // Moves the camera over the air region iAirID in one second; air 0 is the whole map, out of the air view.
     public void MoveCameraToAir(byte iAirID, int iMoveType)
     {
         iAirModelID = iAirID;
+        if (iAirID == 0)
+        {
+            AppDelegate.iShowAirMapNow = 0;
+            foreach (MapCell cell in dicMapCell.Values)
+            {
+                cell.ChangeCellStatus(0);
+                cell.ShowOutAirMap(true);
+            }
+        }
         if (arrTfAir == null || iAirID >= arrTfAir.Length || Camera.main == null)
             return;
         Vector3 pos = arrTfAir[iAirID].position;
@@ -142,8 +152,8 @@ public class WorldMapScene : Base
         NetManager.Send(bitStream);
     }
 
-    // Replies: 13000 the list; 13002 explore (result, int coin, the city, locked till its TimeEnd);
-    // 13003 look (result, the city); 13004 speed-up (result, int yuanbao, the city);
+    // Replies: 13000 the list, shown on the recruit list (15027) that its cells read; 13002 explore (result,
+    // int coin, the city, locked till its TimeEnd); 13003 look (result, the city); 13004 speed-up (result, int yuanbao, the city);
     // 23028 the union maps of the asked air region; 23029 one union map (result, the map).
     void MsgDelegate(NetBitStream bitStream)
     {
@@ -151,8 +161,10 @@ public class WorldMapScene : Base
         if (iMsgId == (int)MessageIdentifiers.MessageHeader.MAP_GETAllMAPLIST)
         {
             if (SetMapList(AppDelegate, bitStream))
-                ShowMapList();
+                NetManager.RecruitReward();
         }
+        else if (iMsgId == (int)MessageIdentifiers.MessageHeader.MCITY_GETRECRUITUNIT)
+            ShowMapList();
         else if (iMsgId == (int)MessageIdentifiers.MessageHeader.MAP_OPENMAP || iMsgId == (int)MessageIdentifiers.MessageHeader.MAP_LOOKMAP ||
             iMsgId == (int)MessageIdentifiers.MessageHeader.MAP_SPEENOPENMAP)
         {

@@ -502,6 +502,15 @@ namespace LuaFramework {
         }
 
         /// <summary>
+        /// 获取区域列表
+        /// </summary>
+        public void GetMapAirList() {
+            NetBitStream stream = new NetBitStream();
+            stream.BeginWrite((UInt16)MessageHeader.MAP_GETMAPAIRLIST);
+            Send(stream);
+        }
+
+        /// <summary>
         /// 获取州地图列表
         /// </summary>
         public void GetUnionMapListByAirID(int iAirID) {
@@ -1245,6 +1254,24 @@ namespace LuaFramework {
                         DialogManager.CreateSingleButtonDialog("玩家信息不存在。", null, null, "确定", null);
                     } else {
                         DialogManager.CreateSingleButtonDialog("获取任务列表失败[" + iRet + "]。", null, null, "确定", null);
+                    }
+                } else if(msId == (UInt16)MessageHeader.MAP_GETMAPAIRLIST) {
+                    popMsg(msId);
+                    DialogManager.HideLoadingDialog();
+                    NetBitStream netBitStream = pm.Value as NetBitStream;
+                    byte iRet = netBitStream.ReadByte();
+                    if(iRet == 0) {
+                        // Keyed by air id, as MatchEndLayer and MainCityScene look the regions up.
+                        AppDelegate.dicMapAirList = new Dictionary<int, MapAirClass>();
+                        Int16 iCount = netBitStream.ReadShort();
+                        for(int i = 0;i < iCount;i++) {
+                            MapAirClass mapAirClass = new MapAirClass();
+                            mapAirClass.SetValue(netBitStream);
+                            AppDelegate.dicMapAirList[mapAirClass.ModelID] = mapAirClass;
+                        }
+                        broadcastMessage(netBitStream);
+                    } else {
+                        DialogManager.CreateSingleButtonDialog("获取区域列表失败[" + iRet + "]。", null, null, "确定", null);
                     }
                 } else if(msId == (UInt16)MessageHeader.MAP_GETUNIONMAPLIST) {
                     popMsg(msId);

@@ -24,6 +24,8 @@ namespace GameServer
         public List<Item> Items = new List<Item>();
         public List<TaskRec> Tasks = new List<TaskRec>();
         public City City = new City();
+        // Prestige in each air region of MapAirModel, by air id.
+        public Dictionary<byte, int> AirPrestige = new Dictionary<byte, int> { { 1, 0 }, { 2, 0 } };
 
         public int Ability()
         {
@@ -94,13 +96,13 @@ namespace GameServer
     public class City
     {
         public byte Level = 1;
-        public int Exploits, PersonNum, PersonMax = 10, StateNum, Prestige;
+        public int Exploits, PersonNum, PersonMax = 10, StateNum, Prestige, Pay;
 
         // MainCityClubClass.SetValue order.
         public void Write(Writer w)
         {
             w.Int(Exploits).Byte(Level).String("").String("").String("").String("").Byte(0).Int(0).Int(PersonNum).Int(0)
-             .Int(PersonMax).Byte(0).Int(0).Int(0).Int(0).Int(StateNum).Int(Prestige).Int(0).String("");
+             .Int(PersonMax).Byte(0).Int(0).Int(Pay).Int(0).Int(StateNum).Int(Prestige).Int(0).String("");
         }
     }
 }

@@ -16,6 +16,7 @@ namespace GameServer
         public const int UNIT_LIST = 12000, RECOVER_LIST = 12006, UNIT_UPLIST = 12008, BAG_LIST = 14000;
         public const int CLUB_INFO = 15000, CITY_INFO = 15001, CLUB_CREATE = 15003, GUIDE_STEP = 15004, CLOSE_SERVER = 15005;
         public const int RECRUIT_LIST = 15027, CLUB_CREATE_SDK = 15031, TASK_LIST = 19000, ACTIVITY = 20002, ACTIVE_BAG = 20013;
+        public const int AIR_LIST = 13007;
         public const int UNION_MYINFO = 23024, UNION_MAPS = 23028, AIR_OFFICIALS = 23031, AIR_SHOP_BUYS = 23032;
     }
 
@@ -242,6 +243,11 @@ namespace GameServer
                     // Not in a union: union id 0.
                     return w.Byte(0).UInt(p.ClubId).String("").Int(0).Int(0).Byte(0).Byte(0).Short(0).Int(0).Short(0)
                         .Int(0).Int(0).Int(0).Int(0).Byte(0).String("").String("");
+                case Codes.AIR_LIST:
+                    // MapAirClass.SetValue order: id, air id, cities crossed, prestige.
+                    w.Byte(0).Short((short)p.AirPrestige.Count);
+                    foreach (var a in p.AirPrestige) w.Int(a.Key).Byte(a.Key).Byte(0).Int(a.Value);
+                    return w;
                 case Codes.RECOVER_LIST:
                 case Codes.UNIT_UPLIST:
                 case Codes.RECRUIT_LIST:

@@ -426,7 +426,7 @@ public class ArmyTests : IDisposable
         var guanyu = new Srv.Unit { Id = 8, ModelId = 102, Locked = true, Star = 2, Attack = 110, PhyDef = 12 };
         OnServer.Server.Queue(12000, w => guanyu.Write(w.Byte(1)));
         AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetUnitList();
-        OnServer.Until(() => OnServer.App.dicMyBaseUnitList != null);
+        OnServer.Until(() => OnServer.App.dicMyBaseUnitList.Count == 1);
         System.IO.File.WriteAllText(System.IO.Path.Combine(AppConst.LuaDir, "UpStarPanel.lua"),
             "UpStarPanel = {}\nfunction UpStarPanel.Show(panel, id, att, def, mdef, num) panel:ShowPerUnlockPanel(id, att, def, mdef, num) end\n");
         AppFacade.Instance.GetManager<LuaManager>("LuaManager").DoFile("UpStarPanel");

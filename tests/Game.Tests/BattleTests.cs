@@ -425,14 +425,12 @@ public class BattleTests
     static CellGrid StartMatch(string strNpcPos, Action<GameServer.Player, GameServer.Unit> setUp = null)
     {
         AppDelegate app = OnServer.Start();
-        var player = new GameServer.Player { ClubId = 10001, GuideStep = 300 };
+        GameServer.Player player = OnServer.Server.Accounts["player"].Player;
+        player.Units.Clear();
         player.Units.Add(new GameServer.Unit { Id = 7, ModelId = 500, HurtPerSoldier = 1, Attack = 12, CritRate = 0 });
         var npc = new GameServer.Unit { Id = 900, ModelId = 201, Soldiers = 20, LifePerSoldier = 10, HurtPerSoldier = 1, Attack = 10, CritRate = 0 };
         if (setUp != null) setUp(player, npc);
-        OnServer.Server.Accounts["bat"] = new Account { Id = 77, Name = "bat", Token = "tok", LoginTime = 1234, Player = player };
         OnServer.Server.MapNpcs[1] = new List<KeyValuePair<GameServer.Unit, string>> { new KeyValuePair<GameServer.Unit, string>(npc, strNpcPos) };
-        Send(15003, bs => { bs.WriteInt(77); bs.WriteInt(1234); bs.WriteString("tok"); });
-        Wait(() => app.iClubID == 10001);
         AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetUnitList();
         Wait(() => app.dicMyBaseUnitList != null && app.dicMyBaseUnitList.Count == player.Units.Count);
 
@@ -441,7 +439,6 @@ public class BattleTests
         app.mapClassFight = new MapClass { ID = 1, ModelID = 1 };
         app.unionClassMy = new UnionClass();
         app.dicRecruinUnit = new Dictionary<int, UnitClass>();
-        app.dicMapAirList = new Dictionary<int, MapAirClass> { { 1, new MapAirClass { ID = 1 } } };
         RegisterMatchScene();
         app.LoadScene("MatchScene_1", true, false);
         CellGrid grid = null;
@@ -498,7 +495,7 @@ public class BattleTests
         Assert.True(end.tfWin.gameObject.activeSelf);
         Assert.Equal(1, end.tfWinNPCList.childCount);
         Assert.Equal(5100, App.GetCoinNum());
-        Assert.Equal(30u, OnServer.Server.Accounts["bat"].Player.Units[0].Exp);
+        Assert.Equal(30u, OnServer.Server.Accounts["player"].Player.Units[0].Exp);
         Assert.Empty(EngineLoop.Errors);
     }
 

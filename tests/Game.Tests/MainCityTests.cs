@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LuaFramework;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -29,17 +30,19 @@ public class MainCityTests
         panel.text_StrengthRank = OnServer.Add<Text>(go.transform, "StrengthRank");
         panel.objPrestige = OnServer.Child(go.transform, "Prestige");
         OnServer.Child(OnServer.Child(panel.objPrestige.transform, "Viewport").transform, "PrestigeContent");
+        panel.PrestigeItem = new GameObject("PrestigeItem");
+        OnServer.Add<Text>(panel.PrestigeItem.transform, "TxtName");
+        OnServer.Add<Text>(panel.PrestigeItem.transform, "TxtNum");
+        OnServer.Add<Image>(panel.PrestigeItem.transform, "ImgBar");
         panel.txtPay = OnServer.Add<Text>(go.transform, "Pay");
         panel.imgPayBar = OnServer.Add<Image>(go.transform, "PayBar");
         return panel;
     }
 
     [Fact]
-    public void TheCityPanelShowsTheStrengthRankFromThe15002Reply()
+    public void TheCityPanelShowsTheStrengthRankFromThe15002ReplyAndThePrestigeOfEachAirRegion()
     {
-        AppDelegate app = OnServer.Start();
-        app.dicMapAirList = new Dictionary<int, MapAirClass>();
-        app.cityClassMy.iPay = 600;
+        OnServer.Start(null, new GameServer.City { Pay = 600 });
         OnServer.Server.Queue(15002, w => w.Byte(2).Int(20001).Int(3000).Int(5).String("魏").Int(10001).Int(1000).Int(1).String("蜀汉"));
         MainCityScene panel = CityPanel();
         panel.gameObject.SetActive(true);
@@ -49,6 +52,10 @@ public class MainCityTests
         Assert.Equal("蜀汉", panel.text_Pname.text);
         Assert.Equal("1000", panel.text_Strength.text);
         Assert.Equal("600/1200", panel.txtPay.text);
+        // The air regions of the login's 13007 reply, each with its prestige over the sum of its cities'.
+        Transform tfContent = panel.objPrestige.transform.Find("Viewport/PrestigeContent");
+        Assert.Equal(new[] { "冀州 0/3000", "司隶 0/2000" }, tfContent.Cast<Transform>().Select(tf => tf.Find("TxtName").GetComponent<Text>().text
+            + " " + tf.Find("TxtNum").GetComponent<Text>().text));
         Assert.Empty(EngineLoop.Errors);
     }
 
@@ -103,8 +110,8 @@ public class MainCityTests
 
     static OfficerPanel OfficersOpen(int iPrestige)
     {
-        AppDelegate app = OnServer.Start();
-        app.cityClassMy = new MainCityClubClass { IOffcierID = 3, IPrestige = iPrestige, IStateNum = 0, sRewardID = "", IRewardTime = GameUtils.GetNowServerTime() - 10 };
+        // The city's prestige gives its rank; its salary was last taken at time 0.
+        OnServer.Start(null, new GameServer.City { Prestige = iPrestige });
         OfficerPanel panel = Officers();
         panel.gameObject.SetActive(true);
         EngineLoop.Step();

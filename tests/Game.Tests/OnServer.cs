@@ -25,13 +25,16 @@ public class ClubRecord
     }
 }
 
-// The game started as the engine starts it (GameManager in the first scene), its NetworkManager joined to the
-// server stand-in and the club loaded from a 15000 reply, with the UI canvases a scene holds.
+// The game started as the engine starts it (GameManager in the first scene) and logged in on the server stand-in
+// as the start does, the club loaded from a 15000 reply (and the city from a 15001 reply where given) and the
+// player's lists from the server, with the UI canvases a scene holds.
 public static class OnServer
 {
     public static Server Server;
     public static AppDelegate App;
     public static Transform UICanvas;
+    // The messages the login sent: Sent counts those the test's game sends after them.
+    static int iLoginSent;
 
     // NetworkManager keeps its message queue in a static, as the one manager of the process does:
     // a reply that came in as the last test ended would reach the next test's manager.
@@ -41,7 +44,7 @@ public static class OnServer
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
     }
 
-    public static AppDelegate Start(ClubRecord club = null)
+    public static AppDelegate Start(ClubRecord club = null, City city = null)
     {
         EngineLoop.Reset();
         ClearMessages();
@@ -52,23 +55,24 @@ public static class OnServer
         Server = new Server(0, 0);
         AppConst.GateSocketPort = Server.GatePort;
         AppConst.SocketPort = Server.ServerPort;
+        EngineLoop.RegisterScene("LoginScene", () => new GameObject("LoginScene").AddComponent<LoginScene>());
         new GameObject("GameManager").AddComponent<GameManager>();
         EngineLoop.Run(3);
         App = AppFacade.Instance.GetManager<AppDelegate>("AppDelegate");
+
+        // The player's part of the login panel; leaving the login scene asks for the player's lists.
+        Server.Queue(15000, w => (club ?? new ClubRecord()).Write(w.Byte(0)));
+        if (city != null) Server.Queue(15001, w => city.Write(w.Byte(0)));
+        LoginScene login = GameObject.Find("LoginScene").GetComponent<LoginScene>();
+        login.SetLoginNamePw("player", "secret");
+        login.StartGame();
+        Until(() => App.clubClassMy != null && App.dicMyBaseUnitList != null && App.dicMyToolList != null && App.cityClassMy != null
+            && App.unionClassMy != null && App.dicMyMainTaskList != null && App.dicMapAirList != null);
+        iLoginSent = Server.Received.Count;
         GameObject goCanvas = new GameObject("UICanvas");
         goCanvas.tag = "UICanvas";
         UICanvas = goCanvas.transform;
         new GameObject("BaseCanvas").tag = "BaseCanvas";
-
-        NetworkManager net = AppFacade.Instance.GetManager<NetworkManager>("NetworkManager");
-        bool blnConnected = false;
-        net.AddMessageDelegate(b => { if (b.MsgId == net.iServerClientID + 1) blnConnected = true; });
-        net.SendConnect();
-        Until(() => blnConnected);
-        Server.Queue(15000, w => (club ?? new ClubRecord()).Write(w.Byte(0)));
-        net.GetClubInfo();
-        Until(() => App.clubClassMy != null);
-        App.cityClassMy = new MainCityClubClass { IOffcierID = 1 };
         return App;
     }
 
@@ -89,7 +93,7 @@ public static class OnServer
         for (int i = 0; i < frames; i++) { Thread.Sleep(10); EngineLoop.Step(); }
     }
 
-    public static int Sent(int code) { return Server.Received.FindAll(c => c == code).Count; }
+    public static int Sent(int code) { return Server.Received.GetRange(iLoginSent, Server.Received.Count - iLoginSent).FindAll(c => c == code).Count; }
 
     // A request as the Lua side sends it.
     public static void Send(int code, Action<NetBitStream> write = null)

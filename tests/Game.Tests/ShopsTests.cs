@@ -186,12 +186,6 @@ function UseToolsDialog.State() return UseToolsDialog.para, UseToolsDialog.paid,
     static MarketScene Market(int iUsed)
     {
         AppDelegate app = Start();
-        NetworkManager net = AppFacade.Instance.GetManager<NetworkManager>("NetworkManager");
-        net.GetUnitList();
-        Until(() => app.dicMyBaseUnitList != null);
-        Server.Queue(14000, w => w.Int(10001).UShort(1).Int(3).Int(3001).Short(3).Short(1).Byte(0).Int(0).UInt(5).Int(0));
-        net.GetItemList(0);
-        Until(() => app.dicMyToolList != null);
         GameObject goCity = new GameObject("MainCityScene");
         goCity.SetActive(false);
         goCity.AddComponent<NewMainCity>().goMarketMark = Child(goCity.transform, "MarketMark");
@@ -261,7 +255,7 @@ function UseToolsDialog.State() return UseToolsDialog.para, UseToolsDialog.paid,
         Until(() => Sent(16000) == 3 && Sold(market, 1));
         Assert.Equal(5000 - 100, App.GetCoinNum());
         Assert.Equal(1000 - 20, App.GetYuanBaoNum());
-        Assert.Equal(3, Sent(14000));
+        Assert.Equal(2, Sent(14000));
         Assert.Empty(EngineLoop.Errors);
     }
 
@@ -275,7 +269,7 @@ function UseToolsDialog.State() return UseToolsDialog.para, UseToolsDialog.paid,
         Settle();
         Assert.Equal(5000, App.GetCoinNum());
         Assert.False(Sold(market, 0));
-        Assert.Equal(1, Sent(14000));
+        Assert.Equal(0, Sent(14000));
     }
 
     [Fact]

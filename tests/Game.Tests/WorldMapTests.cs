@@ -28,14 +28,18 @@ public class WorldMapTests
 
     static Dictionary<int, MapCell> dicCell;
 
+    static void QueueMapList(City[] arrCity)
+    {
+        OnServer.Server.Queue(13000, w => { w.Byte(0).Short((short)arrCity.Length); foreach (City c in arrCity) c.Write(w); });
+    }
+
     // The world map scene as the engine loads it: ShiJieDiTu's ground pieces and ChengChi's cities by
-    // group and name, each city with its MapCell; the controller on "WorldMapScene"; the map list
-    // answered by the server stand-in.
+    // group and name, each city with its MapCell; the controller on "WorldMapScene" with the ground
+    // materials in pairs; the map list queued on the server stand-in, the recruit list its own answer.
     static WorldMapScene WorldMap(City[] arrCity, Action<Transform> onCity3 = null)
     {
         AppDelegate app = OnServer.Start();
-        app.dicMyRecruit = new Dictionary<int, Recruit>();
-        OnServer.Server.Queue(13000, w => { w.Byte(0).Short((short)arrCity.Length); foreach (City c in arrCity) c.Write(w); });
+        QueueMapList(arrCity);
         Transform tfDiTu = new GameObject("ShiJieDiTu").transform;
         GameObject goChengChi = new GameObject("ChengChi");
         goChengChi.SetActive(false);
@@ -58,13 +62,18 @@ public class WorldMapTests
             cell.arrMaterialFlag = new Material[] { new Material(), new Material() };
             cell.objShuangJian = OnServer.Child(cell.transform, "ShuangJian");
             cell.objShuangJian.SetActive(false);
+            cell.tfWuDing = OnServer.Child(cell.transform, "WuDing").transform;
+            cell.meshMingZi = OnServer.Add<MeshRenderer>(cell.transform, "MingZi");
             dicCell[model.ModelID] = cell;
         }
         if (onCity3 != null)
             onCity3(dicCell[3].transform);
         goChengChi.SetActive(true);
-        WorldMapScene scene = new GameObject("WorldMapScene").AddComponent<WorldMapScene>();
-        OnServer.Until(() => OnServer.App.dicMainMapList != null);
+        GameObject goScene = new GameObject("WorldMapScene");
+        goScene.tag = "WorldMapScene";
+        WorldMapScene scene = goScene.AddComponent<WorldMapScene>();
+        scene.materialDiMian = Enumerable.Range(0, 12).Select(i => new Material { name = "DiMian_Mat_" + i }).ToArray();
+        OnServer.Until(() => app.dicMyRecruit != null);
         EngineLoop.Step();
         return scene;
     }
@@ -192,20 +201,24 @@ public class WorldMapTests
         Assert.Null(UnityEngine.Object.FindObjectOfType<UseToolsDialog>());
     }
 
+    // The stage marker on a city and the city's "Quad" that holds the turn markers, as the scene holds them.
+    static GuanKa Stage(Transform tfCity)
+    {
+        GuanKa guanKa = OnServer.Add<GuanKa>(tfCity, "GuanKa");
+        guanKa.gameObject.AddComponent<MeshRenderer>();
+        OnServer.Add<TextMesh>(guanKa.transform, "Timer").gameObject.SetActive(false);
+        OnServer.Add<MeshRenderer>(guanKa.transform, "Boss");
+        guanKa.arrMaterial = new Material[] { new Material(), new Material(), new Material(), new Material(), new Material(), new Material() };
+        OnServer.Child(tfCity, "Quad");
+        return guanKa;
+    }
+
     [Fact]
     public void ABossStageShowsItsFlameAndCountdown()
     {
         int iAttack = GameUtils.GetNowServerTime() + 600;
         GuanKa guanKa = null;
-        // The stage marker on city 3, as the scene holds it.
-        WorldMap(new[] { new City { ModelID = 1, IsAcross = 1 }, new City { ModelID = 3, Boss = 2, BossAttTime = iAttack } }, tfCity =>
-        {
-            guanKa = OnServer.Add<GuanKa>(tfCity, "GuanKa");
-            guanKa.gameObject.AddComponent<MeshRenderer>();
-            OnServer.Add<TextMesh>(guanKa.transform, "Timer").gameObject.SetActive(false);
-            OnServer.Add<MeshRenderer>(guanKa.transform, "Boss");
-            guanKa.arrMaterial = new Material[] { new Material(), new Material(), new Material(), new Material(), new Material(), new Material() };
-        });
+        WorldMap(new[] { new City { ModelID = 1, IsAcross = 1 }, new City { ModelID = 3, Boss = 2, BossAttTime = iAttack } }, tfCity => guanKa = Stage(tfCity));
 
         Transform tfTimer = guanKa.transform.Find("Timer");
         Assert.True(tfTimer.gameObject.activeSelf);
@@ -214,6 +227,49 @@ public class WorldMapTests
         int iLeft = Enumerable.Range(590, 11).First(i => GameUtils.GetTimeStr(i) == tfTimer.GetComponent<TextMesh>().text);
         EngineLoop.Step(1.01f);
         Assert.Equal(GameUtils.GetTimeStr(iLeft - 1), tfTimer.GetComponent<TextMesh>().text);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void AStageShowsItsTurnMarkersOncePerMapList()
+    {
+        // Turn 1 of 3: three turns left, a marker each.
+        City[] arrCity = { new City { ModelID = 1, IsAcross = 1 }, new City { ModelID = 3 } };
+        WorldMapScene scene = WorldMap(arrCity, tfCity => Stage(tfCity));
+        Transform tfQuad = dicCell[3].transform.Find("Quad");
+        Assert.Equal(3, tfQuad.childCount);
+
+        Dictionary<int, Recruit> dicRecruit = OnServer.App.dicMyRecruit;
+        QueueMapList(arrCity);
+        scene.GetMapMain();
+        OnServer.Until(() => OnServer.App.dicMyRecruit != dicRecruit);
+        EngineLoop.Step();
+        Assert.Equal(3, tfQuad.childCount);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
+    public void TheUnionAirMapOpensAgainAfterChangeWorldMapAirShowLeavesIt()
+    {
+        WorldMap(Cities());
+        MeshRenderer groundCity1 = GameObject.Find("ShiJieDiTu").transform.Find("YingChuan/UI_DiTu_1").GetComponent<MeshRenderer>();
+
+        // The pass of 司隶 (city 5) opens its air map: 司隶's cities in the air view, the others greyed.
+        dicCell[5].OnPointerClick(null);
+        OnServer.Until(() => OnServer.App.iShowAirMapNow == 2);
+        EngineLoop.Step();
+        Assert.Equal("DiMian_Mat_3", groundCity1.material.name);
+        Assert.False(Has(4, "MainMapShaLou"));
+
+        OnServer.App.ChangeWorldMapAirShow(0);
+        EngineLoop.Step();
+        Assert.Equal(0, OnServer.App.iShowAirMapNow);
+        Assert.Equal("DiMian_Mat_2", groundCity1.material.name);
+        Assert.True(Has(4, "MainMapShaLou"));
+
+        dicCell[5].OnPointerClick(null);
+        OnServer.Until(() => OnServer.App.iShowAirMapNow == 2);
+        Assert.Equal(2, OnServer.Sent(Codes.UNION_MAPS));
         Assert.Empty(EngineLoop.Errors);
     }
 }
