@@ -22,7 +22,7 @@ public class MarketScene : Base {
 
     /// <summary>
     /// Gem price of an early restock, read from the 16000 reply. RefreshWithMoney forces it to 0
-    /// while free restocks remain, and a successful 16001 takes this amount off the gem count.
+    /// while free restocks remain, and a successful 16001 paid in gems takes it off the gem count.
     /// </summary>
     private uint RefreshMoney;
 
@@ -247,10 +247,11 @@ public class MarketScene : Base {
 				}
 
                 // Clears the highlight, then re-requests offers. RefreshMoney is 0 when a free
-                // restock was used, so no gems are taken then.
+                // restock was used, and a restock paid with tools takes no gems.
                 ByteCommodity = -1;
                 GetMarketCommodity();
-                this.AppDelegate.SetCoinAndYuanBao(0, -(int)RefreshMoney);
+                if (iToolNum == 0)
+                    this.AppDelegate.SetCoinAndYuanBao(0, -(int)RefreshMoney);
             }
             else if (iRet == 5)
             {

@@ -229,6 +229,10 @@ namespace GameServer
                     foreach (var i in p.Items) i.Write(w);
                     return w;
                 }
+                case 16003: // MessageHeader.Wooden_card: the player's items as the wooden carts' cards.
+                    w.Byte(0).UShort((ushort)p.Items.Count);
+                    foreach (var i in p.Items) i.Write(w);
+                    return w;
                 case Codes.TASK_LIST:
                     w.Byte(0).Short((short)p.Tasks.Count);
                     foreach (var t in p.Tasks) t.Write(w);

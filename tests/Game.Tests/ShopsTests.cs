@@ -9,10 +9,10 @@ using static OnServer;
 
 public class ShopsTests
 {
-    // The wooden-ox panel as its prefab holds it: three carts, each an animator under its named cart object.
+    // The wooden-ox panel as its prefab holds it: three carts, each an animator under its named cart object, and its cards.
     static WoodenScene Carts(out Animator[] arrAnim)
     {
-        EngineLoop.Reset();
+        Start();
         GameObject goScene = new GameObject("WoodenScene");
         WoodenScene scene = goScene.AddComponent<WoodenScene>();
         arrAnim = new Animator[3];
@@ -26,6 +26,8 @@ public class ShopsTests
             arrAnim[i] = goBody.AddComponent<Animator>();
         }
         scene.arrCart = arrAnim;
+        // A card for each item that the server's 16003 reply carries.
+        scene.arrCard = Server.Accounts["player"].Player.Items.Select(item => WoodenCard(goScene.transform, "Card" + item.Id)).ToArray();
         return scene;
     }
 
@@ -67,6 +69,58 @@ public class ShopsTests
         Assert.Equal(0f, arrAnim[0].transform.parent.localPosition.x);
         Assert.True(arrAnim[0].GetBool("IsBegin1"));
         Assert.True(arrAnim[1].transform.parent.localPosition.x > 0f);
+    }
+
+    // A wooden card as the panel holds it: the frames and icons Init switches per type, its texts and green mark.
+    static Wooden_Item WoodenCard(Transform tfParent, string strName)
+    {
+        GameObject go = Child(tfParent, strName);
+        go.AddComponent<Button>();
+        Wooden_Item card = go.AddComponent<Wooden_Item>();
+        Child(go.transform, "ImgGreen").SetActive(false);
+        card.image_Equip = Add<Image>(go.transform, "image_Equip");
+        card.Item_Equip = Add<Image>(go.transform, "Item_Equip");
+        card.image_UpItem = Add<Image>(Child(go.transform, "UpItem").transform, "image_UpItem");
+        card.Item_UpItem = Add<Image>(card.image_UpItem.transform.parent, "Item_UpItem");
+        card.image_Tool = Add<Image>(go.transform, "image_Tool");
+        card.Item_Tool = Add<Image>(go.transform, "Item_Tool");
+        card.image_Debris = Add<Image>(go.transform, "image_Debris");
+        card.Item_Debris = Add<Image>(go.transform, "Item_Debris");
+        card.text_Number = Add<Text>(go.transform, "Text_Number");
+        card.text_Name1 = Add<Text>(go.transform, "Text_Name1");
+        card.text_Name2 = Add<Text>(go.transform, "Text_Name2");
+        card.text_Type = Add<Text>(go.transform, "Text_Type");
+        card.text_Introduce = Add<Text>(go.transform, "Text_Introduce");
+        card.sprite_Equip = Enumerable.Range(0, 6).Select(i => new Sprite()).ToArray();
+        card.sprite_UpItem = Enumerable.Range(0, 6).Select(i => new Sprite()).ToArray();
+        return card;
+    }
+
+    [Fact]
+    public void WoodenPanelFillsItsCardsFromTheServersReply()
+    {
+        Start();
+        GameObject goPanel = new GameObject("WoodenScene");
+        WoodenScene panel = goPanel.AddComponent<WoodenScene>();
+        panel.arrCart = new Animator[0];
+        panel.arrCard = new[] { WoodenCard(goPanel.transform, "Card1"), WoodenCard(goPanel.transform, "Card2") };
+        EngineLoop.RegisterResource("Prefabs/WoodenScene", goPanel);
+        // An armour (1002, quality 2) the bag lacks, and three war orders (3001) the bag holds.
+        Server.Queue(16003, w => w.Byte(0).UShort(2).Int(7).Int(1002).Short(1).Short(1).Byte(0).Int(0).UInt(1).Int(0)
+            .Int(8).Int(3001).Short(3).Short(1).Byte(0).Int(0).UInt(3).Int(0));
+
+        App.LoadDayPanel(6);
+        Wooden_Item[] arrCard = UICanvas.Find("WoodenScene").GetComponent<WoodenScene>().arrCard;
+        Until(() => arrCard[1].text_Name1.text != "");
+
+        Assert.Equal(new[] { "明光铠", "坚固的铠甲", "装备", "1" },
+            new[] { arrCard[0].text_Name2.text, arrCard[0].text_Introduce.text, arrCard[0].text_Type.text, arrCard[0].text_Number.text });
+        Assert.Same(arrCard[0].sprite_Equip[1], arrCard[0].image_Equip.sprite);
+        Assert.False(arrCard[0].transform.Find("ImgGreen").gameObject.activeSelf);
+        Assert.Equal(new[] { "军令", "增加军令", "道具", "3" },
+            new[] { arrCard[1].text_Name1.text, arrCard[1].text_Introduce.text, arrCard[1].text_Type.text, arrCard[1].text_Number.text });
+        Assert.True(arrCard[1].transform.Find("ImgGreen").gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Errors);
     }
 
     // The dialog's Lua side is content outside the repo: the test writes the part the dialog calls.
@@ -272,6 +326,35 @@ function UseToolsDialog.State() return UseToolsDialog.para, UseToolsDialog.paid,
         Assert.Equal(0, Sent(14000));
     }
 
+    // The use-tools dialog (its prefab and the Lua part it calls) that a restock with no free one left opens.
+    static UseToolsDialog PaidRestockDialog(MarketScene market)
+    {
+        string path = Path.Combine(AppConst.LuaDir, "Common/UseToolsDialog.lua");
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllText(path, "UseToolsDialog = {}\nfunction UseToolsDialog.Show(go, iType, strPara) end\nfunction UseToolsDialog.OnDestroy() end");
+        GameObject goDialog = new GameObject("UseToolsDialog");
+        Add<Text>(Child(Child(goDialog.transform, "DialogFrame").transform, "PanelUseYuanBao").transform, "TextYuanBao");
+        goDialog.AddComponent<UseToolsDialog>();
+        EngineLoop.RegisterResource("Prefabs/UseToolsDialog", goDialog);
+        market.RefreshWithMoney();
+        return UICanvas.Find("UseToolsDialog").GetComponent<UseToolsDialog>();
+    }
+
+    [Fact]
+    public void MarketRestockPaidWithToolsUsesTheToolsAndLeavesYuanBao()
+    {
+        MarketScene market = Market(1);
+        UseToolsDialog dialog = PaidRestockDialog(market);
+
+        Server.Queue(16001, w => w.Byte(0));
+        QueueOffers(1);
+        dialog.DoUseToolOK(3001, 3);
+        Until(() => Sent(16000) == 2);
+        Settle();
+        Assert.Equal(2u, App.dicMyToolList[3].Num);
+        Assert.Equal(1000, App.GetYuanBaoNum());
+    }
+
     [Fact]
     public void MarketRefreshIsFreeWhileFreeRefreshesRemainThenCostsYuanBao()
     {
@@ -291,15 +374,7 @@ function UseToolsDialog.State() return UseToolsDialog.para, UseToolsDialog.paid,
         Assert.False(GameObject.Find("MainCityScene").GetComponent<NewMainCity>().goMarketMark.activeSelf);
 
         // No free refresh left: the use-tools dialog offers it for the price, and paying takes the yuanbao.
-        string path = Path.Combine(AppConst.LuaDir, "Common/UseToolsDialog.lua");
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        File.WriteAllText(path, "UseToolsDialog = {}\nfunction UseToolsDialog.Show(go, iType, strPara) end\nfunction UseToolsDialog.OnDestroy() end");
-        GameObject goDialog = new GameObject("UseToolsDialog");
-        Add<Text>(Child(Child(goDialog.transform, "DialogFrame").transform, "PanelUseYuanBao").transform, "TextYuanBao");
-        goDialog.AddComponent<UseToolsDialog>();
-        EngineLoop.RegisterResource("Prefabs/UseToolsDialog", goDialog);
-        market.RefreshWithMoney();
-        UseToolsDialog dialog = UICanvas.Find("UseToolsDialog").GetComponent<UseToolsDialog>();
+        UseToolsDialog dialog = PaidRestockDialog(market);
         Assert.Equal("20", dialog.transform.Find("DialogFrame/PanelUseYuanBao/TextYuanBao").GetComponent<Text>().text);
         Assert.Equal(1, Sent(16001));
 
