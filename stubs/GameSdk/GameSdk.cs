@@ -1,5 +1,7 @@
 // Stand-in for the channel SDK (sign-in, payment, analytics, crash reports): sign-in answers with
-// this device's channel account; payment answers failed (unpaid) unless a test sets the channel's answer.
+// this device's channel account, an account switch with the next one, each answer on a later frame;
+// payment answers failed (unpaid) unless a test sets the channel's answer.
+using System.Collections;
 using System.Collections.Generic;
 using System.Text.Json;
 using UnityEngine;
@@ -21,11 +23,16 @@ namespace game
             return JsonSerializer.Deserialize<Dictionary<string, string>>(msg);
         }
 
-        // A callback as the SDK sends it to the listener's method: {"code":"..","msg":".."}.
+        // A callback as the SDK sends it to the listener's method, on a later frame: {"code":"..","msg":".."}.
         internal static void Send(MonoBehaviour listener, string method, int code, string msg)
         {
             if (listener != null)
+                listener.StartCoroutine(Later());
+            IEnumerator Later()
+            {
+                yield return null;
                 listener.SendMessage(method, JsonSerializer.Serialize(new Dictionary<string, string> { { "code", code.ToString() }, { "msg", msg } }));
+            }
         }
     }
 
@@ -47,11 +54,12 @@ namespace game
         string method;
         string userID = string.Empty;
         // The channel's answer to a login, "account id,token,login time": this device's account; null fails (code 5).
-        public string loginAnswer = ((SystemInfo.deviceUniqueIdentifier.GetHashCode() & 0xFFFFF) + 1) + "," + System.Guid.NewGuid().ToString("N") + "," + System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        public string loginAnswer = Answer((SystemInfo.deviceUniqueIdentifier.GetHashCode() & 0xFFFFF) + 1);
+        static string Answer(int accountId) { return accountId + "," + System.Guid.NewGuid().ToString("N") + "," + System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
         public void setListener(MonoBehaviour listener, string method) { this.listener = listener; this.method = method; }
         public bool isLogined() { return userID != string.Empty; }
         public string getUserID() { return userID; }
-        public bool isFunctionSupported(string functionName) { return functionName == "logout"; }
+        public bool isFunctionSupported(string functionName) { return functionName == "logout" || functionName == "accountSwitch"; }
 
         public void login(Dictionary<string, string> info)
         {
@@ -62,6 +70,13 @@ namespace game
 
         public void callFuncWithParam(string functionName, GameParam param)
         {
+            // A switch signs in the device's next account (code 15).
+            if (functionName == "accountSwitch")
+            {
+                loginAnswer = Answer(int.Parse(loginAnswer.Split(',')[0]) + 1);
+                userID = loginAnswer.Split(',')[0];
+                GameUtil.Send(listener, method, 15, loginAnswer);
+            }
             if (functionName != "logout") return;
             userID = string.Empty;
             GameUtil.Send(listener, method, 7, "logout");

@@ -64,7 +64,8 @@ namespace GameServer
                     var mine = new List<MatchUnit>();
                     for (int i = 0; i < n; i++)
                     {
-                        var u = p.Units.Find(x => x.Id == r.UInt());
+                        uint id = r.UInt();
+                        var u = p.Units.Find(x => x.Id == id);
                         string[] xy = r.String().Split(',');
                         if (u == null || u.SoldiersNow <= 0) return w.Byte(1);
                         mine.Add(new MatchUnit { Side = 0, Unit = u, X = int.Parse(xy[0]), Y = int.Parse(xy[1]), Hp = u.SoldiersNow * u.LifePerSoldier });

@@ -34,14 +34,14 @@ namespace GameServer
             return n;
         }
 
-        // ClubClass.SetValue order.
+        // ClubClass.SetValue order; the ranked season began a day ago and runs for thirty days.
         public void Write(Writer w)
         {
             int now = Server.Now();
             w.UInt(ClubId).Int(AccountId).Int(Coin).Int(YuanBao).Int(RechargeYuanBao).Short(FubenNum).Short(ChallengeNum)
              .Int(0).Int(LoginTime).Int(Ability()).Int(Ability()).Int(0).Byte(0).Int(0).Short(GuideStep).Int(0)
              .String(ClubName).String(PvpList).Byte(0).Int(0).Int(0).Int(CreateTime).Int(0).Byte(0).Byte(0)
-             .Int(0).Int(0).Int(0).Int(0).Int(0).Int(0).Int(0).Int(0).Byte(0).Int(0).Int(now).Int(0).Int(0).Int(0)
+             .Int(0).Int(0).Int(0).Int(0).Int(0).Int(0).Int(0).Int(0).Byte(0).Int(0).Int(now).Int(0).Int(now - 86400).Int(now + 30 * 86400)
              .Int(City.Level).Int(City.Exploits).Byte(0).Int(0).Int(0).Int(0).Byte(0).Byte(0).Byte(0).Byte(0).Int(0).Byte(0);
         }
     }

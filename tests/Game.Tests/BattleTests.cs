@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using GameServer;
 using LitJson;
 using LuaFramework;
 using UnityEngine;
@@ -446,11 +445,14 @@ public class BattleTests
         return grid;
     }
 
-    // Deploys the unit on a start cell and presses the start button.
-    static Unit Deploy(CellGrid grid, string strCell)
+    // Deploys the units of the first cards on these start cells and presses the start button.
+    static Unit Deploy(CellGrid grid, params string[] arrCells)
     {
-        grid.HeroCards[0].OnClick();
-        CellAt(grid, strCell).OnPointerClick(null);
+        for (int i = 0; i < arrCells.Length; i++)
+        {
+            grid.HeroCards[i].OnClick();
+            CellAt(grid, arrCells[i]).OnPointerClick(null);
+        }
         GameObject.Find("BtnBegin").GetComponent<Button>().onClick.Invoke();
         Wait(() => grid.MatchStatus == 1);
         return On(grid, 0);
@@ -535,24 +537,31 @@ public class BattleTests
             player.Units[0].HurtAdd = 50;
             player.Units.Add(new GameServer.Unit { Id = 8, ModelId = 502, Expedition = 1 });
             player.Units.Add(new GameServer.Unit { Id = 9, ModelId = 503, SoldiersNow = 0 });
+            player.Units.Add(new GameServer.Unit { Id = 10, ModelId = 500 });
             npc.ModelId = 501;
             npc.Equip = new[] { 1001, 0, 0 };
         });
         Assert.Empty(EngineLoop.Errors);
-        Assert.Single(grid.HeroCards);
-        Assert.Equal(1 * 85 + 60, grid.tfCardList.GetComponent<RectTransform>().sizeDelta.x);
+        Assert.Equal(2, grid.HeroCards.Count);
+        Assert.Equal(2 * 85 + 60, grid.tfCardList.GetComponent<RectTransform>().sizeDelta.x);
 
         Unit npc = On(grid, 1);
-        Unit mine = Deploy(grid, "[0,0]");
+        Deploy(grid, "[0,0]", "[0,4]");
+        Unit mine = grid.Units.Find(u => u.unitClass.ID == 7);
+        Assert.Equal(2, grid.Units.FindAll(u => u.PlayerNumber == 0).Count);
         mine.OnPointerClick(null);
         npc.OnPointerClick(null);
         var labels = new HashSet<string>();
-        Wait(() =>
+        Func<bool, bool> Shown = blnDone =>
         {
             foreach (MatchHurtPanel panel in npc.unitMatchCanvas.GetComponentsInChildren<MatchHurtPanel>())
                 labels.Add(panel.textAddType.text + panel.textValue.text);
-            return grid.CurrentPlayerNumber == 0 && grid.NumRounds == 1;
-        });
+            return blnDone;
+        };
+        // The second unit still may act: the player ends the turn.
+        Wait(() => Shown(npc.unitClass.SoldiersNowNum == 8));
+        GameObject.Find("NextTurn").GetComponent<Button>().onClick.Invoke();
+        Wait(() => Shown(grid.CurrentPlayerNumber == 0 && grid.NumRounds == 1));
         // 100 soldiers x 1 x attack 12 over defence 10 = 120; the counter adds 50% of it.
         Assert.Equal(8, npc.unitClass.SoldiersNowNum);
         Assert.Contains("120", labels);

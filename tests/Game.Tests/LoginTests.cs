@@ -102,6 +102,15 @@ public class LoginTests : IDisposable
             Assert.Equal(1, app.iCreate);
             Assert.Equal("5001", GameCrash.getInstance().userIdentifier);
             Assert.DoesNotContain(Codes.LOGIN, server.Received);
+
+            // The channel's switch answers with its next account: the link closes, the data goes, the login scene opens.
+            AppFacade.Instance.GetManager<AnySDKManager>("AnySDKManager").AccountSwitch();
+            RunUntil(() => SceneManager.GetActiveScene().name == "LoginScene");
+            Assert.Null(app.clubClassMy);
+            Assert.Contains(Codes.CLOSE_SERVER, server.Received);
+            GameObject.Find("LoginScene").GetComponent<LoginScene>().StartGame();
+            RunUntil(() => app.clubClassMy != null);
+            Assert.Equal(server.Accounts["sdk5002"].Player.ClubId, app.iClubID);
             Assert.Empty(EngineLoop.Errors);
         }
         finally
@@ -184,7 +193,8 @@ public class LoginTests : IDisposable
         Assert.Equal(50, app.clubClassMy.YuanBao);
         GameObject goDialog = GameObject.Find(EUIType.SingleButtonDialog.ToString());
         Assert.Equal("支付失败。", goDialog.transform.Find("TextInfo").GetComponent<Text>().text);
-        Assert.Contains(GameAnalytics.getInstance().events, e => e.Key == "onChargeFail");
+        // The charge is recorded as requested before the channel's answer fails it.
+        Assert.Equal(new[] { "onChargeRequest", "onChargeFail" }, GameAnalytics.getInstance().events.Select(e => e.Key).Where(k => k.StartsWith("onCharge")).TakeLast(2));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System.Linq;
 using Writer = GameServer.Writer;
+using LuaFramework;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -192,6 +193,19 @@ public class RankPvpTests
         Assert.Equal("120", opponent.text_Money.text);
         Assert.True(opponent.scrollNPC.horizontal);
         Assert.Same(scene.spFrame[4], Card(scene, 0).Find("Unlock/Frame").GetComponent<Image>().sprite);
+    }
+
+    [Fact]
+    public void TheServersOwnClubIsInARunningSeasonSoPvpAsksForTheList()
+    {
+        Start();
+        // The club as the server keeps it (the login's 15000 reply was the test's ClubRecord).
+        Server.Accounts["player"].Player.Coin = 777;
+        AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetClubInfo();
+        Until(() => App.GetCoinNum() == 777);
+        PvpScreen();
+        Until(() => Sent(18000) == 1);
+        Assert.Empty(Dialogs());
     }
 
     [Fact]
