@@ -160,6 +160,8 @@ namespace LuaFramework {
             int iLength = waitAddList.Count;
             // The list is walked backwards so that RemoveAt does not shift entries not yet
             // visited. Among duplicates of one id, the one added last enters the queue first.
+            // The socket's callbacks add to the list from their own threads.
+            lock(waitAddList)
             for(int i = iLength; i > 0; i--) {
                 NetBitStream bitStream = waitAddList[i - 1];
                 if(!packetsQueue.ContainsKey(bitStream.MsgId)) {
@@ -228,7 +230,7 @@ namespace LuaFramework {
             // The header is decoded here because checkWaitList keys the queue by MsgId, which has
             // to be set before the message is queued.
             bitStream.DecodeHeader();
-            waitAddList.Add(bitStream);
+            lock(waitAddList) waitAddList.Add(bitStream);
         }
 
         /// <summary>

@@ -59,6 +59,7 @@ public class ArmyTests : IDisposable
     void Load(Srv.Unit[] units, Srv.Item[] items, Action<Srv.Writer> rows)
     {
         EngineLoop.Reset();
+        OnServer.ClearMessages();
         AppConst.SocketPort = server.ServerPort;
         canvas = Go("UICanvas", null);
         canvas.tag = "UICanvas";

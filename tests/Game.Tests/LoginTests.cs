@@ -105,9 +105,8 @@ public class LoginTests : IDisposable
 
             // The channel's switch answers with its next account: the link closes, the data goes, the login scene opens.
             AppFacade.Instance.GetManager<AnySDKManager>("AnySDKManager").AccountSwitch();
-            RunUntil(() => SceneManager.GetActiveScene().name == "LoginScene");
+            RunUntil(() => SceneManager.GetActiveScene().name == "LoginScene" && server.Received.Contains(Codes.CLOSE_SERVER));
             Assert.Null(app.clubClassMy);
-            Assert.Contains(Codes.CLOSE_SERVER, server.Received);
             GameObject.Find("LoginScene").GetComponent<LoginScene>().StartGame();
             RunUntil(() => app.clubClassMy != null);
             Assert.Equal(server.Accounts["sdk5002"].Player.ClubId, app.iClubID);

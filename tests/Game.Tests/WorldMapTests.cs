@@ -223,8 +223,9 @@ public class WorldMapTests
         Transform tfTimer = guanKa.transform.Find("Timer");
         Assert.True(tfTimer.gameObject.activeSelf);
         Assert.NotNull(guanKa.transform.Find("MainMap_Flame"));
-        // The countdown starts from the seconds left when the map was shown, then ticks on the frames.
-        int iLeft = Enumerable.Range(590, 11).First(i => GameUtils.GetTimeStr(i) == tfTimer.GetComponent<TextMesh>().text);
+        // The countdown starts from the seconds left when the map was shown, then ticks on the frames; the
+        // login sets the server's clock, which may stand a second behind the one the attack time was read from.
+        int iLeft = Enumerable.Range(590, 12).First(i => GameUtils.GetTimeStr(i) == tfTimer.GetComponent<TextMesh>().text);
         EngineLoop.Step(1.01f);
         Assert.Equal(GameUtils.GetTimeStr(iLeft - 1), tfTimer.GetComponent<TextMesh>().text);
         Assert.Empty(EngineLoop.Errors);
