@@ -165,7 +165,7 @@ public class StartTests
 
         app.LoadDayPanel(1);
         OnServer.Server.Queue(15000, w => new ClubRecord { Coin = 7000 }.Write(w.Byte(0)));
-        OnServer.Send(15000, bs => bs.WriteUInt(app.iClubID));
+        AppFacade.Instance.GetManager<NetworkManager>("NetworkManager").GetClubInfo();
         OnServer.Until(() => app.GetCoinNum() == 7000);
         // The Sign panel's script refreshes the top bar on the reply.
         Assert.Equal("Sign", Util.CallMethod("MainSceneCtrl", "OnClub", app)[0]);
