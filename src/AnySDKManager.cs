@@ -240,7 +240,10 @@ public class AnySDKManager : Manager
 	private void DoExitOK()
 	{
 		// dataType 4 is the role-exit report; it must be sent before release() tears the SDK down.
-		this.SubmitLoginGameRole(4);
+		if(this.AppDelegate.clubClassMy != null)
+		{
+			this.SubmitLoginGameRole(4);
+		}
 		Game.getInstance().release();
 		Application.Quit();
 	}
