@@ -155,7 +155,7 @@ public class BOSSBeginLayer : Base {
             {
                 for (int m = 0; m < mapClass.NpcNum; m++)
                 {
-                    if (mapClass.ArrNPCList[m].ModelID == int.Parse(mapClass.ModelClass.Bossids))
+                    if (mapClass.ArrNPCList[m] != null && mapClass.ArrNPCList[m].ModelID == int.Parse(mapClass.ModelClass.Bossids))
                     {
                         UnitClass SaveM = new UnitClass();
                         SaveM = mapClass.ArrNPCList[m];
