@@ -176,12 +176,18 @@ public class BossPanel : Base {
         else if (bitStream.MsgId == MSG_CLOSE_BOSS_ACTIVITY)
         {
             rankingClose = bitStream.ReadByte();
-            OnBtn_Close();
+            if (rankingClose == 0)
+            {
+                Destroy(gameObject);
+            }
         }else if (bitStream.MsgId == MSG_CHANGE_BOSS_HP_PUSH)
         {
             // sliderBool is raised only here, and showSlider animates while it is nonzero. Nothing
             // in this class lowers it.
-            sliderBool++;
+            if (sliderBool++ == 0)
+            {
+                StartCoroutine(showSlider(0));
+            }
         }
     }
 
@@ -319,9 +325,10 @@ public class BossPanel : Base {
                 // This is reset once the window's countdown ends, so the next window shows the
                 // start button again. It is skipped when text_Time is null.
                 startNum = 0;
+                Btn_Start.gameObject.SetActive(false);
             }
         }
-        else if(nowTime < 2000 && BossScore > 0){
+        else if(nowTime < activityStartTime && BossScore > 0){
            
             transform.FindChild("Image_Right_BG/Image_Silder_BG/Image_Time").gameObject.SetActive(false);
             transform.FindChild("Image_Right_BG/Image_Silder_BG/Image_Slicer_Title").gameObject.SetActive(false);
@@ -383,7 +390,7 @@ public class BossPanel : Base {
             StartCoroutine(waitTime(2));
             showSkil(killersName); 
         }
-        else if (nowTime > 2030 && nowTime < 2400 && BossScore > 0)
+        else if (nowTime >= activityEndTime && BossScore > 0)
         {
             transform.FindChild("Image_Right_BG/Image_Silder_BG/Image_Time").gameObject.SetActive(false);
             transform.FindChild("Image_Right_BG/Image_Silder_BG/Image_Slicer_Title").gameObject.SetActive(false);
@@ -453,8 +460,12 @@ public class BossPanel : Base {
                 text_nextStartTime.text = "需等待" + ShowTime(surTime) + "开启下一场战斗";
                 yield return new WaitForSeconds(1);
             }
-            text_nextStartTime.gameObject.SetActive(false);
-            Btn_Start.gameObject.SetActive(true);
+            int curTime = Convert.ToInt32(GetDateTime((int)GameUtils.GetNowServerTime()).ToString("HHmm"));
+            if (activityStartTime <= curTime && curTime < activityEndTime && BossScore > 0)
+            {
+                text_nextStartTime.gameObject.SetActive(false);
+                Btn_Start.gameObject.SetActive(true);
+            }
         }
         else if (mark == 2) {
             int surTime = waitNextTime_1;
@@ -796,7 +807,7 @@ public class BossPanel : Base {
     {
         // Closing takes two steps. The request always goes out, but the panel is destroyed only
         // when rankingClose is 0. Only the server's close reply assigns it, and that reply then
-        // calls this method again.
+        // destroys the panel when it is 0.
         NetBitStream outPutstream = new NetBitStream();
         outPutstream.BeginWrite(MSG_CLOSE_BOSS_ACTIVITY);
         NetManager.Send(outPutstream);

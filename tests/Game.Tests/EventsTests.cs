@@ -116,6 +116,14 @@ public class EventsTests
         Assert.True(panel.transform.Find("Image_Right_BG/ButtonGreenL_Start").gameObject.activeSelf);
         Assert.Matches("^19分5[0-9]秒$", panel.text_Time.text);
 
+        // The server pushes the boss's new score (20012): the bar and its text follow it.
+        Server.Queue(20012, w => w.Byte(0).Int(400000));
+        Send(20012);
+        Until(() => panel.boss_SliderText.text == "400000/800000");
+        float fltBefore = panel.boss_Solider.value;
+        Settle();
+        Assert.InRange(panel.boss_Solider.value, 0.5f, fltBefore - 0.001f);
+
         // Rank 3's chest shows that rank's reward from the kill table (changeScore is above 0): 9920 gold, 99 yuanbao.
         tfList.GetChild(2).Find("ranking_3").GetComponent<Button>().onClick.Invoke();
         Settle(2);
