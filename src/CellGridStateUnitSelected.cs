@@ -143,6 +143,7 @@ internal class CellGridStateUnitSelected : CellGridState
                     if (this._unit.skillChoose.ModelClass.DamageRangeType != 6)
                     {
                         ResetUnitShow();
+                        this._unitsClickInRange = new List<Unit>();
 
                         this._cellClick = cell;
                         this._cellClick.MarkAsPathEnd();
@@ -334,7 +335,8 @@ internal class CellGridStateUnitSelected : CellGridState
                 }
                 else if (this._cellClick != null)
                 {
-                    this.JudgeSkillAlienate(unit);
+                    if (this._unitsClickInRange.Contains(unit) && this._unit.ActionPoints > 0)
+                        this.JudgeSkillAlienate(unit);
                 }
                 else if (this._unitsInRange.Contains(unit) && this._unit.ActionPoints > 0)
                 {
