@@ -64,8 +64,18 @@ public class CreateMapByJson : Base
         filePath += strName;
 
         //文件流信息
-        StreamReader sr = File.OpenText(filePath);
-        string infoData = sr.ReadToEnd();
+        string infoData;
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            WWW www = new WWW(filePath);
+            while (!www.isDone) { }
+            infoData = www.text;
+        }
+        else
+        {
+            StreamReader sr = File.OpenText(filePath);
+            infoData = sr.ReadToEnd();
+        }
         JsonData jsonData = JsonMapper.ToObject(infoData);
         // This Random is unseeded, so forest variants differ each time the same map is built.
         System.Random json = new System.Random();

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: PlayerPrefs (in memory), Input (state set by tests), Screen, Application, SystemInfo, Debug.
+// Stand-in for the Unity engine: PlayerPrefs (in memory), Input (state set by tests), Screen, Application, SystemInfo, Debug, WWW (reads a file at once).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -83,5 +83,12 @@ namespace UnityEngine
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
+    }
+
+    public class WWW
+    {
+        public WWW(string url) => text = System.IO.File.ReadAllText(url.StartsWith("file://") ? url.Substring(7) : url);
+        public bool isDone => true;
+        public string text { get; }
     }
 }
