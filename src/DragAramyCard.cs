@@ -164,7 +164,7 @@ public class DragAramyCard : MonoBehaviour
 						posnow = tfParent.localPosition; 
 					}
 				}
-				if (Input.GetTouch(0).phase ==TouchPhase.Ended)
+				if (Input.GetTouch(0).phase ==TouchPhase.Ended && !IsPhone1)
 				{  
 					IsPhone1=true;
 					// The touch limits differ from the mouse ones: the start must be below 0 for a
