@@ -103,7 +103,7 @@ public class EquipModelClass
         _name = (string)data["name"];
         _intro = (string)data["intro"];
         // namepre is optional, and NamePre stays empty without it.
-        if (data["namepre"] != null)
+        if (data.ContainsKey("namepre") && data["namepre"] != null)
         {
             _namepre = (string)data["namepre"];
         }
@@ -112,7 +112,7 @@ public class EquipModelClass
         // The icon name comes from iconid, not eqid, so iconid 12 gives "equip_12".
         _icon = "equip_" + (int)data["iconid"];
         _armsdemand = (byte)(int)data["armsdemand"];
-        if (data["exclusivesid"] != null)
+        if (data.ContainsKey("exclusivesid") && data["exclusivesid"] != null)
         {
             string _strTemp = (string)data["exclusivesid"];
             if (_strTemp != null)
