@@ -417,6 +417,7 @@ public class HeroCard : Base
 			if(iChooseType == 5 && bShowRecover)
 			{
 				bShowRecover = false;
+				bShowAdd = false;
 				imgRecover.gameObject.SetActive(true);
 			}
 			else
