@@ -38,7 +38,7 @@ internal class AStarPathfinding : IPathfinding {
 		// itself.
 		AStarPath<T>.path.Add(destinationNode);
 		var tmp = destinationNode;
-		while (!AStarPath<T>.cameFrom[tmp].Equals(originNode)) {
+		while (!tmp.Equals(originNode) && !AStarPath<T>.cameFrom[tmp].Equals(originNode)) {
 			var next = AStarPath<T>.cameFrom[tmp];
 			AStarPath<T>.path.Add(next);
 			tmp = next;
