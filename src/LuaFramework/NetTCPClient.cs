@@ -135,6 +135,7 @@ namespace LuaFramework
                 _socket.ReceiveTimeout = _revTimeout;
                 PushPacket(1, string.Empty);
                 GameUtils.doDebug("连接后开始接受消息" + 1);
+                iNowReceive = 0;
                 _socket.BeginReceive(bits.BYTES, 0, 2, SocketFlags.None, ReceiveHeader, bits);
             }
             catch (Exception ex)
@@ -193,7 +194,6 @@ namespace LuaFramework
             try
             {
                 int iReceiveNum = _socket.EndReceive(ar);
-                bits.DecodeLenght();
                 if (iReceiveNum < 1)
                 {
                     Disconnect(0);
@@ -201,6 +201,13 @@ namespace LuaFramework
                     PushPacket(2, string.Empty);
                     return;
                 }
+                iNowReceive += iReceiveNum;
+                if (iNowReceive < 2)
+                {
+                    _socket.BeginReceive(bits.BYTES, iNowReceive, 2 - iNowReceive, SocketFlags.None, ReceiveHeader, bits);
+                    return;
+                }
+                bits.DecodeLenght();
                 iNowReceive = 2;//把消息长度读出来了
                 if (bits.MsgLength <= 1024)
                 {
@@ -253,6 +260,7 @@ namespace LuaFramework
                     bits.ClientId = _id;
                     _netMgr.AddMessageBitStream(bits);
                     NetBitStream h = new NetBitStream();
+                    iNowReceive = 0;
                     _socket.BeginReceive(h.BYTES, 0, 2, SocketFlags.None, ReceiveHeader, h);
                 }
             }
@@ -266,7 +274,7 @@ namespace LuaFramework
 
         public void Send(NetBitStream bts, bool blnClose = false)
         {
-            if (!_socket.Connected)
+            if (_socket == null || !_socket.Connected)
                 return;
             bts.EncodeHeader();
             blnNeedClose = blnClose;
