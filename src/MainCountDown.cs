@@ -10,6 +10,7 @@ public class MainCountDown : Base ,IPointerClickHandler
     [HideInInspector]
     public int intTime = 0;
     bool blnDestroy = false;
+    bool blnShowUnit = true;
     /// <summary>
     /// 显示武将的 ModelID
     /// </summary>
@@ -24,6 +25,7 @@ public class MainCountDown : Base ,IPointerClickHandler
     {
         // iShowModelID is what a click later passes to ShowArmyDetail.
         this.iShowModelID = iModelID;
+        blnShowUnit = true;
         intTime = iTime;
         UnitModelClass unitModel = DataModelContro.GetUnitModelClassByModelID(iModelID);
         if (unitModel != null)
@@ -36,6 +38,7 @@ public class MainCountDown : Base ,IPointerClickHandler
     public void ShowEquip(int iModelID, int iTime)
     {
         this.iShowModelID = iModelID;
+        blnShowUnit = false;
         intTime = iTime;
         // iModelID is used as the key into dicMyEquipList; that entry's own ModelID selects the
         // icon.
@@ -46,6 +49,7 @@ public class MainCountDown : Base ,IPointerClickHandler
     //显示联盟联赛BUFF
     public void ShowUnionMatchBuff(int iBuffValue, int iTime)
     {
+        blnShowUnit = false;
         this.text_Value.text = iBuffValue.ToString() + "%";
         intTime = iTime;
         UIManager.GetInstance().SetImage(image_Icon, ImgPathName.Tools, "buff_matchatt");
@@ -57,6 +61,7 @@ public class MainCountDown : Base ,IPointerClickHandler
     /// </summary>
     public void ShowUnionMatchBuffInMatch(int iBuffValue)
     {
+        blnShowUnit = false;
         this.text_Value.text = iBuffValue.ToString() + "%";
         UIManager.GetInstance().SetImage(image_Icon, ImgPathName.Tools, "buff_matchatt");
     }
@@ -103,6 +108,9 @@ public class MainCountDown : Base ,IPointerClickHandler
     }
     public void OnPointerClick(PointerEventData eventData)
     {
-        this.AppDelegate.ShowArmyDetail(iShowModelID);
+        if (blnShowUnit)
+        {
+            this.AppDelegate.ShowArmyDetail(iShowModelID);
+        }
     }
 }
