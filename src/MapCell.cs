@@ -162,6 +162,8 @@ public class MapCell : Base, IPointerClickHandler
     void ResetShow()
     {
         blnTiming = false;
+        isHaneFlag = false;
+        isHaveJian = false;
         StopCoroutine("ShowTimer");
         if (goYanWuAdd != null)
         {
