@@ -60,7 +60,7 @@ public class MarketDetail : MonoBehaviour
     /// </summary>
     private void ChangeImage(EImage image)
     {
-        Item_Equip.gameObject.SetActive(false);
+        image_Equip.gameObject.SetActive(false);
         image_UpItem.gameObject.SetActive(false);
         image_Tool.gameObject.SetActive(false);
         image_Debris.gameObject.SetActive(false);
@@ -68,7 +68,7 @@ public class MarketDetail : MonoBehaviour
         switch (image)
         {
             case EImage.image_Equip:
-                Item_Equip.gameObject.SetActive(true);
+                image_Equip.gameObject.SetActive(true);
                 break;
             case EImage.image_UpItem:
                 image_UpItem.gameObject.SetActive(true);
@@ -109,6 +109,7 @@ public class MarketDetail : MonoBehaviour
                 break;
             case 3:
                 ChangeImage(EImage.image_Tool);
+                Item_Tool.gameObject.SetActive(true);
                 // Category 3 puts the icon sprite on both the frame and the item image;
                 // image_sprite is not used.
                 image_Tool.GetComponent<Image>().sprite = sprite;
