@@ -75,12 +75,12 @@ public class MatchEndLayer : Base
                     // branch adds Prestige to the entry instead.
                     AppDelegate.dicMapAirList[unionMap.AirID].IsUnion = true;
                 }
-                if (unionMap.ModelClass.Type == 1)
+                if (unionMap != null && unionMap.ModelClass.Type == 1)
                 {
                     tfWin2.Find("ImgWin1").gameObject.SetActive(true);
                     objText.GetComponent<Text>().text = "恭喜获得" + unionMap.ModelClass.AwardUnionJifen + "积分，" + unionMap.ModelClass.AwardUnionMoney + "联盟资金";
                 }
-                else
+                else if (unionMap != null)
                 {
                     tfWin2.Find("ImgWin2").gameObject.SetActive(true);
                     objText.GetComponent<Text>().text = "恭喜获得" + unionMap.ModelClass.AwardUnionJifen + "积分";
@@ -106,7 +106,7 @@ public class MatchEndLayer : Base
                     if (isAross == 1)
                     {
                         AppDelegate.ClearMyMapAirList();
-                        if (map.IsAcross == 0 && map.ModelClass.NextAirIDs != null)
+                        if (map != null && map.IsAcross == 0 && map.ModelClass.NextAirIDs != null)
                         {
                             AppDelegate.mapAutoShowTask = map; //自动任务
                         }
