@@ -70,7 +70,7 @@ public class NewerGuide : Base
 		txtName.text = "新手引导";
 		txtContent.text = strContent;
 		if (unitArmature != null) {
-			if (iType == this.iType) {
+			if (iType == this.iType && PersonTime != null && unitArmature.gameObject.activeSelf) {
 				return;
 			}
 			// Stops the previous loop first so that only one coroutine drives the armature.
