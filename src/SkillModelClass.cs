@@ -402,6 +402,10 @@ public class SkillModelClass
         _actioncontinue = (byte)(int)data["hurtactioncontinue"];
         _hurtreduceactionto = (byte)(int)data["hurtreduceactionto"];
         _hurtaddactionto = (byte)(int)data["hurtaddactionto"];
+        _magdefdelactionto = (byte)(int)data["magdefdelactionto"];
+        _magdefaddactionto = (byte)(int)data["magdefaddactionto"];
+        _phydefdelactionto = (byte)(int)data["phydefdelactionto"];
+        _phydefaddactionto = (byte)(int)data["phydefaddactionto"];
         _actioncondition = (byte)(int)data["actioncondition"];
         _conditionvalue = (byte)(int)data["conditionvalue"];
         _attwithshoweff = (byte)(int)data["attwithshoweff"];
