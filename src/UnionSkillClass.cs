@@ -70,9 +70,9 @@ public class UnionSkillClass {
 	     _name = (string)data["unionskillname"];
 	     _intro = (string)data["unionskillintro"];
 	     _category = (int)data["unionskillcategory"];
-	     // The effect is stored as a JSON string and parsed with the current culture's decimal
+	     // The effect is stored as a JSON string and parsed with the invariant culture's decimal
 	     // separator.
-	     _addeffect1 =float.Parse((string)(data["unionskilladdeffect1"]));
+	     _addeffect1 =float.Parse((string)(data["unionskilladdeffect1"]), System.Globalization.CultureInfo.InvariantCulture);
          // A null value becomes "0". The per-level values are left as a raw string for callers to
          // parse.
          if (data["unionskilladdeffect2"] == null)
