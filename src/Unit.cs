@@ -761,12 +761,20 @@ public class UnitClass
             {
                 _unionHurtAdd = 0;
             }
+            else
+            {
+                _unionHurtAdd = float.Parse(unionHurtAdd);
+            }
 
 
             string phyDef = bitStream.ReadString();
             if (string.IsNullOrEmpty(phyDef))
             {
                 _unionPhyDefenceAdd = 0;
+            }
+            else
+            {
+                _unionPhyDefenceAdd = float.Parse(phyDef);
             }
             string magDef = bitStream.ReadString();
             if (string.IsNullOrEmpty(magDef))
@@ -794,11 +802,11 @@ public class UnitClass
             string unionBuffAdd = bitStream.ReadString();
             if (string.IsNullOrEmpty(unionBuffAdd))
             {
-                _unionHurtAdd = 0;
+                _unionBuffAdd = 0;
             }
             else
             {
-                _unionHurtAdd = float.Parse(unionBuffAdd);
+                _unionBuffAdd = float.Parse(unionBuffAdd);
             }
 
             IUnionGarrison = bitStream.ReadInt();
