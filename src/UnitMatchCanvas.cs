@@ -25,6 +25,7 @@ public class UnitMatchCanvas : MonoBehaviour {
 	/// previews are clamped to it.
 	/// </summary>
 	private int iNowNum;//当前兵数，用于UI显示兵数
+	private Coroutine coNumEff;//running count animation
 	
 	
 	/// <summary>
@@ -323,10 +324,15 @@ public class UnitMatchCanvas : MonoBehaviour {
 		}
 		else if(iNowNum != iNum)
 		{
+			if(coNumEff != null)
+			{
+				StopCoroutine(coNumEff);
+				tfNumBg.localScale = Vector3.one;
+			}
 			if(unitAdd.unitClass.ModelID == 505)
-				StartCoroutine(changeNumEff(1, fltNumLength));
+				coNumEff = StartCoroutine(changeNumEff(1, fltNumLength));
 			else
-				StartCoroutine(changeNumEff(iNum, fltNumLength));
+				coNumEff = StartCoroutine(changeNumEff(iNum, fltNumLength));
 		}
 		
 	}
