@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using LitJson;
+using System.Globalization;
 
 
 /// <summary>
@@ -40,21 +41,21 @@ public class CreateCellByJsons : MonoBehaviour{
             // Each vector is read from the first element of an array, with every component stored
             // as a string, hence the cast and float.Parse; a missing key or non-numeric text
             // throws and stops the build.
-            v3Posi.x = float.Parse((string)jPosi[0]["x"]);
-            v3Posi.y = float.Parse((string)jPosi[0]["y"]);
-            v3Posi.z = float.Parse((string)jPosi[0]["z"]);
+            v3Posi.x = float.Parse((string)jPosi[0]["x"], CultureInfo.InvariantCulture);
+            v3Posi.y = float.Parse((string)jPosi[0]["y"], CultureInfo.InvariantCulture);
+            v3Posi.z = float.Parse((string)jPosi[0]["z"], CultureInfo.InvariantCulture);
 
-            v3Rota.x = float.Parse((string)jRota[0]["x"]);
-            v3Rota.y = float.Parse((string)jRota[0]["y"]);
-            v3Rota.z = float.Parse((string)jRota[0]["z"]);
+            v3Rota.x = float.Parse((string)jRota[0]["x"], CultureInfo.InvariantCulture);
+            v3Rota.y = float.Parse((string)jRota[0]["y"], CultureInfo.InvariantCulture);
+            v3Rota.z = float.Parse((string)jRota[0]["z"], CultureInfo.InvariantCulture);
 
-            v3Scale.x = float.Parse((string)jScale[0]["x"]);
-            v3Scale.y = float.Parse((string)jScale[0]["y"]);
-            v3Scale.z = float.Parse((string)jScale[0]["z"]);
+            v3Scale.x = float.Parse((string)jScale[0]["x"], CultureInfo.InvariantCulture);
+            v3Scale.y = float.Parse((string)jScale[0]["y"], CultureInfo.InvariantCulture);
+            v3Scale.z = float.Parse((string)jScale[0]["z"], CultureInfo.InvariantCulture);
 
-            v3RentoP.x = float.Parse((string)jRenType[0]["x"]);
-            v3RentoP.y = float.Parse((string)jRenType[0]["y"]);
-            v3RentoP.z = float.Parse((string)jRenType[0]["z"]);
+            v3RentoP.x = float.Parse((string)jRenType[0]["x"], CultureInfo.InvariantCulture);
+            v3RentoP.y = float.Parse((string)jRenType[0]["y"], CultureInfo.InvariantCulture);
+            v3RentoP.z = float.Parse((string)jRenType[0]["z"], CultureInfo.InvariantCulture);
 
             #region 添加具体Cell
             GameObject goClone = UIManager.GetInstance().AddChild(tfCellGrid, EUIType.Cells_Cell);
@@ -67,7 +68,7 @@ public class CreateCellByJsons : MonoBehaviour{
             // z is recomputed from the raw value: each height level moves the cell one unit along
             // negative z, and a tower moves it back by one. For example, z 0 with height 2 and a
             // tower gives -1.
-            v3Posi.z = float.Parse((string)jPosi[0]["z"]) - cellData.iCellHeight;
+            v3Posi.z = float.Parse((string)jPosi[0]["z"], CultureInfo.InvariantCulture) - cellData.iCellHeight;
             if (cellData.cellAddType == CellsAddType.Tower)
             {
                 v3Posi.z += 1;

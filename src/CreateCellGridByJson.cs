@@ -1,6 +1,7 @@
 using UnityEngine;
 using LitJson;
 using System.IO;
+using System.Globalization;
 
 
 /// <summary>
@@ -32,31 +33,31 @@ public class CreateCellGridByJson : MonoBehaviour {
             /*********位置*********/
             var positionData = map_content[mapIdx]["position"];
             // Each vector is the first element of an array holding x, y and z as strings; a JSON
-            // number fails the string cast. float.Parse follows the current culture's decimal
-            // separator.
-            pos.x =float.Parse((string)positionData[0]["x"]);
-            pos.y = float.Parse((string)positionData[0]["y"]);
-            pos.z =float.Parse((string)positionData[0]["z"]);
+            // number fails the string cast. float.Parse reads them with the invariant culture's
+            // decimal point.
+            pos.x =float.Parse((string)positionData[0]["x"], CultureInfo.InvariantCulture);
+            pos.y = float.Parse((string)positionData[0]["y"], CultureInfo.InvariantCulture);
+            pos.z =float.Parse((string)positionData[0]["z"], CultureInfo.InvariantCulture);
             
             /*********旋转*********/
             var rotationData = map_content[mapIdx]["rotation"];
-            rot.x = float.Parse((string)rotationData[0]["x"]);
-            rot.y = float.Parse((string)rotationData[0]["y"]);
-            rot.z = float.Parse((string)rotationData[0]["z"]);
+            rot.x = float.Parse((string)rotationData[0]["x"], CultureInfo.InvariantCulture);
+            rot.y = float.Parse((string)rotationData[0]["y"], CultureInfo.InvariantCulture);
+            rot.z = float.Parse((string)rotationData[0]["z"], CultureInfo.InvariantCulture);
             
             /*********大小*********/
             var scaleData = map_content[mapIdx]["scale"];
-            scale.x = float.Parse((string)scaleData[0]["x"]);
-            scale.y = float.Parse((string)scaleData[0]["y"]);
-            scale.z = float.Parse((string)scaleData[0]["z"]);
+            scale.x = float.Parse((string)scaleData[0]["x"], CultureInfo.InvariantCulture);
+            scale.y = float.Parse((string)scaleData[0]["y"], CultureInfo.InvariantCulture);
+            scale.z = float.Parse((string)scaleData[0]["z"], CultureInfo.InvariantCulture);
 
             /*********颜色*********/
             var colorData = map_content[mapIdx]["color"];
             // Only r, g and b are read, each 0 to 1; alpha stays at 1 from Color.white.
             Color color = Color.white;
-            color.r = float.Parse((string)colorData[0]["r"]);
-            color.g = float.Parse((string)colorData[0]["g"]);
-            color.b = float.Parse((string)colorData[0]["b"]);
+            color.r = float.Parse((string)colorData[0]["r"], CultureInfo.InvariantCulture);
+            color.g = float.Parse((string)colorData[0]["g"], CultureInfo.InvariantCulture);
+            color.b = float.Parse((string)colorData[0]["b"], CultureInfo.InvariantCulture);
 
 
         

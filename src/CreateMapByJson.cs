@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.IO;
 using LitJson;
+using System.Globalization;
 
 /// <summary>
 /// CreateMap reads a StreamingAssets file and instantiates every cell and model. SetMap updates
@@ -107,19 +108,19 @@ public class CreateMapByJson : Base
             JsonData jRota = data["rotation"];
             JsonData jScale = data["scale"];
 
-            v3Posi.x = float.Parse((string)jPosi[0]["x"]);
-            v3Posi.y = float.Parse((string)jPosi[0]["y"]);
+            v3Posi.x = float.Parse((string)jPosi[0]["x"], CultureInfo.InvariantCulture);
+            v3Posi.y = float.Parse((string)jPosi[0]["y"], CultureInfo.InvariantCulture);
             // Raised cells are lowered along z by height times Contans.fCellHeight; for example,
             // height 2 gives the JSON z minus 2 * fCellHeight.
-            v3Posi.z = float.Parse((string)jPosi[0]["z"]) - (nTowerHeight * Contans.fCellHeight);
+            v3Posi.z = float.Parse((string)jPosi[0]["z"], CultureInfo.InvariantCulture) - (nTowerHeight * Contans.fCellHeight);
 
-            v3Rota.x = float.Parse((string)jRota[0]["x"]);
-            v3Rota.y = float.Parse((string)jRota[0]["y"]);
-            v3Rota.z = float.Parse((string)jRota[0]["z"]);
+            v3Rota.x = float.Parse((string)jRota[0]["x"], CultureInfo.InvariantCulture);
+            v3Rota.y = float.Parse((string)jRota[0]["y"], CultureInfo.InvariantCulture);
+            v3Rota.z = float.Parse((string)jRota[0]["z"], CultureInfo.InvariantCulture);
 
-            v3Scale.x = float.Parse((string)jScale[0]["x"]);
-            v3Scale.y = float.Parse((string)jScale[0]["y"]);
-            v3Scale.z = float.Parse((string)jScale[0]["z"]);
+            v3Scale.x = float.Parse((string)jScale[0]["x"], CultureInfo.InvariantCulture);
+            v3Scale.y = float.Parse((string)jScale[0]["y"], CultureInfo.InvariantCulture);
+            v3Scale.z = float.Parse((string)jScale[0]["z"], CultureInfo.InvariantCulture);
 
             string strCellAddType = (string)data["cellAddTypeName"];
             string strCellType = (string)data["cellTokenType"];
@@ -206,9 +207,9 @@ public class CreateMapByJson : Base
 
             JsonData jRenRotaType = data["childrotation"];
             Vector3 v3RenTypeRota = Vector3.zero;
-            v3RenTypeRota.x = float.Parse((string)jRenRotaType[0]["x"]);
-            v3RenTypeRota.y = float.Parse((string)jRenRotaType[0]["y"]);
-            v3RenTypeRota.z = float.Parse((string)jRenRotaType[0]["z"]);
+            v3RenTypeRota.x = float.Parse((string)jRenRotaType[0]["x"], CultureInfo.InvariantCulture);
+            v3RenTypeRota.y = float.Parse((string)jRenRotaType[0]["y"], CultureInfo.InvariantCulture);
+            v3RenTypeRota.z = float.Parse((string)jRenRotaType[0]["z"], CultureInfo.InvariantCulture);
             GameObject goCloneAdd = null;
 
             // Only Rock and Water tokens get a model; other blocking tokens spawn nothing.
@@ -338,17 +339,17 @@ public class CreateMapByJson : Base
                 JsonData jRota = data["rotation"];
                 JsonData jScale = data["scale"];
 
-                v3Posi.x = float.Parse((string)jPosi[0]["x"]);
-                v3Posi.y = float.Parse((string)jPosi[0]["y"]);
-                v3Posi.z = float.Parse((string)jPosi[0]["z"]) - (nTowerHeight * Contans.fCellHeight);
+                v3Posi.x = float.Parse((string)jPosi[0]["x"], CultureInfo.InvariantCulture);
+                v3Posi.y = float.Parse((string)jPosi[0]["y"], CultureInfo.InvariantCulture);
+                v3Posi.z = float.Parse((string)jPosi[0]["z"], CultureInfo.InvariantCulture) - (nTowerHeight * Contans.fCellHeight);
 
-                v3Rota.x = float.Parse((string)jRota[0]["x"]);
-                v3Rota.y = float.Parse((string)jRota[0]["y"]);
-                v3Rota.z = float.Parse((string)jRota[0]["z"]);
+                v3Rota.x = float.Parse((string)jRota[0]["x"], CultureInfo.InvariantCulture);
+                v3Rota.y = float.Parse((string)jRota[0]["y"], CultureInfo.InvariantCulture);
+                v3Rota.z = float.Parse((string)jRota[0]["z"], CultureInfo.InvariantCulture);
 
-                v3Scale.x = float.Parse((string)jScale[0]["x"]);
-                v3Scale.y = float.Parse((string)jScale[0]["y"]);
-                v3Scale.z = float.Parse((string)jScale[0]["z"]);
+                v3Scale.x = float.Parse((string)jScale[0]["x"], CultureInfo.InvariantCulture);
+                v3Scale.y = float.Parse((string)jScale[0]["y"], CultureInfo.InvariantCulture);
+                v3Scale.z = float.Parse((string)jScale[0]["z"], CultureInfo.InvariantCulture);
 
                 string strCellAddType = (string)data["cellAddTypeName"];
                 string strCellType = (string)data["cellTokenType"];

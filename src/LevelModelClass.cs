@@ -1,5 +1,6 @@
 using UnityEngine;
 using LitJson;
+using System.Globalization;
 /// <summary>
 /// One player level row. NeedExp is the total experience at this level, and NextExp the amount
 /// needed to reach the next one.
@@ -54,11 +55,11 @@ public class LevelModelClass
         _totelExp = (int)data["NeedExp"];
         _nextExp = (int)data["NextExp"];
         _killExp = (int)data["KillExp"];
-        // These three columns are JSON strings. float.Parse uses the current culture, so their
-        // decimal separator must match it.
-        _restrainadd = float.Parse((string)data["restrainadd"]);
-        _recruitshorten = float.Parse((string)data["recruitshorten"]);
-        _provisionsadd = float.Parse((string)data["provisionsadd"]);
+        // These three columns are JSON strings. They are parsed with the invariant culture, so
+        // their decimal separator is a dot on any device.
+        _restrainadd = float.Parse((string)data["restrainadd"], CultureInfo.InvariantCulture);
+        _recruitshorten = float.Parse((string)data["recruitshorten"], CultureInfo.InvariantCulture);
+        _provisionsadd = float.Parse((string)data["provisionsadd"], CultureInfo.InvariantCulture);
 
     }
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Fills one VIP level's page: the level badge, progress toward the next level by recharge, the
@@ -246,7 +247,7 @@ public class Vip_Detail : Base
             {
                 string[] stringlevy = vipclass.LevySoldernum.Split(',');
                 text_introduce[igevnum].text = igevnum + 1 + "  主城兵营最大容量可增加到"
-                + float.Parse(stringlevy[0]) * 100 + "%。";
+                + float.Parse(stringlevy[0], CultureInfo.InvariantCulture) * 100 + "%。";
                 igevnum = igevnum + 1;
             }
 
@@ -344,14 +345,14 @@ public class Vip_Detail : Base
         {
             // The bought level already covers this page, so buy button 1 is replaced by its text.
             textbuy1.gameObject.SetActive(true);
-            text_SolderMax.text = "+" + float.Parse(vipclass.LevySoldernum.Split(',')[0]) * 100 + "%";
+            text_SolderMax.text = "+" + float.Parse(vipclass.LevySoldernum.Split(',')[0], CultureInfo.InvariantCulture) * 100 + "%";
             // Arguments are (bought level, page level), matching libao1goldShow's parameter order.
             libao1goldShow(iviplevel, iVipLevel);
             buBuy1.gameObject.SetActive(false);
         }//vip1礼包，未解锁，可充值状态
         else 
         {
-            text_SolderMax.text = "+" + float.Parse(vipclass.LevySoldernum.Split(',')[0]) * 100 + "%";
+            text_SolderMax.text = "+" + float.Parse(vipclass.LevySoldernum.Split(',')[0], CultureInfo.InvariantCulture) * 100 + "%";
             libao1goldShow(iviplevel, iVipLevel);
         }
 
