@@ -6,7 +6,7 @@ public class GuoJie : Base {
     GameObject gob1;
 	// Use this for initialization
 	void Start () {
-        aa();
+        PlaceBorderLines();
 	}
 	
 	// Update is called once per frame
@@ -18,7 +18,7 @@ public class GuoJie : Base {
     /// Places one border-line prefab under ft2 for each child of ft1, copying that child's local
     /// position and rotation and naming it by index.
     /// </summary>
-    public void aa()
+    public void PlaceBorderLines()
     {
         for (int i = 0; i < ft1.GetChildCount(); i++)
         {
