@@ -59,7 +59,7 @@ public class ActiveCodingPanel : Base
     public void MsgDelegate(NetBitStream bitStream)
     {
         //激活礼包
-        if (bitStream.MsgId == 20009)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.UNITY_ACTIVECODING)
         {
             // 0 is followed by the award JSON. Codes 1 to 8 show a fixed dialog and close the
             // panel. Any other value is ignored and the panel stays open.

@@ -618,7 +618,7 @@ public class MainCityScene : Base
     void GetMainCityUp()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15007);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_MCITYUP);
         NetManager.Send(bitStream);
         GameUtils.doDebug("MCITY_MCITYUP send15007", 0);
     }
@@ -628,7 +628,7 @@ public class MainCityScene : Base
     void GetLevyLinqu()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15010);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_LEVYLINQU);
         NetManager.Send(bitStream);
         GameUtils.doDebug("MCITY_LEVYLINQU send15010", 0);
     }
@@ -638,7 +638,7 @@ public class MainCityScene : Base
     private void GetStrengthCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15002);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.Rank_Strength);
         NetManager.Send(bitStream);
         GameUtils.doDebug("Rank_Strength send15002", 0);
 
@@ -649,7 +649,7 @@ public class MainCityScene : Base
     private void GetTrophyCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(18004);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.RANK_TROPHY);
         NetManager.Send(bitStream);
         GameUtils.doDebug("RANK_TROPHY send18004", 0);
     }
@@ -660,7 +660,7 @@ public class MainCityScene : Base
     private void GetSeasonCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(18003);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.RANK_SEASON);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GeRankMain send18003", 0);
     }
@@ -670,7 +670,7 @@ public class MainCityScene : Base
     private void GetMedalCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(18007);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_MEDAL);
         NetManager.Send(bitStream);
         GameUtils.doDebug("MCITY_MEDAL send18007", 0);
     }
@@ -681,7 +681,7 @@ public class MainCityScene : Base
     public void GetCardBuy(byte igezi)
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15012);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_BUYCARDGRID);
         // A single byte gives the grid index. The reply comes back as 15012.
         bitStream.WriteByte(igezi);
         NetManager.Send(bitStream);
@@ -697,7 +697,7 @@ public class MainCityScene : Base
     public void GetMcityJiasu(byte bType, int iMoldeID, short iNum)
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15022);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_MCUPJIASU);
         // The server expects the type byte, then the item id as an int, then the count as a short.
         bitStream.WriteByte(bType);
         bitStream.WriteInt(iMoldeID);
@@ -712,7 +712,7 @@ public class MainCityScene : Base
     /// </summary>
     public void MsgDelegate(NetBitStream bitStream)
     {
-        if (bitStream.MsgId == 15002)//实力排行榜
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.Rank_Strength)//实力排行榜
         {
             // The count is a single byte, so at most 255 entries can be listed.
             byte iRet = bitStream.ReadByte();//返回数量
@@ -728,7 +728,7 @@ public class MainCityScene : Base
                 ReceiveStrengh(bitStream, iRet);
             }
         }
-        if (bitStream.MsgId == 18004)//主城奖杯排行
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.RANK_TROPHY)//主城奖杯排行
         {
             byte iRet = bitStream.ReadByte();//返回码
             GameUtils.doDebug("back18004--iRet=" + iRet, 0);
@@ -748,7 +748,7 @@ public class MainCityScene : Base
                 DialogManager.CreateSingleButtonDialog("未登录。");
             }
         }
-        if (bitStream.MsgId == 18003)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.RANK_SEASON)
         {
             byte iRet = bitStream.ReadByte();//返回码
 
@@ -779,7 +779,7 @@ public class MainCityScene : Base
                 }
             }
         }
-        if (bitStream.MsgId == 18007)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_MEDAL)
         {
             byte iRet = bitStream.ReadByte();//返回码
             GameUtils.doDebug("back18007--iRet=" + iRet, 0);
@@ -812,7 +812,7 @@ public class MainCityScene : Base
             }
         }
 
-        if (bitStream.MsgId == 15007)//主城升级请求
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_MCITYUP)//主城升级请求
         {
             byte iRet = bitStream.ReadByte();//返回码
             GameUtils.doDebug("back15007--iRet=" + iRet, 0);
@@ -845,7 +845,7 @@ public class MainCityScene : Base
                 DialogManager.CreateSingleButtonDialog("主城正在升级。");
             }
         }
-        if (bitStream.MsgId == 15012)//在购买面板
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_BUYCARDGRID)//在购买面板
         {
             byte iRet = bitStream.ReadByte();//返回码
             GameUtils.doDebug("back15012--iRet=" + iRet, 0);
@@ -888,7 +888,7 @@ public class MainCityScene : Base
             }
         }
 
-        if (bitStream.MsgId == 15010)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_LEVYLINQU)
         {
             // The strength ranking is requested again on every 15010 reply, success or not.
             // Reading this reply is unaffected because the stream is already in hand.
@@ -901,7 +901,7 @@ public class MainCityScene : Base
             }
         }
 
-        if (bitStream.MsgId == 15022)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_MCUPJIASU)
         {
             byte iRet = bitStream.ReadByte();//返回码
             GameUtils.doDebug("back15022--iRet=" + iRet, 0);

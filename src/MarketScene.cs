@@ -108,7 +108,7 @@ public class MarketScene : Base {
 	private void GetMarketCommodity()
 	{
 		NetBitStream stream = new NetBitStream();
-		stream.BeginWrite(16000);
+		stream.BeginWrite((int)MessageIdentifiers.MessageHeader.Market_Commodity);
 		stream.WriteUInt(this.iMyClubID);
 		NetManager.Send(stream);
         GameUtils.doDebug("GeMarketMain send16000",0);
@@ -133,7 +133,7 @@ public class MarketScene : Base {
 		iToolNum = iNum;
 
 		NetBitStream stream = new NetBitStream();
-		stream.BeginWrite(16001);
+		stream.BeginWrite((int)MessageIdentifiers.MessageHeader.Market_Refresh);
 		stream.WriteByte(bType);
 		stream.WriteInt(iMoldeID);
 		stream.WriteShort(iNum);
@@ -152,7 +152,7 @@ public class MarketScene : Base {
 	private void GetMarketBuy()
     {
 		NetBitStream stream = new NetBitStream();
-		stream.BeginWrite(16002);
+		stream.BeginWrite((int)MessageIdentifiers.MessageHeader.Market_Buy);
 		stream.WriteUInt(this.iMyClubID);
 		stream.WriteByte((byte)ByteCommodity);
 		NetManager.Send(stream);
@@ -167,13 +167,13 @@ public class MarketScene : Base {
 	/// <param name="bitStream">来自服务器的消息</param>
 	public void MsgDelegate(NetBitStream bitStream)
 	{
-		if (bitStream.MsgId == 12008)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.UNIT_ALLUPITEM)
 		{
             listMyUpCard = this.AppDelegate.GetUpCardList();
             this.GetMarketCommodity();
 		}
 
-		if (bitStream.MsgId == 16000)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.Market_Commodity)
 		{
 			byte iRet = bitStream.ReadByte();
 
@@ -224,7 +224,7 @@ public class MarketScene : Base {
             }
         }
 
-		if (bitStream.MsgId == 16001)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.Market_Refresh)
 		{
 			byte iRet = bitStream.ReadByte();
 
@@ -279,7 +279,7 @@ public class MarketScene : Base {
             }
 		}
 
-		if (bitStream.MsgId == 16002)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.Market_Buy)
         {
 			byte iRet = bitStream.ReadByte();
 
@@ -359,7 +359,7 @@ public class MarketScene : Base {
         }
 
         // A 14000 message reloads the unit list and the offers.
-        if (bitStream.MsgId == 14000)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.BAG_ITEMLIST)
         {
             this.GetUnitList();
             this.GetMarketCommodity();
@@ -902,7 +902,7 @@ public class MarketScene : Base {
     void GetUnitList()
     {
         NetBitStream stream = new NetBitStream();
-        stream.BeginWrite(12000);
+        stream.BeginWrite((int)MessageIdentifiers.MessageHeader.UNIT_BASELIST);
         stream.WriteUInt(this.iMyClubID);
         NetManager.Send(stream);
         GameUtils.doDebug("GetMarketMain send12000",0);

@@ -658,7 +658,7 @@ public class OfficerPanel : Base
     {
         NetBitStream bitStream = new NetBitStream();
         // Message 15032 has no payload, and the server decides whether the claim is due.
-        bitStream.BeginWrite(15032);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_GETOFFERWARD);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GetFengLuLinqu send15032", 0);
     }
@@ -669,7 +669,7 @@ public class OfficerPanel : Base
     {
         NetBitStream bitStream = new NetBitStream();
         // Message 15033 carries the rank level as a single byte.
-        bitStream.BeginWrite(15033);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_GETOFFERLIBAO);
         bitStream.WriteByte(ilevel);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GetFengLuLinqu send15033", 0);
@@ -686,7 +686,7 @@ public class OfficerPanel : Base
     private LuaFramework.NetworkManager.ReceiveMessageDelegate msgDelegate;
     public void MsgDelegate(NetBitStream bitStream)
     {
-        if (bitStream.MsgId == 15032)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_GETOFFERWARD)
         {
             byte iresult = bitStream.ReadByte();
             GameUtils.doDebug("back" + bitStream.MsgId + "--iRet=" + iresult, 0);
@@ -712,7 +712,7 @@ public class OfficerPanel : Base
 
             }
         }
-        else if (bitStream.MsgId == 15033)
+        else if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_GETOFFERLIBAO)
         {
             byte iResult = bitStream.ReadByte();
             GameUtils.doDebug("back" + bitStream.MsgId + "--iRet=" + iResult, 0);

@@ -236,7 +236,7 @@ public class RankScene : Base
     private void GetSeasonCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(18003);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.RANK_SEASON);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GeRankMain send18003");
     }
@@ -244,7 +244,7 @@ public class RankScene : Base
     private void GetTrophyCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(18004);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.RANK_TROPHY);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GeRankMain send18004");
     }
@@ -252,7 +252,7 @@ public class RankScene : Base
     private void GetMedalCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(18006);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.RANK_MEDAL);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GeRankMain send18005");
     }
@@ -260,7 +260,7 @@ public class RankScene : Base
     private void GetStrengthCommodity()
     {
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15002);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.Rank_Strength);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GeRankMain send15002");
     }
@@ -272,7 +272,7 @@ public class RankScene : Base
     public void MsgDelegate(NetBitStream bitStream)
     {
 
-        if (bitStream.MsgId == 15002)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.Rank_Strength)
         {
             // For 15002 the first byte is the entry count, not a status code, and it is passed to
             // ResolveStrength as the count, so at most 255 entries.
@@ -289,7 +289,7 @@ public class RankScene : Base
 
         // Status 0 is followed by the trophy count, the rank, the entry count and the entries.
         // Codes 1 to 4 show a dialog, and any other code does nothing.
-        if (bitStream.MsgId == 18003)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.RANK_SEASON)
         {
             int iRet = bitStream.ReadByte();
             GameUtils.doDebug("back18003--iRet=" + iRet);
@@ -324,7 +324,7 @@ public class RankScene : Base
             }
         }
 
-        if (bitStream.MsgId == 18004)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.RANK_TROPHY)
         {
             int iRet = bitStream.ReadByte();
             GameUtils.doDebug("back18004--iRet=" + iRet);
@@ -343,7 +343,7 @@ public class RankScene : Base
             }
         }
 
-        if (bitStream.MsgId == 18006)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.RANK_MEDAL)
         {
             int iRet = bitStream.ReadByte();
             GameUtils.doDebug("back18006--iRet=" + iRet);

@@ -187,7 +187,7 @@ public class VipScene : Base {
 	public void GetViplist()
 	{
 		NetBitStream bitStream = new NetBitStream();
-		bitStream.BeginWrite(15019);
+		bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_VIPLIST);
 		
 		NetManager.Send(bitStream);
 		GameUtils.doDebug("MCITY_VIPLIST send15019", 0);
@@ -199,7 +199,7 @@ public class VipScene : Base {
 		// writes the same field, so the last request sent wins.
 		iviplibaobuy = vip_level;
 		NetBitStream bitStream = new NetBitStream();
-		bitStream.BeginWrite(15020);
+		bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_VIPBUY);
 		bitStream.WriteInt(vip_level);
 		NetManager.Send(bitStream);
 		GameUtils.doDebug("MCITY_VIPBUY send15020", 0);
@@ -208,7 +208,7 @@ public class VipScene : Base {
 	{
 		iviplibaobuy = vip_level;
 		NetBitStream bitStream = new NetBitStream();
-		bitStream.BeginWrite(15013);
+		bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_BUYPERSONUP);
 		bitStream.WriteByte(vip_level);
 		NetManager.Send(bitStream);
 		GameUtils.doDebug("MCITY_BUYPERSONUP send15013", 0);
@@ -217,7 +217,7 @@ public class VipScene : Base {
 	public void GetMainCityMessage()
 	{
 		NetBitStream bitStream = new NetBitStream();
-		bitStream.BeginWrite(15008);
+		bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_MESSAGE);
 		NetManager.Send(bitStream);
 		GameUtils.doDebug("MCITY_MESSAGE send15008", 0);
 	}
@@ -229,7 +229,7 @@ public class VipScene : Base {
 
 	public void MsgDelegate(NetBitStream bitStream)
 	{
-		if (bitStream.MsgId == 15019)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_VIPLIST)
 		{
 			byte iRet = bitStream.ReadByte();
 			GameUtils.doDebug("back15019--iRet=" + iRet,0);
@@ -272,7 +272,7 @@ public class VipScene : Base {
 				DialogManager.CreateSingleButtonDialog("玩家信息丢失", null, null, "确定", null);
 			}
 		}
-		if (bitStream.MsgId == 15020)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_VIPBUY)
 		{
 			byte iRet = bitStream.ReadByte();
 			GameUtils.doDebug("back15020--iRet=" + iRet,0);
@@ -328,7 +328,7 @@ public class VipScene : Base {
 				DialogManager.CreateSingleButtonDialog("元宝不足", null, null, "确定", null);
 			}
 		}
-		if (bitStream.MsgId == 15013)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_BUYPERSONUP)
 		{
 			byte iRet = bitStream.ReadByte();
 			GameUtils.doDebug("back15013--iRet=" + iRet,0);
@@ -364,7 +364,7 @@ public class VipScene : Base {
 				DialogManager.CreateSingleButtonDialog("元宝不足。", null, null, "确定", null);
 			}
 		}
-		if (bitStream.MsgId == 15008)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_MESSAGE)
 		{
 			byte iRet = bitStream.ReadByte();
 			GameUtils.doDebug("back15008--iRet=" + iRet,0);
