@@ -193,7 +193,7 @@ public class ArmyDisplay : Base
 	private void GetPVPreset(byte pos)
 	{
 		NetBitStream bitStream = new NetBitStream();
-		bitStream.BeginWrite (18002);
+		bitStream.BeginWrite ((int)MessageIdentifiers.MessageHeader.PVP_RESET);
 		bitStream.WriteByte (pos);
 		NetManager.Send (bitStream);
 		GameUtils.doDebug ("GeMarketMain send18002",0);
@@ -208,7 +208,7 @@ public class ArmyDisplay : Base
 		// Only 18002 replies are handled. Code 0 redraws the current slot as a refresh (iRe = -1),
 		// and 1–13 show an error dialog. Codes 7 and 8 share a message, as do 9, 10 and 11; other
 		// codes are ignored.
-		if(bitStream.MsgId == 18002)
+		if(bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.PVP_RESET)
 		{
 			byte iRetVal = bitStream.ReadByte ();
 			GameUtils.doDebug("back18002--iRet="+iRetVal,0);

@@ -243,7 +243,7 @@ public class AttributeDisplay : Base
 	{
 
 		NetBitStream bitStream = new NetBitStream ();
-		bitStream.BeginWrite (18002);
+		bitStream.BeginWrite ((int)MessageIdentifiers.MessageHeader.PVP_RESET);
 		bitStream.WriteByte(pos);
 		NetManager.Send (bitStream);
 
@@ -256,7 +256,7 @@ public class AttributeDisplay : Base
 	public void MsgDelegate(NetBitStream bitStream )
 	{
 
-		if(bitStream.MsgId == 18002)
+		if(bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.PVP_RESET)
 		{
 			byte iRet = bitStream.ReadByte ();
 			GameUtils.doDebug("back18002--iRet="+iRet, 0);

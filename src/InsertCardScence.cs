@@ -1315,7 +1315,7 @@ public class InsertCardScence : Base
     public void SendGetAlreadyCard(int ModelId) {
         // 12004 carries the club id and the unit's ModelID. MsgDelegate handles the reply.
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(12004);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.UNIT_UPITEM);
         bitStream.WriteUInt(iMyClubID);
         bitStream.WriteInt(ModelId);
         NetManager.Send(bitStream);
@@ -1338,7 +1338,7 @@ public class InsertCardScence : Base
         NetBitStream bitStream = new NetBitStream();
         // 12002 writes the club id, the unit ID (not its ModelID), the slot position byte, the bag
         // id, then the template id.
-        bitStream.BeginWrite(12002);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.UNIT_UPCARD);
         bitStream.WriteUInt(iMyClubID);
         bitStream.WriteUInt(heroCardShow.unitClass.ID);
         bitStream.WriteByte(position);
@@ -1363,7 +1363,7 @@ public class InsertCardScence : Base
         AddZuHeValue = Value;
 
         NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(12009);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.UNIT_REWARD);
         bitStream.WriteUInt(heroCardShow.unitClass.ID);
         bitStream.WriteInt(id);
         NetManager.Send(bitStream);
@@ -1494,7 +1494,7 @@ public class InsertCardScence : Base
 
     public void MsgDelegate(NetBitStream bitStream)
     {
-        if (bitStream.MsgId == 12004)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.UNIT_UPITEM)
         {
             byte foo = bitStream.ReadByte();
 
@@ -1598,7 +1598,7 @@ public class InsertCardScence : Base
                 DialogManager.CreateSingleButtonDialog("没有登录请先登录。", null, null, "确定", null);
             }
         }
-        if (bitStream.MsgId == 12002)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.UNIT_UPCARD)
         {
             byte foo = bitStream.ReadByte();
             GameUtils.doDebug("back12002--iRet=" + foo, 0);
@@ -1727,7 +1727,7 @@ public class InsertCardScence : Base
             }
         }
 
-        if (bitStream.MsgId == 12009)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.UNIT_REWARD)
         {
             byte foo = bitStream.ReadByte();
             GameUtils.doDebug("back12009--iRet=" + foo, 0);

@@ -297,14 +297,14 @@ public class MatchBeginLayer : Base {
 		}
 
 		NetBitStream bit = new NetBitStream();
-		bit.BeginWrite(13008);
+		bit.BeginWrite((int)MessageIdentifiers.MessageHeader.MAP_REFRASHMAPONE);
 		bit.WriteUInt(mapClass.ID);
 		NetManager.Send(bit);
 	}
 
 	public void MsgDelegate(NetBitStream bitStream)
 	{
-		if (bitStream.MsgId == 13008)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MAP_REFRASHMAPONE)
 		{
 			// The read order must match the reply: result byte, then cost as a short, then the map
 			// data.
@@ -327,7 +327,7 @@ public class MatchBeginLayer : Base {
 				if (AppDelegate.dicMainMapList == null)
 				{
 					NetBitStream bit = new NetBitStream();
-					bit.BeginWrite(13000);
+					bit.BeginWrite((int)MessageIdentifiers.MessageHeader.MAP_GETAllMAPLIST);
 					bit.WriteUInt(iMyClubID);
 					NetManager.Send(bit);
 				}else
@@ -349,7 +349,7 @@ public class MatchBeginLayer : Base {
 				DialogManager.CreateSingleButtonDialog("刷新错误[" + iResult + "]");
 			}
 		}
-		else if (bitStream.MsgId == 13000)
+		else if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MAP_GETAllMAPLIST)
 		{
 			// The current mapClass is stored under its ModelID, and the screen and map cell are
 			// redrawn.

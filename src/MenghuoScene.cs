@@ -90,7 +90,7 @@ public class MenghuoScene : Base {
 	{
 		NetBitStream bitStream = new NetBitStream ();
 		
-		bitStream.BeginWrite (13009);
+		bitStream.BeginWrite ((int)MessageIdentifiers.MessageHeader.MENGHUO_GETLIST);
 		NetManager.Send(bitStream);
 
 		GameUtils.doDebug("MCITY_MESSAGE send13009",0);
@@ -107,7 +107,7 @@ public class MenghuoScene : Base {
 
 		
 		// The handler sees every message, so only 13009 is handled here.
-		if (bitStream.MsgId == 13009) {
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MENGHUO_GETLIST) {
 			byte bRet = bitStream.ReadByte ();
 			GameUtils.doDebug("back13009--iRet=" + bRet,0);
 			if (bRet == 0) {

@@ -108,7 +108,7 @@ public class PVPScenes : Base {
     void GetPVPlist()
     {
         NetBitStream bit = new NetBitStream();
-        bit.BeginWrite(18000);
+        bit.BeginWrite((int)MessageIdentifiers.MessageHeader.PVP_LIST);
 
         NetManager.Send(bit);
         GameUtils.doDebug("GeMarketMain send18000", 0);
@@ -118,7 +118,7 @@ public class PVPScenes : Base {
     void GetPVPopponent(byte place)
     {
         NetBitStream bit = new NetBitStream();
-        bit.BeginWrite(18001);
+        bit.BeginWrite((int)MessageIdentifiers.MessageHeader.PVP_OPPONENT);
         bit.WriteByte(place);
         NetManager.Send(bit);
         GameUtils.doDebug("GeMarketMain send18001", 0);
@@ -128,7 +128,7 @@ public class PVPScenes : Base {
     void GetPVPopen(byte place)
     {
         NetBitStream bit = new NetBitStream();
-        bit.BeginWrite(18005);
+        bit.BeginWrite((int)MessageIdentifiers.MessageHeader.PVP_OPEN);
         bit.WriteByte(place);
         NetManager.Send(bit);
         GameUtils.doDebug("GeMarketMain send18005", 0);
@@ -140,7 +140,7 @@ public class PVPScenes : Base {
     public void MsgDelegate(NetBitStream bitStream)
     {
         // PVP列表
-        if (bitStream.MsgId == 18000)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.PVP_LIST)
         {
             // Reply layout: a result byte, then on success the season, the refresh count and the
             // open count. After that come three ints per slot, only for rows marked "1", in slot
@@ -276,7 +276,7 @@ public class PVPScenes : Base {
                 DialogManager.CreateSingleButtonDialog("赛季未开启。", null, null, "确定", null);
             }
         }
-        if (bitStream.MsgId == 18001)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.PVP_OPPONENT)
         {
 
             byte i = bitStream.ReadByte();
@@ -330,7 +330,7 @@ public class PVPScenes : Base {
             }
         }
 
-        if (bitStream.MsgId == 18005)
+        if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.PVP_OPEN)
         {
             byte i = bitStream.ReadByte();
             GameUtils.doDebug("back18005--iRet=" + i, 0);
@@ -362,7 +362,7 @@ public class PVPScenes : Base {
             {
                 DialogManager.CreateSingleButtonDialog("已解锁。", null, null, "确定", null);
             }
-        }else if (bitStream.MsgId == 15000) {
+        }else if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.CLUB_GETCLUBINFO) {
             // Club info changed, so the current cards are discarded. The grid is then rebuilt
             // locally outside the season, or the list is requested again within it.
             strList = this.AppDelegate.clubClassMy.PVPList.Split(new char[] { ',' });

@@ -125,7 +125,7 @@ public class SingleChallenge : Base
 		NetBitStream bitStream = new NetBitStream();
 		// The 13000 reply runs GetMap again and then the confirm callback, so the attack starts
 		// only after the map list is refreshed.
-		bitStream.BeginWrite(13000);
+		bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MAP_GETAllMAPLIST);
 		bitStream.WriteUInt(iMyClubID);
 		NetManager.Send(bitStream);
 		GameUtils.doDebug("iMyClubID"+iMyClubID, 0);
@@ -136,7 +136,7 @@ public class SingleChallenge : Base
 	{
 		//使用战书道具
 		NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(14007);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_USECHALLENGE);
         bitStream.WriteString(bagItem.ID + ",1");
         NetManager.Send(bitStream);
         GameUtils.doDebug("GetMapMain send14007", 0);
@@ -147,7 +147,7 @@ public class SingleChallenge : Base
 	{
 		//元宝购买道具
 		NetBitStream bitStream = new NetBitStream();
-        bitStream.BeginWrite(15021);
+        bitStream.BeginWrite((int)MessageIdentifiers.MessageHeader.MCITY_USECHALLENGEBYMONEY);
         NetManager.Send(bitStream);
         GameUtils.doDebug("GetMapMain send15021", 0);
 	}
@@ -156,7 +156,7 @@ public class SingleChallenge : Base
 		// Set on any incoming message. It makes Destory refresh the bag instead of closing at
 		// once.
 		isTool=true;
-		if (bitStream.MsgId == 14000)
+		if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.BAG_ITEMLIST)
 		{
 			// Closes only when isFrist is clear. Otherwise this message is consumed and the flag
 			// cleared, so the next 14000 closes the dialog.
@@ -169,7 +169,7 @@ public class SingleChallenge : Base
 				isFrist = false;
 			}
 		}
-		else if (bitStream.MsgId == 13000)
+		else if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MAP_GETAllMAPLIST)
 		{
 			//地图列表
 			GetMap();
@@ -181,7 +181,7 @@ public class SingleChallenge : Base
 					confirmCallback();
 				}
 			}
-		}else  if (bitStream.MsgId == 14007)
+		}else  if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_USECHALLENGE)
 		{
 			//使用战书道具回调
 			byte iRet = bitStream.ReadByte();
@@ -225,7 +225,7 @@ public class SingleChallenge : Base
 				DialogManager.CreateSingleButtonDialog("今日战书使用次数已达上限。", null, null, "确定", null);
 			}		
 		}
-		else  if (bitStream.MsgId == 15021)
+		else  if (bitStream.MsgId == (int)MessageIdentifiers.MessageHeader.MCITY_USECHALLENGEBYMONEY)
 		{
 			byte iRet = bitStream.ReadByte();
 			GameUtils.doDebug("back15021--iRet=" + iRet, 0);
