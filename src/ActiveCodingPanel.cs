@@ -197,7 +197,7 @@ public class ActiveCodingPanel : Base
             SoundManager.PlayGetAward(2);
         }
         //金额收入
-        else if (iType == (int)1)
+        else if (iType == 1)
         {
             // Coin, diamond and provisions amounts go to SetCoinAndYuanBao as each entry is
             // displayed. The item branches call NetManager.GetItemList or GetUnitList instead.
@@ -207,7 +207,7 @@ public class ActiveCodingPanel : Base
             SoundManager.PlayGetAward(1);
         }
         //元宝收入
-        else if (iType == (int)2)
+        else if (iType == 2)
         {
             this.AppDelegate.SetCoinAndYuanBao(0, iNum);
             tfAward.FindChild("ImgAwardYuanBao").gameObject.SetActive(true);
@@ -223,7 +223,7 @@ public class ActiveCodingPanel : Base
             SoundManager.PlayGetAward(1);
         }
         //装备
-        else if (iType == (int)31)
+        else if (iType == 31)
         {
             tfAward.FindChild("ItemEquipPanel").gameObject.SetActive(true);
             EquipModelClass equipModelClass = DataModelController.GetInstance().GetEquipModelClassByModelID(iModelID);
@@ -243,7 +243,7 @@ public class ActiveCodingPanel : Base
             NetManager.GetItemList(0);
         }
         //异兽
-        else if (iType == (int)32)
+        else if (iType == 32)
         {
             tfAward.FindChild("ItemUpPanel").gameObject.SetActive(true);
             UpItemModelClass upItemModelClass = DataModelController.GetInstance().GetUpItemModelClassByModelID(iModelID);
@@ -262,7 +262,7 @@ public class ActiveCodingPanel : Base
             NetManager.GetItemList(0);
         }
         //道具
-        else if (iType == (int)33 || iType == (int)39)
+        else if (iType == 33 || iType == 39)
         {
             // The cached tool dictionary is set to null before GetItemList(0) is called at the end
             // of this branch.
@@ -272,11 +272,11 @@ public class ActiveCodingPanel : Base
             image.enabled = true;
             // Type 33 picks its background by Quality. Type 39 picks it by SubCategory 1 to 3, and
             // any other SubCategory keeps the image's current sprite.
-            if (iType == (int)33)
+            if (iType == 33)
             {
                 UIManager.GetInstance().SetImageByPathName(image, "ChangKu", "res_0" + tmc.Quality);
             }
-            else if (iType == (int)39)
+            else if (iType == 39)
             {
                 if (tmc.SubCategory == 1)
                 {
@@ -300,7 +300,7 @@ public class ActiveCodingPanel : Base
             NetManager.GetItemList(0);
         }
         //宝石碎片
-        else if (iType == (int)399)
+        else if (iType == 399)
         {
             UnitModelClass umc = DataModelController.GetInstance().GetUnitModelClassByModelID(iModelID);
             tfAward.FindChild("ItemDebrisPanel").gameObject.SetActive(true);

@@ -200,7 +200,7 @@ public class BossPanel : Base {
         // Server Unix seconds are turned into device-local wall-clock time. The window checks
         // below compare HHmm integers; for example, 20:05:30 gives nowTime 2005 and time_arr
         // {"20","05","30"}.
-        string NowTime = GetDateTime((int)GameUtils.GetNowServerTime()).ToString("HH:mm:ss");
+        string NowTime = GetDateTime(GameUtils.GetNowServerTime()).ToString("HH:mm:ss");
         string[] time_arr = NowTime.Split(':');
         nowTime = Convert.ToInt32(time_arr[0] + time_arr[1]);
         if (BossScore <= 0)
@@ -460,7 +460,7 @@ public class BossPanel : Base {
                 text_nextStartTime.text = "需等待" + ShowTime(surTime) + "开启下一场战斗";
                 yield return new WaitForSeconds(1);
             }
-            int curTime = Convert.ToInt32(GetDateTime((int)GameUtils.GetNowServerTime()).ToString("HHmm"));
+            int curTime = Convert.ToInt32(GetDateTime(GameUtils.GetNowServerTime()).ToString("HHmm"));
             if (activityStartTime <= curTime && curTime < activityEndTime && BossScore > 0)
             {
                 text_nextStartTime.gameObject.SetActive(false);
@@ -569,7 +569,7 @@ public class BossPanel : Base {
                 // ahead, the start button is replaced by a cooldown countdown.
                 if (Convert.ToInt32(List_rankingItem[i]["time"]) > GameUtils.GetNowServerTime())
                 {
-                    midwaitTime = Convert.ToInt32(List_rankingItem[i]["time"]) - (int)GameUtils.GetNowServerTime();
+                    midwaitTime = Convert.ToInt32(List_rankingItem[i]["time"]) - GameUtils.GetNowServerTime();
                     if (midwaitTime > 0)
                     {
                         Btn_Start.gameObject.SetActive(false);

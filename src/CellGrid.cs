@@ -412,7 +412,7 @@ public class CellGrid : Base
             // Tutorial check made while the destroyed unit is still in Units. That is why the
             // limits are 4 units and at most 1 enemy here, against 3 and 0 in the branch below,
             // where it is already gone. Models 105, 106 and 107 never advance the step.
-            if (iGuideStep == (int)(AppDelegate.arrGuideStepMapOPenTo[6]) && iGuideStepSec == 0)
+            if (iGuideStep == AppDelegate.arrGuideStepMapOPenTo[6] && iGuideStepSec == 0)
             {
                 UnitClass _uc = (sender as Unit).unitClass;
 
@@ -436,7 +436,7 @@ public class CellGrid : Base
             }
             Units.Remove(sender as Unit);
         }
-        else if (iGuideStep == (int)(AppDelegate.arrGuideStepMapOPenTo[6]) && iGuideStepSec == 0)
+        else if (iGuideStep == AppDelegate.arrGuideStepMapOPenTo[6] && iGuideStepSec == 0)
         {
             UnitClass _uc = (sender as Unit).unitClass;
 
@@ -496,7 +496,7 @@ public class CellGrid : Base
       for (int i = 0; i < Units.Count; i++)
       {
           // Keyed by ModelID, so two units with the same model keep only the later count.
-          AppDelegate._dicStartSoldiersNum[Units[i].unitClass.ModelID] = (int)Units[i].unitClass.SoldiersNowNum;
+          AppDelegate._dicStartSoldiersNum[Units[i].unitClass.ModelID] = Units[i].unitClass.SoldiersNowNum;
       }
       if (JudgeIsNewer())
       {
@@ -608,7 +608,7 @@ public class CellGrid : Base
 
     CurrentPlayerNumber = iPlayerNumber;
     // The next-turn button is usable only on player 0's turn.
-    btnNextTurn.interactable = CurrentPlayerNumber == (byte)0 ? true : false;
+    btnNextTurn.interactable = CurrentPlayerNumber == 0 ? true : false;
 
         // Players with no units are skipped. This needs at least one unit on the grid, or the loop
         // never ends.
@@ -618,7 +618,7 @@ public class CellGrid : Base
     }
 
     // A round counts each time play returns to player 0.
-    if (CurrentPlayerNumber == (byte)0)
+    if (CurrentPlayerNumber == 0)
     {
             NumRounds++;
             Units.ForEach(u => u.EndMatchTurn());

@@ -274,7 +274,7 @@ public class DataModelController
                     JsonData jsonData = jsonDatasArray[j];
                     UnionAirOfficialModelClass airOfficalModel = new UnionAirOfficialModelClass();
                     airOfficalModel.SetValue(jsonData);
-                    idic[(int)airOfficalModel.OfficialID] = airOfficalModel;
+                    idic[airOfficalModel.OfficialID] = airOfficalModel;
                 }
                 // The outer key is the 1-based position of the array in the file, and
                 // GetUnionAirOfficialModelByAirID looks it up as an area ID. Inner entries are

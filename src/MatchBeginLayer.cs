@@ -344,7 +344,7 @@ public class MatchBeginLayer : Base {
 			{
 				string[] arrTipMsg ={ "成功", "参数错误", "信息丢失，请重新登录。", "信息丢失，请重新登录。", "未找到城池信息。", "只能刷新自己的城池。", "只能刷新有敌人的城池。", "只能刷新已通关的城池。", "钻石不足。"
                     };
-				DialogManager.CreateSingleButtonDialog(arrTipMsg[(int)iResult]);
+				DialogManager.CreateSingleButtonDialog(arrTipMsg[iResult]);
 			}else{
 				DialogManager.CreateSingleButtonDialog("刷新错误[" + iResult + "]");
 			}

@@ -213,7 +213,7 @@ public class MatchEndLayer : Base
     {
         Text objText = bossslider.transform.FindChild("Image_Num/Text").GetComponent<Text>();
         Text text_hp = bossslider.transform.FindChild("Text_Hp").GetComponent<Text>();
-        float allScore = DataModelController.GetInstance().GetBossNPCData()[(int)AppDelegate.bossModelID][(uint)AppDelegate.bossModelID].AllScore;
+        float allScore = DataModelController.GetInstance().GetBossNPCData()[AppDelegate.bossModelID][(uint)AppDelegate.bossModelID].AllScore;
         float currentValue = bossslider.value;
 
         int objScore = 0;
@@ -243,7 +243,7 @@ public class MatchEndLayer : Base
         {
             bossslider.transform.FindChild("Image_Num").gameObject.SetActive(false);
             bossslider.value = AppDelegate.changeScore / allScore;
-            text_hp.text = AppDelegate.changeScore + "/" + DataModelController.GetInstance().GetBossNPCData()[(int)AppDelegate.bossModelID][(uint)AppDelegate.bossModelID].AllScore;
+            text_hp.text = AppDelegate.changeScore + "/" + DataModelController.GetInstance().GetBossNPCData()[AppDelegate.bossModelID][(uint)AppDelegate.bossModelID].AllScore;
         }
     }
 

@@ -21,7 +21,7 @@ public class NewerGuideGetPlayer : Base
 			{
 			 textName.text = unitClass.ModelClass.Name; 
 				textInfo.text = unitClass.ModelClass.Intro;
-				textType.text = "兵种：" + Contans.arrUnitTypeName[(int)unitClass.ModelClass.Type];
+				textType.text = "兵种：" + Contans.arrUnitTypeName[unitClass.ModelClass.Type];
 				heroCard.showCard(unitClass);
 			}
 		}
@@ -72,7 +72,7 @@ public class NewerGuideGetPlayer : Base
 				}
 				textInfo.text = text1 +text2;
 				
-				textType.text = "兵种：" + Contans.arrUnitTypeName[(int)unitClass.ModelClass.Type];
+				textType.text = "兵种：" + Contans.arrUnitTypeName[unitClass.ModelClass.Type];
 				heroCard.showCard(unitClass);
 			}
 		}

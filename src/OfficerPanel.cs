@@ -764,7 +764,7 @@ public class OfficerPanel : Base
                 string[] sMsg =
                    {"参数错误", "未登录", "信息丢失", "主城信息丢失", "已经领取过", "职位不存在" };
                 // Error codes for 15033 start at 1, hence the -1 when indexing the messages.
-                DialogManager.CreateSingleButtonDialog(sMsg[(int)iResult-1], null, null, "确定", null);
+                DialogManager.CreateSingleButtonDialog(sMsg[iResult-1], null, null, "确定", null);
             }
         }
     }

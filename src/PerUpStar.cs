@@ -52,7 +52,7 @@ public class PerUpStar : Base
 		UnitClass unit = AppDelegate.dicMyBaseUnitList [iModelid];
 		
 		Text_Name.text = unit.ModelClass.Name;
-		Text_type.text = Contans.arrUnitShortTypeName[(int)unit.UnitType];
+		Text_type.text = Contans.arrUnitShortTypeName[unit.UnitType];
 		
 		Text_Add1.text = "+" + (unit.AttackValue - num1);
 		Text_Add2.text = "+" + (unit.PhysicalDefence - num2);
@@ -75,7 +75,7 @@ public class PerUpStar : Base
 		// one is indexed StarNum-1 and the other StarNum, so star 1 pairs the green name with the
 		// green colour.
 		Text_tishi.text = "当前可以穿戴" + arrname [unit.StarNum-1]+"装备";
-		Text_tishi.color = arrQualityColor [(int)unit.StarNum];
+		Text_tishi.color = arrQualityColor [unit.StarNum];
 		global::UIManager.GetInstance().SetImage(Img_perFace, ImgPathName.UnitFace, "card_"+unit.ModelClass.IconID);
 		
 		// Stars are only switched on. Stars above StarNum keep whatever state the prefab gives

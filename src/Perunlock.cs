@@ -43,7 +43,7 @@ public class Perunlock : Base
 		UnitClass unit = AppDelegate.dicMyBaseUnitList [iModelid];
 		
 		Text_Name.text = unit.ModelClass.Name;
-		Text_type.text = Contans.arrUnitShortTypeName[(int)unit.UnitType];
+		Text_type.text = Contans.arrUnitShortTypeName[unit.UnitType];
 		Text_attackrange.text =  unit.AttackRange.ToString();
 		Text_Movenum.text = unit.MovementPoints.ToString();
 		
@@ -55,7 +55,7 @@ public class Perunlock : Base
 			if(unit.ArrHurtToUnit != null  && unit.ArrHurtToUnit.Length >= i)
 			{
 				tfJiaChengType.FindChild("UnitType"+i).gameObject.GetComponent<UnitType>().Show (unit.ArrHurtToUnit[i-1]);
-				tfJiaChengType.FindChild("UnitType"+i).FindChild("TextType").GetComponent<Text>().text=  Contans.arrUnitShortTypeName[(int)unit.ArrHurtToUnit[i-1]];
+				tfJiaChengType.FindChild("UnitType"+i).FindChild("TextType").GetComponent<Text>().text=  Contans.arrUnitShortTypeName[unit.ArrHurtToUnit[i-1]];
 				tfJiaChengType.FindChild("UnitType"+i).gameObject.SetActive(true);
 			}else{
 				tfJiaChengType.FindChild("UnitType"+i).gameObject.SetActive(false);

@@ -156,9 +156,9 @@ public class UnionClass
         _status1 = bitStream.ReadByte();
         _status2 = bitStream.ReadByte();
         // Pay count and coin count are 16-bit on the wire, so the range is -32768 to 32767.
-        _paynum = (int)bitStream.ReadShort();
+        _paynum = bitStream.ReadShort();
         _paytime = bitStream.ReadInt();
-        _coinnum = (int)bitStream.ReadShort();
+        _coinnum = bitStream.ReadShort();
         _buildtime = bitStream.ReadInt();
         _appplytime = bitStream.ReadInt();
         _revisestatus = bitStream.ReadInt();

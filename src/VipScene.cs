@@ -373,7 +373,7 @@ public class VipScene : Base {
 				// Every field must be read in this order, even the unused ones, to reach
 				// ipersonMax and the VIP level at the end of the message.
 				int valueJoin = bitStream.ReadInt();
-				int countUnit = (int)bitStream.ReadByte();
+				int countUnit = bitStream.ReadByte();
 				string nameMine = bitStream.ReadString();
 				string blessing = bitStream.ReadString();
 				string nameJoin = bitStream.ReadString();
@@ -384,7 +384,7 @@ public class VipScene : Base {
 				//玩家当前体力
 				int valueBody = bitStream.ReadInt();
 				ipersonMax = bitStream.ReadInt();
-				iviplevel =	(int)bitStream.ReadByte();
+				iviplevel =	bitStream.ReadByte();
 				// iVipbuy must be set before GetViplist, because the 15019 reply passes it to the
 				// details page.
 				vipbuylevel();
