@@ -56,8 +56,7 @@ public class AnySDKManager : Manager
 	public int GetChannelID()
 	{
 		// Throws if the channel id string is not a valid integer.
-		int iChannelID = System.Convert.ToInt32(Game.getInstance().getChannelId());
-		return iChannelID;
+		return System.Convert.ToInt32(Game.getInstance().getChannelId());
 	}
 
 	/// <summary> 

@@ -490,13 +490,11 @@ public class BossPanel : Base {
         // Examples: 7200 -> "2时", 3660 -> "1时1分", 3661 -> "1时1分1秒", 120 -> "2分", 61 -> "1分1秒", 45
         // -> "45秒". An input of 0 falls into the whole-minute branch and gives "0分".
         StringBuilder builder = new StringBuilder();
-        string text = string.Empty;
         if (time >= 3600 && time % 3600 == 0)
         {
             builder.Append((time / 3600).ToString());
             builder.Append("时");
-            text = builder.ToString();
-            return text;
+            return builder.ToString();
         }
         else if (time >= 3600 && time % 3600 % 60 == 0)
         {
@@ -504,8 +502,7 @@ public class BossPanel : Base {
             builder.Append("时");
             builder.Append((time % 3600 / 60).ToString());
             builder.Append("分");
-            text = builder.ToString();
-            return text;
+            return builder.ToString();
         }
         else if (time > 3600)
         {
@@ -515,16 +512,14 @@ public class BossPanel : Base {
             builder.Append("分");
             builder.Append((time % 3600 % 60).ToString());
             builder.Append("秒");
-            text = builder.ToString();
-            return text;
+            return builder.ToString();
 
         }
         else if (time < 3600 && time % 60 == 0)
         {
             builder.Append((time / 60).ToString());
             builder.Append("分");
-            text = builder.ToString();
-            return text;
+            return builder.ToString();
         }
         else if (time < 3600 && time > 60)
         {
@@ -532,15 +527,13 @@ public class BossPanel : Base {
             builder.Append("分");
             builder.Append((time % 60).ToString());
             builder.Append("秒");
-            text = builder.ToString();
-            return text;
+            return builder.ToString();
         }
         else if (time <= 60)
         {
             builder.Append(time.ToString());
             builder.Append("秒");
-            text = builder.ToString();
-            return text;
+            return builder.ToString();
         }
         return string.Empty;
     }
@@ -660,8 +653,7 @@ public class BossPanel : Base {
         // int; for example, 86400 s gives 864,000,000,000 ticks, which is one day.
         long lTime = ((long)timeStamp * 10000000);
         TimeSpan toNow = new TimeSpan(lTime);
-        DateTime dtResult = dateTimeStart.Add(toNow);
-        return dtResult;
+        return dateTimeStart.Add(toNow);
     }
     /// <summary>
     /// 更新血条

@@ -323,7 +323,6 @@ public class GameUtils
         int iSecond = iTime % 60;
 
         var sb = new System.Text.StringBuilder();
-        string strShow = string.Empty;
         if (iHour > 0)
         {
             sb.Append(iHour.ToString());
@@ -363,8 +362,7 @@ public class GameUtils
         }
        
 
-        strShow = sb.ToString();
-        return strShow;
+        return sb.ToString();
     }
     public static string GetTime(int iTime)
     {
@@ -375,7 +373,6 @@ public class GameUtils
         int iSecond = iTime % 60;
 
         var sb = new System.Text.StringBuilder();
-        string strShow = string.Empty;
 
         if (iHour > 0)
         {
@@ -433,8 +430,7 @@ public class GameUtils
             }
         }
 
-        strShow = sb.ToString();
-        return strShow;
+        return sb.ToString();
     }
 
     public static void SetTextIndent(Text text, string str)

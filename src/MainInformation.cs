@@ -255,8 +255,7 @@ public class MainInformation : Base
 
     public string GetDevisionID()
     {
-        string DevisionID = string.Empty;
-        return DevisionID;
+        return string.Empty;
     }
 
     void GetPhoneOK()
@@ -581,19 +580,15 @@ public class MainInformation : Base
     string GetString(string str)
     {
         StringBuilder sb = new StringBuilder();
-        string strTemp = string.Empty;
-        char cTemp;
         foreach (var item in str)
         {
-            cTemp = item;
-            if (cTemp == ' ')
+            if (item == ' ')
             {
                 continue;
             }
-            sb.Append(cTemp);
+            sb.Append(item);
         }
-        strTemp = sb.ToString();
-        return strTemp;
+        return sb.ToString();
     }
 
 
