@@ -171,7 +171,7 @@ public class ArmyDisplay : Base
         HeroCard card = sender as HeroCard;
         // The title id is 10000 plus the soldier model id, giving one info popup per unit model,
         // placed 70 units below the card.
-        GameObject goTitle = UIManager.GetInstance().GetSingleTitle(EUIType.PVPInfo, (uint)(10000 + card.solder.iSoldModelID), tfBg, true);
+        GameObject goTitle = UIManager.GetInstance().GetSingleTitle(EUIType.PVPInfo, (uint)((int)MatchBeginLayerTag.TITLE_UNITINFO + card.solder.iSoldModelID), tfBg, true);
         if (goTitle != null)
         {
             goTitle.transform.position = card.transform.position - new Vector3(0, 70);

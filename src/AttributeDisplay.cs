@@ -220,7 +220,7 @@ public class AttributeDisplay : Base
 		GameObject goTitle = null;
 			// The title key is TITLE_UNITINFO's value plus the model ID. The title is placed 70
 			// units below the clicked card.
-			goTitle = UIManager.GetInstance().GetSingleTitle (EUIType.PVPInfo,(uint)10000 + (uint)card.solder.iSoldModelID, tfBg, true);
+			goTitle = UIManager.GetInstance().GetSingleTitle (EUIType.PVPInfo,(uint)MatchBeginLayerTag.TITLE_UNITINFO + (uint)card.solder.iSoldModelID, tfBg, true);
 		
 		if (goTitle != null) 
 		{
