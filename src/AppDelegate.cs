@@ -620,7 +620,7 @@ public class AppDelegate : Manager
         else if (iDayModel == 8)
         {
             // 200 is the same scene-from value that ShowArmyDetail uses for the equip panel.
-            AppDelegate.setIntValue(3, 200);
+            AppDelegate.setIntValue(EEnumValue.EGuideStep, 200);
             GameObject equip = UIManager.AddChild(EUIType.ArmyCamp, "EquipUpPanel", GameObject.FindGameObjectWithTag("UICanvas").transform);
             equip.name = "EquipUpPanel";
 
@@ -954,7 +954,7 @@ public class AppDelegate : Manager
             {//新的特装
                 AppDelegate.setIntValue(2, 0);//prepareEquipUnitId
             }
-            AppDelegate.setIntValue(3, 200);//prepareSceneFrom
+            AppDelegate.setIntValue(EEnumValue.EGuideStep, 200);//prepareSceneFrom
 
             GameObject equip = UIManager.AddChild(EUIType.ArmyCamp, "EquipUpPanel", GameObject.Find("UICanvas").transform);
             equip.name = "EquipUpPanel";
@@ -962,8 +962,8 @@ public class AppDelegate : Manager
         else
         {
             // Slot 1 holds the chosen model, and 100 marks the army detail panel as the source.
-            AppDelegate.setIntValue(1, iUnitModelID);//prepareUnitClass
-            AppDelegate.setIntValue(3, 100);//prepareSceneFrom
+            AppDelegate.setIntValue(EEnumValue.EClick, iUnitModelID);//prepareUnitClass
+            AppDelegate.setIntValue(EEnumValue.EGuideStep, 100);//prepareSceneFrom
             GameObject army = UIManager.AddChild(EUIType.ArmyCamp, "ArmyDetailPanel", GameObject.FindGameObjectWithTag("UICanvas").transform);
             army.name = "ArmyDetailPanel";
         }

@@ -798,11 +798,11 @@ public class InsertCardScence : Base
         // that is not found leaves page 1.
         if (Bfirst)
         {
-            if (AppDelegate.getInt(1) != 0)
+            if (AppDelegate.getInt(EEnumValue.EClick) != 0)
             {
                 for (int i = 0; i < listUnit.Count; i++)
                 {
-                    if (AppDelegate.getInt(1) == listUnit[i].ModelID)
+                    if (AppDelegate.getInt(EEnumValue.EClick) == listUnit[i].ModelID)
                     {
                         i1 = i + 1;
 
@@ -837,7 +837,7 @@ public class InsertCardScence : Base
 
                 if (Bfirst)
                 {
-                    if (card.unitClass.ModelID == AppDelegate.getInt(1))
+                    if (card.unitClass.ModelID == AppDelegate.getInt(EEnumValue.EClick))
                     {
                         heroCardShow = card;
                         Bfirst = false;
@@ -1229,7 +1229,7 @@ public class InsertCardScence : Base
         {
             ChooseCard(clickedCard);
         }
-        AppDelegate.setIntValue(1, clickedCard.unitClass.ModelID);
+        AppDelegate.setIntValue(EEnumValue.EClick, clickedCard.unitClass.ModelID);
     }
 
     /// <summary>
@@ -1260,7 +1260,7 @@ public class InsertCardScence : Base
 
         // Key 1 holds the chosen unit. ShowFace and DetailToCard read it back, and Onclick_return
         // clears it.
-        AppDelegate.setIntValue(1, heroCard.unitClass.ModelID);
+        AppDelegate.setIntValue(EEnumValue.EClick, heroCard.unitClass.ModelID);
 
         // Same as in ShowCard3: the deferred Destroy keeps childCount fixed during the loop.
         if (tfUPItemList.childCount > 0)
@@ -1388,7 +1388,7 @@ public class InsertCardScence : Base
             }
         }
 
-        AppDelegate.setIntValue(1, 0);
+        AppDelegate.setIntValue(EEnumValue.EClick, 0);
 
         // isCard is set by any successful equip or reward, so the unit list is fetched again only
         // after a change.
@@ -1400,9 +1400,9 @@ public class InsertCardScence : Base
 
         // Key 3 records where the panel was opened from. 100 reopens ArmyCampPanel, 200 also
         // closes the camp panel, and any other value leaves this panel open.
-        if (AppDelegate.getInt(3) == 100)
+        if (AppDelegate.getInt(EEnumValue.EGuideStep) == 100)
         {
-            AppDelegate.setIntValue(3, 0);
+            AppDelegate.setIntValue(EEnumValue.EGuideStep, 0);
 
             if (transform.parent.Find("ArmyCampPanel") == null)
             {
@@ -1417,9 +1417,9 @@ public class InsertCardScence : Base
             
             Destroy(this.gameObject);
         }
-        else if (AppDelegate.getInt(3) == 200)
+        else if (AppDelegate.getInt(EEnumValue.EGuideStep) == 200)
         {
-            AppDelegate.setIntValue(3, 0);
+            AppDelegate.setIntValue(EEnumValue.EGuideStep, 0);
             if (transform.parent.Find("ArmyCampPanel") != null)
             {
                 Destroy(transform.parent.Find("ArmyCampPanel").gameObject);
@@ -1483,8 +1483,8 @@ public class InsertCardScence : Base
     public void DetailToCard() {
         // Reselects the unit stored under key 1 only if its card is on the current page, then
         // brings this panel to the front.
-        if (tfCardList.FindChild("Card_" + this.AppDelegate.getInt(1)) != null) {
-            HeroCard card = tfCardList.FindChild("Card_" + this.AppDelegate.getInt(1)).GetComponentInChildren<HeroCard>();
+        if (tfCardList.FindChild("Card_" + this.AppDelegate.getInt(EEnumValue.EClick)) != null) {
+            HeroCard card = tfCardList.FindChild("Card_" + this.AppDelegate.getInt(EEnumValue.EClick)).GetComponentInChildren<HeroCard>();
             if (heroCardShow != card) {
                 ChooseCard(card);
             }
