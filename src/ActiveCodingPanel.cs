@@ -232,7 +232,7 @@ public class ActiveCodingPanel : Base
                 UIManager.SetImage(tfAward.Find("ItemEquipPanel").Find("ImgBg").GetComponent<Image>(), ImgPathName.ChangKu, "Equip_0" + equipModelClass.Quality);
             }
             Sprite sprite = null;
-            sprite = ResManager.LoadItemIconByCategory(1, iModelID);
+            sprite = ResManager.LoadItemIconByCategory(ItemCategories.Equip, iModelID);
             if (sprite != null)
                 tfAward.Find("ItemEquipPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = sprite;
             SoundManager.PlayGetAward(2);
@@ -251,7 +251,7 @@ public class ActiveCodingPanel : Base
             {
                 UIManager.SetImage(tfAward.Find("ItemUpPanel").Find("ImgBg").GetComponent<Image>(), ImgPathName.ChangKu, "up_0" + upItemModelClass.Quality);
             }
-            Sprite sprite = ResManager.LoadItemIconByCategory(2, iModelID);
+            Sprite sprite = ResManager.LoadItemIconByCategory(ItemCategories.Item, iModelID);
             if (sprite != null)
                 tfAward.Find("ItemUpPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = sprite;
             SoundManager.PlayGetAward(2);
@@ -293,7 +293,7 @@ public class ActiveCodingPanel : Base
 
             }
             image.gameObject.SetActive(true);
-            Sprite sprite = ResManager.LoadItemIconByCategory(3, iModelID);
+            Sprite sprite = ResManager.LoadItemIconByCategory(ItemCategories.Tool, iModelID);
             if (sprite != null)
                 tfAward.FindChild("ItemToolPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = sprite;
             SoundManager.PlayGetAward(2);

@@ -1040,7 +1040,7 @@ public class BossPanel : Base {
             {
                 UIManager.SetImage(tfAward.Find("ItemEquipPanel").Find("ImgBg").GetComponent<Image>(), ImgPathName.ChangKu, "Equip_0" + equipClass.Quality);
             }
-            Sprite spriteEquip = ResManager.LoadItemIconByCategory(1, iModelID);
+            Sprite spriteEquip = ResManager.LoadItemIconByCategory(ItemCategories.Equip, iModelID);
             if (spriteEquip != null)
             {
                 tfAward.Find("ItemEquipPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = spriteEquip;
@@ -1054,7 +1054,7 @@ public class BossPanel : Base {
             {
                 UIManager.SetImage(tfAward.Find("ItemUpPanel").Find("ImgBg").GetComponent<Image>(), ImgPathName.ChangKu, "up_0" + upItemClass.Quality);
             }
-            Sprite spriteEquip = ResManager.LoadItemIconByCategory(2, iModelID);
+            Sprite spriteEquip = ResManager.LoadItemIconByCategory(ItemCategories.Item, iModelID);
             if (spriteEquip != null)
             {
                 tfAward.Find("ItemUpPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = spriteEquip;
@@ -1097,7 +1097,7 @@ public class BossPanel : Base {
             }
 
             tfAward.FindChild("ItemToolPanel").gameObject.SetActive(true);
-            Sprite spriteTool = ResManager.LoadItemIconByCategory(3, iModelID);
+            Sprite spriteTool = ResManager.LoadItemIconByCategory(ItemCategories.Tool, iModelID);
             if (spriteTool != null)
             {
                 tfAward.Find("ItemToolPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = spriteTool;

@@ -601,7 +601,7 @@ public class MarketScene : Base {
             Goods["number"] = QueryNumber(Commodity, this.AppDelegate.dicMyEquipList);
             string Icon = DataModelController.GetInstance().GetEquipModelClassByModelID(Commodity["id"])
                                              .Icon;
-            sprite = ResManager.LoadItemIconByCategory(1,Commodity["id"]);
+            sprite = ResManager.LoadItemIconByCategory(ItemCategories.Equip,Commodity["id"]);
 
             Name = DataModelController.GetInstance().GetEquipModelClassByModelID(Commodity["id"])
                                       .Name;

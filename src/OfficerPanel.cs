@@ -457,7 +457,7 @@ public class OfficerPanel : Base
                     {
                         GameObject newItem = this.UIManager.SetGameObjectByPathName(tfParent1, "MainCity/Office", "ItemToolPanel");
                         ToolModelClass tool = DataModelController.GetInstance().GetToolModelClassByModelID(id);
-                        newItem.transform.FindChild("PanelIcon").FindChild("ImgIcon").GetComponent<Image>().sprite = ResManager.LoadItemIconByCategory(3, id);
+                        newItem.transform.FindChild("PanelIcon").FindChild("ImgIcon").GetComponent<Image>().sprite = ResManager.LoadItemIconByCategory(ItemCategories.Tool, id);
                         newItem.transform.FindChild("TextNum").GetComponent<Text>().text = inum.ToString();
                         newItem.name = "tool_" + idianjilevel;
                         GameObject ImgBg = newItem.transform.FindChild("PanelIcon").FindChild("ImgBg").gameObject;
