@@ -240,7 +240,7 @@ public class ActiveCodingPanel : Base
             {
                 tfAward.FindChild("ImgAdd").gameObject.SetActive(true);
             }
-            NetManager.GetItemList(0);
+            NetManager.GetItemList((byte)ItemCategory.All);
         }
         //异兽
         else if (iType == 32)
@@ -259,7 +259,7 @@ public class ActiveCodingPanel : Base
             {
                 tfAward.FindChild("ImgAdd").gameObject.SetActive(true);
             }
-            NetManager.GetItemList(0);
+            NetManager.GetItemList((byte)ItemCategory.All);
         }
         //道具
         else if (iType == 33 || iType == 39)
@@ -297,7 +297,7 @@ public class ActiveCodingPanel : Base
             if (sprite != null)
                 tfAward.FindChild("ItemToolPanel").Find("ImgIcon").GetComponent<Image>().overrideSprite = sprite;
             SoundManager.PlayGetAward(2);
-            NetManager.GetItemList(0);
+            NetManager.GetItemList((byte)ItemCategory.All);
         }
         //宝石碎片
         else if (iType == 399)

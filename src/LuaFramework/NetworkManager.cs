@@ -1173,7 +1173,7 @@ namespace LuaFramework {
                         }
                         AppDelegate.dicUnitRecoverList = lisSoldiersRecover;
                         if(iReConnect > 0) {
-                            GetItemList(1);
+                            GetItemList((byte)ItemCategory.Equip);
                         } else {
                             broadcastMessage(netBitStream);
                         }
