@@ -1135,7 +1135,7 @@ public class AppDelegate : Manager
         }
         GameUtils.doDebug("App_ApplicationOut-2");
 
-        if (LuaFramework.AppConst.iAppPlatform == 2)
+        if (LuaFramework.AppConst.iAppPlatform == (int)PlatFormType.Android)
         {
             AnySdk.AnalyticsStopSession();
         }
@@ -1162,7 +1162,7 @@ public class AppDelegate : Manager
         {
             baseScene.ApplicationIn(false);
         }
-        if (LuaFramework.AppConst.iAppPlatform == 2)
+        if (LuaFramework.AppConst.iAppPlatform == (int)PlatFormType.Android)
         {
             AnySdk.AnalyticsStartSession();
         }
@@ -1191,7 +1191,7 @@ public class AppDelegate : Manager
 
     public void SaveDateToSdk(int iDataType)
     {
-        if (LuaFramework.AppConst.iAppPlatform == 2)
+        if (LuaFramework.AppConst.iAppPlatform == (int)PlatFormType.Android)
         {
             AnySdk.SubmitLoginGameRole(iDataType);
         }
@@ -1201,7 +1201,7 @@ public class AppDelegate : Manager
 
     public void DoExit()
     {
-        if (LuaFramework.AppConst.iAppPlatform == 2)
+        if (LuaFramework.AppConst.iAppPlatform == (int)PlatFormType.Android)
         {
             AnySdk.DoExit();
         }
@@ -1210,7 +1210,7 @@ public class AppDelegate : Manager
     public int GetChannelID()
     {
         int iResult = 0;
-        if (LuaFramework.AppConst.iAppPlatform == 2)
+        if (LuaFramework.AppConst.iAppPlatform == (int)PlatFormType.Android)
         {
             // Off platform 2, the channel id is always 0.
             iResult = AnySdk.GetChannelID();

@@ -126,7 +126,7 @@ public class LoginScene : Base
         blnStart = true;
         // No club until the create reply sets it (OnDestroy reads it).
         AppDelegate.iClubID = 0;
-        if (AppConst.iAppPlatform == 2)
+        if (AppConst.iAppPlatform == (int)PlatFormType.Android)
         {
             SDKLogin();
             return;

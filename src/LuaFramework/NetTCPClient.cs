@@ -79,7 +79,7 @@ namespace LuaFramework
             }
             try
             {
-                if (AppConst.iAppPlatform == 1 && AppConst.iAppNowStates == Contans.APP_STATES_APPAUDIT)
+                if (AppConst.iAppPlatform == (int)PlatFormType.IOS && AppConst.iAppNowStates == Contans.APP_STATES_APPAUDIT)
                 {
                     string newServerIp = string.Empty;
                     AddressFamily mAddressFamily = AddressFamily.InterNetwork;

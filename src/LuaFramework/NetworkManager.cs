@@ -565,7 +565,7 @@ namespace LuaFramework {
         private void SendReConnect() {
             iReConnectTime = 0;
             iReConnect = 1;
-            if(AppConst.iAppPlatform == 2) {
+            if(AppConst.iAppPlatform == (int)PlatFormType.Android) {
                 SendCreateClub();
             } else {
                 if(bGateConnected) {
@@ -602,7 +602,7 @@ namespace LuaFramework {
                 if(iReConnect > 0) {
                     iReConnect = 3;
                 }
-                if(AppConst.iAppPlatform == 2) {
+                if(AppConst.iAppPlatform == (int)PlatFormType.Android) {
                     NetBitStream stream = new NetBitStream();
                     stream.BeginWrite((UInt16)MessageHeader.CLUB_ANYSDKCREATE);
                     stream.WriteInt(AppDelegate.iAccountID);
@@ -1408,11 +1408,11 @@ namespace LuaFramework {
             }
 
             // On platform 2, both Escape and Home exit the app.
-            if(Input.GetKeyDown(KeyCode.Escape) && AppConst.iAppPlatform==2) {
+            if(Input.GetKeyDown(KeyCode.Escape) && AppConst.iAppPlatform==(int)PlatFormType.Android) {
                 GameUtils.doDebug("KeyCode.Escape", 0);
                 AppDelegate.DoExit();
             }
-            if(Input.GetKeyDown(KeyCode.Home)&&AppConst.iAppPlatform==2) {
+            if(Input.GetKeyDown(KeyCode.Home)&&AppConst.iAppPlatform==(int)PlatFormType.Android) {
                 GameUtils.doDebug("KeyCode.Home", 0);
                 AppDelegate.DoExit();
             }
