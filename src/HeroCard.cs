@@ -991,7 +991,7 @@ public class HeroCard : Base
         {
 
         }
-        else if (iGuideStep == 120)
+        else if (iGuideStep == ENowGuideStep.GETARMYCARD)
         {
 
         }
@@ -1018,7 +1018,7 @@ public class HeroCard : Base
         // must be tested before the "< 101" catch-all or it would never pass.
         if (JudgeIsNewer())
         {
-            if (iGuideStep == 120)
+            if (iGuideStep == ENowGuideStep.GETARMYCARD)
             {//军营升级指引
                 if (iChooseModelId != AppDelegate.arrGetUnit[0])
                 {

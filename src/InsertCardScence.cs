@@ -1290,8 +1290,8 @@ public class InsertCardScence : Base
 
         if (JudgeIsNewer())
         {
-            // The literal 120 equals iGuideCard, so the two must change together.
-            if (iGuideStep == 120)
+            // GETARMYCARD equals iGuideCard, so the two must change together.
+            if (iGuideStep == ENowGuideStep.GETARMYCARD)
             {
                 if (iGuideStepSec == 0)
                 {
@@ -1573,7 +1573,7 @@ public class InsertCardScence : Base
 
                 if (JudgeIsNewer())
                 {
-                    if (iGuideStep == 120)
+                    if (iGuideStep == ENowGuideStep.GETARMYCARD)
                     {
                         if (iGuideStepSec == 0)
                         {
@@ -1658,7 +1658,7 @@ public class InsertCardScence : Base
 
                 if (JudgeIsNewer())
                 {
-                    if (iGuideStep == 120)
+                    if (iGuideStep == ENowGuideStep.GETARMYCARD)
                     {
                         iGuideStepSec = 3;
                         JudgeStep();
