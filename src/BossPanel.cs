@@ -252,7 +252,7 @@ public class BossPanel : Base {
         }
         // This is the running window: start <= now < end in HHmm, with the boss still having score
         // left.
-        if (activityStartTime <= nowTime && nowTime < activityEndTime && BossScore > 0)
+        if (ActivityOpen(nowTime))
         {
             transform.FindChild("Image_Right_BG/Image_Silder_BG/Image_Time").gameObject.SetActive(true);
             transform.FindChild("Image_Right_BG/Image_Silder_BG/Image_Slicer_Title").gameObject.SetActive(true);
@@ -426,6 +426,14 @@ public class BossPanel : Base {
         }
     }
     /// <summary>
+    /// The event is open from its start time up to its end time (both HHmm) while the boss has
+    /// score left.
+    /// </summary>
+    bool ActivityOpen(int iTime)
+    {
+        return activityStartTime <= iTime && iTime < activityEndTime && BossScore > 0;
+    }
+    /// <summary>
     /// 显示连续击杀者数据
     /// </summary>
     /// <param name="killName"></param>
@@ -460,8 +468,7 @@ public class BossPanel : Base {
                 text_nextStartTime.text = "需等待" + ShowTime(surTime) + "开启下一场战斗";
                 yield return new WaitForSeconds(1);
             }
-            int curTime = Convert.ToInt32(GetDateTime(GameUtils.GetNowServerTime()).ToString("HHmm"));
-            if (activityStartTime <= curTime && curTime < activityEndTime && BossScore > 0)
+            if (ActivityOpen(Convert.ToInt32(GetDateTime(GameUtils.GetNowServerTime()).ToString("HHmm"))))
             {
                 text_nextStartTime.gameObject.SetActive(false);
                 Btn_Start.gameObject.SetActive(true);
