@@ -154,6 +154,7 @@ public class ArmyDisplay : Base
             {
                 GameObject goCard = UIManager.GetInstance().GetChild(EUIType.UnitCard);
                 HeroCard heroCard = goCard.GetComponent<HeroCard>();
+                heroCard.showCard(AttributeDisplay.GetSolder(bitStream));
                 heroCard.CardClicked += OnCardClicked;
                 goCard.transform.SetParent(tfNPCList);
                 goCard.GetComponent<RectTransform>().localScale = Vector3.one;

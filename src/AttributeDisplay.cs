@@ -387,7 +387,7 @@ public class AttributeDisplay : Base
 	/// Field order and widths must match the server's troop record. The final int is read and
 	/// discarded to keep the stream aligned for the next troop.
 	/// </summary>
-	private Solddetail GetSolder(NetBitStream bitStream)
+	internal static Solddetail GetSolder(NetBitStream bitStream)
 	{
 		Solddetail solder;
 		solder = new Solddetail();

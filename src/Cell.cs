@@ -83,7 +83,7 @@ public abstract class Cell : Base, IGraphNode, IPointerClickHandler{
 	/// <summary>
 	/// CellsAddType.No means there is no skill-changed terrain to restore.
 	/// </summary>
-	public CellsAddType cellAddTypeOriginal;
+	public CellsAddType cellAddTypeOriginal = CellsAddType.No;
 
 	public CellTypeModelClass cellAddModelClass;
 
@@ -348,10 +348,6 @@ public abstract class Cell : Base, IGraphNode, IPointerClickHandler{
 	/// </summary>
 	public bool AddChangeCellTypeSkillEff (Unit unitSkill) {
 
-		// This is reset first, so a call that changes nothing leaves RemoveCellTypeSkillEff
-		// nothing to restore.
-		cellAddTypeOriginal = CellsAddType.No;
-
 		// 反选武僧更改地形为沼泽
 		if (unitSkill.skillChoose.ModelID == 10406 && cellAddType != CellsAddType.Tower) {
 
@@ -360,7 +356,10 @@ public abstract class Cell : Base, IGraphNode, IPointerClickHandler{
 				// only ever holds the current terrain's cost.
 				MovementCost -= cellAddModelClass.MoveCost;
 			}
-			cellAddTypeOriginal = cellAddType;
+			// A cell that a skill has already changed keeps the terrain saved by the first change.
+			if (cellAddTypeOriginal == CellsAddType.No) {
+				cellAddTypeOriginal = cellAddType;
+			}
 			cellAddType = CellsAddType.Swamp;
 			cellAddModelClass = CellTypeClass.GetCellModelClassByModelID ((int)cellAddType);
 			if (cellAddModelClass != null) {
@@ -377,14 +376,15 @@ public abstract class Cell : Base, IGraphNode, IPointerClickHandler{
 	/// </summary>
 	public void RemoveCellTypeSkillEff () {
 
-		// This runs only after a successful change. Calling it again takes off and adds back the
-		// same cost, which nets zero.
+		// This runs only after a successful change. The saved terrain is cleared once restored, so
+		// calling it again changes nothing.
 		if (cellAddTypeOriginal != CellsAddType.No) {
 
 			if (cellAddModelClass != null) {
 				MovementCost -= cellAddModelClass.MoveCost;
 			}
 			cellAddType = cellAddTypeOriginal;
+			cellAddTypeOriginal = CellsAddType.No;
 			cellAddModelClass = CellTypeClass.GetCellModelClassByModelID ((int)cellAddType);
 			if (cellAddModelClass != null) {
 				MovementCost += cellAddModelClass.MoveCost;

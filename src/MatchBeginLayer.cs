@@ -318,12 +318,10 @@ public class MatchBeginLayer : Base {
 
 				// The refreshed map replaces the local one. Difficulty is recomputed against the
 				// current ability, and garrison and pay timer are copied from the cached entry
-				// with the same ModelID.
+				// with the same ModelID when the map list is loaded.
 				mapClass = new MapClass();
 				mapClass.SetValue(bitStream, MessageIdentifiers.MessageHeader.MAP_REFRASHMAPONE);
 				mapClass.IDifficulty = MapFunctionClass.GetMapDifficultyByClass(mapClass, AppDelegate.clubClassMy.AbilityNow);
-                mapClass.StrGarrisonID = AppDelegate.dicMainMapList[mapClass.ModelID].StrGarrisonID;
-                mapClass.IGetPayTimer = AppDelegate.dicMainMapList[mapClass.ModelID].IGetPayTimer;
 				if (AppDelegate.dicMainMapList == null)
 				{
 					NetBitStream bit = new NetBitStream();
@@ -332,6 +330,8 @@ public class MatchBeginLayer : Base {
 					NetManager.Send(bit);
 				}else
 				{
+                    mapClass.StrGarrisonID = AppDelegate.dicMainMapList[mapClass.ModelID].StrGarrisonID;
+                    mapClass.IGetPayTimer = AppDelegate.dicMainMapList[mapClass.ModelID].IGetPayTimer;
 					AppDelegate.dicMainMapList[mapClass.ModelID] = mapClass;
 
 					ShowBeginInfo();

@@ -63,9 +63,14 @@ public class UnitRightInfoLayer : Base {
 		if (uClass!=null)
 		{
 			//星星
+			// Stars of the unit shown before are switched off first.
+			foreach (Transform tfStar in tfStarParent)
+			{
+				tfStar.gameObject.SetActive(false);
+			}
 			if (uClass.StarNum > 0)
 			{
-				// This only switches stars on, and needs children named ImgStar1 up to StarNum.
+				// This needs children named ImgStar1 up to StarNum.
 				for (int j = 1; j<=uClass.StarNum; j++)
 				{
 					tfStarParent.FindChild("ImgStar"+j).gameObject.SetActive(true);
@@ -100,11 +105,12 @@ public class UnitRightInfoLayer : Base {
 					}
 					
 				}
-				textChipNum.text = iNeedChip+"/"+int_num; 		            
+				// At the top star StarNeed has no next entry: the bar is full.
+				textChipNum.text = int_num > 0 ? iNeedChip+"/"+int_num : "已达最大星级";
 				// 147 is the bar width when the target is reached. For StarNum 2 and StarNeed
 				// "1,10|2,20|3,50" the target is 50, so ToolNum 25 shows "25/50" and a width of
 				// 73.5.
-				float iX = (147) * ((float)iNeedChip / (int_num));		            
+				float iX = int_num > 0 ? (147) * ((float)iNeedChip / (int_num)) : 147;		            
 				ImgChip.rectTransform.sizeDelta = new Vector2(iX,13);
 			}
 
@@ -135,6 +141,11 @@ public class UnitRightInfoLayer : Base {
 
 						UIManager.GetInstance().SetImage(imageEqu.transform.GetComponent<Image>(), ImgPathName.UnitFace,"card_1");
 					}
+				}
+				else
+				{
+					// An empty slot hides the gear of the unit shown before.
+					tfEquipParent.FindChild("ImgToolBg"+j).FindChild("ImageEqu"+j).gameObject.SetActive(false);
 				}
 			}
 		}
@@ -212,7 +223,7 @@ public class UnitRightInfoLayer : Base {
 					tool.transform.FindChild("CritRateValueText").GetComponent<Text>().text = ""+AppDelegate.dicMyEquipList[j].CritRate + "%";
 					tool.transform.FindChild("CritDemageValueText").GetComponent<Text>().text = ""+AppDelegate.dicMyEquipList[j].CritValue;
 					tool.transform.FindChild("LvText").GetComponent<Text>().text = ""+AppDelegate.dicMyEquipList[j].Lvl;
-					tool.transform.FindChild("ProfessionText").GetComponent<Text>().text = ""+Contans.arrUnitTypeName[AppDelegate.dicMyEquipList[j].Quality];
+					tool.transform.FindChild("ProfessionText").GetComponent<Text>().text = ""+Contans.arrUnitTypeName[AppDelegate.dicMyEquipList[j].EquipModelClass.Armsdemand];
 					tool.transform.FindChild("ToolNameText").GetComponent<Text>().text = ""+AppDelegate.dicMyEquipList[j].NamePre + AppDelegate.dicMyEquipList[j].Name;
 					tool.transform.parent = tfScrollView.transform;
 				}
@@ -244,6 +255,11 @@ public class UnitRightInfoLayer : Base {
 	{
 		if (uClass!=null)
 		{
+			// Stars of the unit shown before are switched off first.
+			foreach (Transform tfStar in tfStarParent)
+			{
+				tfStar.gameObject.SetActive(false);
+			}
 			//金币/源石
 			if (ImgChip != null)
 			{
@@ -299,6 +315,11 @@ public class UnitRightInfoLayer : Base {
 						
 						UIManager.GetInstance().SetImage(imageEqu.transform.GetComponent<Image>(), ImgPathName.UnitFace,"card_1");
 					}
+				}
+				else
+				{
+					// An empty slot hides the gear of the unit shown before.
+					tfEquipParent.FindChild("ImgToolBg"+j).FindChild("ImageEqu"+j).gameObject.SetActive(false);
 				}
 			}
 		}

@@ -235,8 +235,8 @@ public class Image_Market : Base
         {
             image_Tool.gameObject.SetActive(true);
 			gobPanel.SetActive (true);
-            this.image_Fres = image_Tool.sprite;
             UIManager.SetImageByPathName(image_Tool, "ChangKu", "res_0" +(int)dictionary["quality"]);
+            this.image_Fres = image_Tool.sprite;
             image_Tool.GetComponent<Image>().enabled = true;
             this.image_icon = Item_Tool.GetComponent<Image>().sprite = (Sprite)dictionary["sprite"];
 

@@ -27,7 +27,7 @@ namespace LuaFramework {
         private bool bEnd;
         /// <summary>
         /// When true, a gate-lost event is treated as intended and shows no dialog. It is set by
-        /// EndGateConnect and cleared on every SendGateConnect.
+        /// EndGateConnect and cleared when a gate connects.
         /// </summary>
         public bool bGateEnd;
         protected static NetworkManager _instance = null;
@@ -82,9 +82,6 @@ namespace LuaFramework {
             if(clientGate != null) {
                 clientGate.Disconnect(0);
             }
-
-            // Cleared so that a later drop counts as unexpected.
-            bGateEnd = false;
 
             bGateConnected = false;
             DialogManager.ShowLoadingDialog();
@@ -679,6 +676,9 @@ namespace LuaFramework {
                     ResManager.PreLoadAllAsset();
                     if(msId == 1 + iGateClientID) {
                         blnGateConnectLost = false;
+                        // Cleared once the new gate is up, so that the lost event of a gate closed on
+                        // purpose still counts as intended and a later drop counts as unexpected.
+                        bGateEnd = false;
                         bGateConnected = true;
                         // Each gate connect during a reconnect with the server lost re-enters
                         // SendReConnect. Now that bGateConnected is true, that call sends the

@@ -329,10 +329,12 @@ public class ArmyTests : IDisposable
     [Fact]
     public void RightInfoLayerListsTheUnitsEquipmentChoicesByIdAndItsSkillIcons()
     {
-        // Liubei wears equipment 11; 12 and 13 are the same model, 14 another.
+        // Liubei, at the top star, wears equipment 11; 12 and 13 are the same model (for infantry), 14 another.
         Srv.Unit liubei = Liubei();
         liubei.Equip = new[] { 11, 0, 0 };
-        Load(new[] { liubei }, new[] {
+        liubei.Star = 5;
+        Srv.Unit guanyu = new Srv.Unit { Id = 8, ModelId = 102 };
+        Load(new[] { liubei, guanyu }, new[] {
             new Srv.Item { Id = 11, ModelId = 1001, Category = 1, Lvl = 1 },
             new Srv.Item { Id = 12, ModelId = 1001, Category = 1, Lvl = 3 },
             new Srv.Item { Id = 13, ModelId = 1001, Category = 1, Lvl = 5 },
@@ -372,14 +374,23 @@ public class ArmyTests : IDisposable
         EngineLoop.Step();
 
         layer.showRightLayer(AD.dicMyBaseUnitList[101]);
+        Assert.Equal("已达最大星级", layer.textChipNum.text);
+        Assert.Equal(147f, layer.ImgChip.rectTransform.sizeDelta.x);
         layer.showChooseEqu(1);
         Assert.True(layer.tfDetailTop.Find("ImageEqu").gameObject.activeSelf);
         Assert.Equal(new[] { "3", "5" }, layer.tfScrollView.Cast<Transform>().Select(t => t.Find("LvText").GetComponent<Text>().text).OrderBy(s => s));
+        Assert.All(layer.tfScrollView.Cast<Transform>(), t => Assert.Equal("步兵", t.Find("ProfessionText").GetComponent<Text>().text));
+
+        // Guanyu at star 1 with no equipment, shown after Liubei: one star and no gear.
+        layer.showRightLayer(AD.dicMyBaseUnitList[102]);
+        Assert.Equal(1, layer.tfStarParent.Cast<Transform>().Count(t => t.gameObject.activeSelf));
+        Assert.False(layer.tfEquipParent.Find("ImgToolBg1/ImageEqu1").gameObject.activeSelf);
 
         layer.showRightModelLayer(DataModelController.GetInstance().GetUnitModelClassByModelID(102));
         Assert.Equal("skill_10201", layer.tfSkillParent.Find("ImageSkill1").GetComponent<Image>().sprite.name);
         Assert.Equal("skill_10202", layer.tfSkillParent.Find("ImageSkill2").GetComponent<Image>().sprite.name);
         Assert.Equal("0/20", layer.textChipNum.text);
+        Assert.DoesNotContain(layer.tfStarParent.Cast<Transform>(), t => t.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Errors);
     }
 

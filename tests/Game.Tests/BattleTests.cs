@@ -629,6 +629,31 @@ public class BattleTests
 
     // Passive 10102 (激励) adds its defence rate for each living ally in range and takes the bonus off
     // once when the allies leave, not again on every later refresh.
+    // A forest cell swamped by skill 10406: another terrain skill on it, changing it (10406) or not
+    // (10301), leaves the forest to come back when the swamp's buff runs out.
+    [Fact]
+    public void ASwampedCellGetsItsOwnTerrainBackAfterASecondTerrainSkill()
+    {
+        Tables();
+        foreach (int iSecond in new[] { 10301, 10406 })
+        {
+            Cell cell = Board(1, 1)[0];
+            cell.cellAddType = CellsAddType.Forest;
+            cell.cellAddModelClass = CellTypeClass.GetCellModelClassByModelID((int)CellsAddType.Forest);
+            var monk = new GameObject("Unit").AddComponent<BoardUnit>();
+            monk.skillChoose = new SkillClass { ModelID = 10406 };
+            var other = new GameObject("Unit").AddComponent<BoardUnit>();
+            other.skillChoose = new SkillClass { ModelID = iSecond };
+
+            Assert.True(cell.AddChangeCellTypeSkillEff(monk));
+            var swamp = new CellChangeTypeBuff(1, CellsAddType.Swamp, cell, monk.skillChoose.ModelClass);
+            cell.AddChangeCellTypeSkillEff(other);
+            Assert.Equal(CellsAddType.Swamp, cell.cellAddType);
+            swamp.Undo(monk);
+            Assert.Equal(CellsAddType.Forest, cell.cellAddType);
+        }
+    }
+
     [Fact]
     public void AllyDefencePassiveIsTakenOffOnceWhenTheAlliesLeave()
     {

@@ -128,7 +128,22 @@ public class LoginTests : IDisposable
         int iBefore = server.Received.Count;
         app.dicMyToolList = null;
 
+        // The gate is up (as the binding panel opens it) when the server link drops. The new gate is kept
+        // down a few frames (its port shut) while the loss of the gate closed for the reconnect comes in:
+        // that loss was meant.
+        NetworkManager net = AppFacade.Instance.GetManager<NetworkManager>("NetworkManager");
+        net.SendGateConnect();
+        RunUntil(() => net.bGateConnected);
+        var shut = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        shut.Start();
+        AppConst.GateSocketPort = ((System.Net.IPEndPoint)shut.LocalEndpoint).Port;
+        shut.Stop();
         server.Drop();
+        RunUntil(() => !net.bGateConnected);
+        Receive(net, net.iGateClientID + 2, s => { });
+        EngineLoop.Run(3);
+        Assert.Null(GameObject.Find(EUIType.SingleButtonDialog.ToString()));
+        AppConst.GateSocketPort = server.GatePort;
         RunUntil(() => app.dicMyToolList != null);
 
         List<int> again = server.Received.Skip(iBefore).ToList();

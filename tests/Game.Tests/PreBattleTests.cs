@@ -130,6 +130,17 @@ public class PreBattleTests
         Assert.Equal(3, map.IDifficulty);
         Assert.Equal("12", map.StrGarrisonID);
 
+        // With the map list cleared (AppDelegate.ClearMyMainMapList) a refresh asks for the list again and keeps its line-up.
+        App.ClearMyMainMapList();
+        Server.Queue(13000, w => new MapRecord { Npcs = new[] { 202, 201 } }.Write(w.Byte(0).Short(1)));
+        Server.Queue(13008, w => new MapRecord { Npcs = new[] { 201 }, IStrength = 1100 }.Write(w.Byte(0).Short(50), true));
+        layer.Refrash();
+        Until(() => Sent(13000) == 2 && App.dicMainMapList != null);
+        EngineLoop.Step();
+        Assert.Equal(new[] { "黄巾兵" }, Cards(layer));
+        map = App.dicMainMapList[2];
+        Assert.Equal(1, map.NpcNum);
+
         LoadingPrefab();
         EngineLoop.RegisterScene("LoadingScene", () => new GameObject("LoadingScene").AddComponent<LoadingScene>());
         layer.InMatchMain();

@@ -196,6 +196,30 @@ public class RankPvpTests
     }
 
     [Fact]
+    public void TheArmyPanelsRefreshShowsEachEnemyTroopOnItsCard()
+    {
+        Start(InSeason("1"));
+        QueueList();
+        PVPScenes scene = PvpScreen();
+        Until(() => Sent(18001) == 1);
+        // The scene's other opponent panel, as its prefab holds it.
+        ArmyDisplay army = Add<ArmyDisplay>(scene.transform, "ArmyDisplay");
+        army.scrollNPC = Add<ScrollRect>(army.transform, "Scroll");
+        army.tfNPCList = Child(army.scrollNPC.transform, "NPCList").transform;
+        army.textVSNumber = Add<Text>(army.transform, "TextVS");
+        army.text_Strenth = Add<Text>(army.transform, "TextStrength");
+        EngineLoop.Step();
+
+        Server.Queue(18002, w => Troops(w.Byte(0).Int(30).Int(12).Int(0).Short(5).Int(100).Int(3).Byte(20).Byte(2).Byte(6).String("").Int(2).Int(1200), 2));
+        army.Refresh();
+        Until(() => army.textVSNumber.text == "2/6");
+        Assert.Equal(2, army.tfNPCList.childCount);
+        Assert.Equal(new[] { "80", "80" }, army.tfNPCList.Cast<Transform>().Select(t => t.GetComponent<HeroCard>().textHitPoint.text));
+        Assert.Equal(101, army.tfNPCList.GetChild(0).GetComponent<HeroCard>().solder.iSoldModelID);
+        Assert.Empty(EngineLoop.Errors);
+    }
+
+    [Fact]
     public void TheServersOwnClubIsInARunningSeasonSoPvpAsksForTheList()
     {
         Start();

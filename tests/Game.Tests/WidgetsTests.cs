@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Lean.Touch;
 using LuaFramework;
@@ -43,6 +44,24 @@ public class WidgetsTests
         Assert.Equal(new Vector3(1, 2, -10), field.transform.localPosition);
         Assert.Equal(new Vector3(-2, 1, -10), city.transform.localPosition);
         Assert.Equal(new Vector3(0, 0, -10), battle.transform.localPosition);
+
+        // On a device whose culture writes a decimal comma the position is saved and read back the same.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;
+        try
+        {
+            field.transform.localPosition = new Vector3(1.5f, 2, -10);
+            EngineLoop.Step();
+            LeanCameraMoveSmooth again = MapCamera(0);
+            EngineLoop.Step();
+            Assert.Equal(new Vector3(1.5f, 2, -10), again.transform.localPosition);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 namespace Lean.Touch
@@ -31,7 +32,7 @@ namespace Lean.Touch
                 {
                     string strPos = PlayerPrefs.GetString(strKey);
                     string[] arrPos = strPos.Split(',');
-                    transform.localPosition = new Vector3(float.Parse(arrPos[0]), float.Parse(arrPos[1]), float.Parse(arrPos[2]));
+                    transform.localPosition = new Vector3(float.Parse(arrPos[0], CultureInfo.InvariantCulture), float.Parse(arrPos[1], CultureInfo.InvariantCulture), float.Parse(arrPos[2], CultureInfo.InvariantCulture));
                 }
             }
         }
@@ -79,11 +80,11 @@ namespace Lean.Touch
                 transform.localPosition = mainTouch.Boundary(newPosition);
                 if (iSceneType == 0)
                 {
-                    PlayerPrefs.SetString(Contans.Key_CameraPositions, transform.localPosition.x + "," + transform.localPosition.y + "," + transform.localPosition.z);
+                    PlayerPrefs.SetString(Contans.Key_CameraPositions, string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", transform.localPosition.x, transform.localPosition.y, transform.localPosition.z));
                 }
                 else if (iSceneType == 2)
                 {
-                    PlayerPrefs.SetString(Contans.Key_CameraAirPositions, transform.localPosition.x + "," + transform.localPosition.y + "," + transform.localPosition.z); 
+                    PlayerPrefs.SetString(Contans.Key_CameraAirPositions, string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", transform.localPosition.x, transform.localPosition.y, transform.localPosition.z)); 
                 }
             }
 			
